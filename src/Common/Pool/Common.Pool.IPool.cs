@@ -1,0 +1,10 @@
+namespace Common.Pool
+{
+    /// <summary>
+    /// Minimal pool contract; Clear empties the pool's held objects.
+    /// </summary>
+    public interface IPool
+    {
+        void Clear();
+    }
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Model anchor with no behaviour beyond GameUnitBase.
+/// </summary>
+public class MonsterModelPos : GameUnitBase
+{
+    
+    public MonsterModelPos()
+        : base()
+    { 
+
+    }
+}

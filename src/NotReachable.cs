@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class NotReachable : MonoBehaviour {
+
+    public void Button()
+    {
+        Application.Quit();
+    }
+}

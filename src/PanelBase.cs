@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PanelBase : MonoBehaviour
+{
+    public virtual void Show()
+    {
+    }
+
+    public virtual void Hide()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty control with no added behaviour.
+/// </summary>
+public class RecentContacts : UIControl
+{
+
+}

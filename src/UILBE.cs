@@ -1,0 +1,8 @@
+using UnityCommon;
+using SingleInstance;
+
+public class UILBE : SingleInstance<UILoginBroadcastEvent>
+{
+	public UILBE():base()
+	{ }
+}

@@ -1,0 +1,4 @@
+public class UILoadingData :UIDataInfoBase
+{
+	public UILoadingData(){}
+}

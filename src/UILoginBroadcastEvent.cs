@@ -1,0 +1,4 @@
+using UnityCommon;
+
+public class UILoginBroadcastEvent : EventControler<LoginBroadcast>
+{}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class UIMarqueeOther : UIPanelBase<UIPanelControl, UIDataInfoBase>
+{
+    /// <summary>
+    /// 这个gameobject名字和这个prefab名字一样
+    /// </summary>
+    private const string Name = "MarqueeOther";
+
+    // Use this for initialization
+    protected void Start()
+    {
+        base.name = Name;
+        InitResource(Name, InstantiateComplete);
+    }
+
+    private void InstantiateComplete(bool state)
+    {
+        if(state)
+        {
+            /// 触发刷新
+            UIEventManager.instance.OnEvent(UIEventEnum.BLL_UI_MarqueeOtherFlush);
+
+            // The z value moves this banner in front of other UI.
+            transform.localPosition = new Vector3(0f, 0f, -500);
+        }
+    }
+}

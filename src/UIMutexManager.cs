@@ -1,0 +1,8 @@
+using SingleInstance;
+
+/// <summary>
+/// Has no members.
+/// </summary>
+public class UIMutexManager : SingleInstance<UIMutexManager>
+{
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour.
+/// </summary>
+public class UIWingPanel : MonoBehaviour 
+{
+
+	void Start () 
+    {
+	
+	}
+	
+
+	void Update () 
+    {
+	
+	}
+}
