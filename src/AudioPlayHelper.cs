@@ -1,6 +1,5 @@
 using SingleInstance;
 using UnityCommon.AudioPlay;
-using UnityCommon.SingleInstance;
 using UnityEngine;
 
 /// <summary>

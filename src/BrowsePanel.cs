@@ -144,7 +144,7 @@ public class BrowsePanel : MonoBehaviour
         if (Name.value != string.Empty)
         {
             //根据物品的名字来搜索物品
-            List<AuctionDef> list = SingleInstance.FuzzySearching<AuctionDef>.instance.SearchItem(Name.value);
+            List<AuctionDef> list = SingleInstance<FuzzySearching<AuctionDef>>.instance.SearchItem(Name.value);
 
             if (list != null && list.Count > 0)
             {

@@ -75,11 +75,11 @@ public class ConsignmentPanel : MonoBehaviour
         UIEventListener.Get(m_Subt.gameObject).onPress = SubtPressCallBack;
         UIEventListener.Get(m_Add.gameObject).onPress = AddPressCallBack;
 
-        GlobalVariableDef _gVDef = SingleInstance.Helpers.globalVariable;
+        GlobalVariableDef _gVDef = Helpers.globalVariable;
 
         if (_gVDef != null)
         {
-            string s = string.Format(SingleInstance.Helpers.instance.GetLanguageString(300021), _gVDef.m_auctionPutawayHorn);
+            string s = string.Format(Helpers.instance.GetLanguageString(300021), _gVDef.m_auctionPutawayHorn);
             int num = _gVDef.m_auctionPutawayHorn;
             m_Expend.text = s;
         }
@@ -103,7 +103,7 @@ public class ConsignmentPanel : MonoBehaviour
 
     public void Show()
     {
-        SingleInstance.Helpers.instance.CURRENT_PACKAGELEFT = PackageLeftMenu.Menu_Auction;
+        Helpers.instance.CURRENT_PACKAGELEFT = PackageLeftMenu.Menu_Auction;
         Recaver();
         UIEventManager.instance.OnEvent(UIEventEnum.MainPlayerBagList);
         this.gameObject.SetActive(true);
@@ -203,15 +203,15 @@ public class ConsignmentPanel : MonoBehaviour
         else
         {
             m_Icon.spriteName = m_CurrentItem.Icon;
-            m_Que.spriteName = SingleInstance.Helpers.instance.GetQualityIconName(m_CurrentItem.Quality);
+            m_Que.spriteName = Helpers.instance.GetQualityIconName(m_CurrentItem.Quality);
 
             if (int.Parse(m_CurrentItem.StrongLevel) > 0)
-                m_name.text = SingleInstance.Helpers.instance.GetStringByQuality(m_CurrentItem.Name, m_CurrentItem.Quality)
+                m_name.text = Helpers.instance.GetStringByQuality(m_CurrentItem.Name, m_CurrentItem.Quality)
                     + "+" + m_CurrentItem.StrongLevel;
             else
-                m_name.text = SingleInstance.Helpers.instance.GetStringByQuality(m_CurrentItem.Name, m_CurrentItem.Quality);
+                m_name.text = Helpers.instance.GetStringByQuality(m_CurrentItem.Name, m_CurrentItem.Quality);
 
-            AuctionDef _Adef = SingleInstance.AuctionDefManager.instance.GetDataByID(m_CurrentItem.ItemID);
+            AuctionDef _Adef = SingleInstance<AuctionDefManager>.instance.GetDataByID(m_CurrentItem.ItemID);
 
             // With no auction definition, the bounds keep their previous item's values.
             if (_Adef != null)
@@ -219,7 +219,7 @@ public class ConsignmentPanel : MonoBehaviour
                 m_Storage.text = _Adef.m_keep_coin + "";
                 MinGold = _Adef.m_min_gold;
                 MaxGold = _Adef.m_max_gold;
-                m_Title.text = string.Format(SingleInstance.Helpers.instance.GetLanguageString(908801), MinGold, MaxGold);
+                m_Title.text = string.Format(Helpers.instance.GetLanguageString(908801), MinGold, MaxGold);
                 m_Title.gameObject.SetActive(true);
             }
 
@@ -338,7 +338,7 @@ public class ConsignmentPanel : MonoBehaviour
         m_48Time.Set(false);
         m_System.Set(false);
         m_Title.gameObject.SetActive(false);
-        m_Title.text = string.Format(SingleInstance.Helpers.instance.GetLanguageString(908801), string.Empty, string.Empty);
+        m_Title.text = string.Format(Helpers.instance.GetLanguageString(908801), string.Empty, string.Empty);
     }
 
     #endregion

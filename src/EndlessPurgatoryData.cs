@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using SingleInstance;
 using ProtoNetWorkMessage;
-using DebugTools;
+using UnityCommon.DebugTools;
 
 /// <summary>
 /// 无尽炼狱层数

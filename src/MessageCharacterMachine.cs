@@ -328,7 +328,7 @@ public class MessageCharacterController :CharacterBase
         }
         // The death animation starts 2.1 s later, through OnTimeTaskDead; OnAnimationDead cancels
         // this task if it is called first.
-        m_deadTimeTask = TimeTaskManager.instance.AddTask(OnTimeTaskDead, 2.1f, casterID);
+        m_deadTimeTask = TimeTaskManager.instance.AddTask(OnTimeTaskDead, 2.1f, (object)casterID);
         m_bDead = true;
         if (GameGlobalData.instance.m_seleteChatacter == this)
         {

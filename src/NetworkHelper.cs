@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using ProtoNetWorkMessage;
 using UnityCommon.DebugTools;
+using DebugTools = UnityCommon.DebugTools;
 using UnityCommon.SingleInstance;
 using UnityEngine;
 using Common.Pool.Unity;

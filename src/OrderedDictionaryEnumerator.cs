@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using LitJson;
 
 /// <summary>
 /// Wraps a key-value enumerator so non-generic dictionary code can walk a JSON object in its stored

@@ -1,4 +1,5 @@
 using UnityEngine;
+using SingleInstance;
 
 /// <summary>
 /// One card for a personal guild bonus: shows its current level and effect plus the cost of the

@@ -3,6 +3,7 @@ using System;
 using eCharacterState = CharacterStateType;
 using UnityEngine;
 using UnityCommon;
+using SingleInstance;
 
 using Common.Resource;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using SingleInstance;
 /// <summary>
 /// 副本中专用 结算界面
 /// </summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using SingleInstance;
 using Scene;
+using GameSpace;
 
 /// <summary>
 /// Panel wrapper around NpcTalk. It re-raises Npc_Click for the current NPC once the panel's

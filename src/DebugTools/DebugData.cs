@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 
-namespace DebugTools
+namespace UnityCommon.DebugTools
 {
     public class DebugData
     {

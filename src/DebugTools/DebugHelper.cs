@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityCommon.DebugTools;
 using SingleInstance;
 
-namespace DebugTools
+namespace UnityCommon.DebugTools
 {
     public class DebugHelper
     {

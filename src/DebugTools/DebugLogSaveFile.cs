@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml.Serialization;
 using UnityCommon;
 
-namespace DebugTools
+namespace UnityCommon.DebugTools
 {
     public class DebugLogSaveFile
     {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using SingleInstance;
 
-namespace DebugTools
+namespace UnityCommon.DebugTools
 {
     public class DebugManager : SingleInstance<DebugManager>
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace DebugTools
+namespace UnityCommon.DebugTools
 {
     public class DebugNodeData
     {

@@ -1,4 +1,4 @@
-namespace DebugTools
+namespace UnityCommon.DebugTools
 {
 	public enum DebugTypeEnum
 	{
@@ -17,9 +17,63 @@ namespace DebugTools
         EndlessPurgatory = 11,  // 无限炼狱模块相关
 		Task = 12, //任务模块功能相关
 		/// <summary>
-		/// End sits one past the last real channel, so keep it last when a channel is added.
+		/// End sits one past the channels the debug window steps through (1 to 12). The channels
+		/// after it are the callers' other log channels; they take the values that follow.
 		/// </summary>
 		End = 13,
+
+		Assets,
+		BugSystem,
+		ClientGame,
+		ClientNet,
+		COMMON,
+		Custom,
+		Data,
+		Debug,
+		Defalut,
+		DEFAULT,
+		Default,
+		Division_UI,
+		Effect,
+		Empty,
+		Error,
+		Exception,
+		Framework_Core_U3D_Logic_Individuation,
+		G_NetWork,
+		Game,
+		Green,
+		Http,
+		Login,
+		LogNetFunction,
+		M_UnityCommmon,
+		Main_Create,
+		MapServer,
+		Message,
+		money,
+		Move,
+		MsgLogNoEncryption,
+		NetWork,
+		Network,
+		NoForbiddenActivity,
+		Normal,
+		Other,
+		PACKAGE,
+		Particle,
+		ResourceSystem,
+		Robotor,
+		Script,
+		SDK,
+		Sound,
+		System,
+		Task_error,
+		TYPE_SKILL,
+		UI,
+		UnitCreat,
+		ViewElement,
+		VOICE,
+		VoIP,
+		XW,
+		ZentaDor,
 
 	}
 }

@@ -2,7 +2,7 @@ using SingleInstance;
 using UnityCommon;
 using UnityEngine;
 
-namespace DebugTools
+namespace UnityCommon.DebugTools
 {
     public class DebugWindows : GUIWindowBase
     {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using SingleInstance;
 using Common.Pool;
-using Utils.Disposable;
 
 
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Net.Sockets;
 using ProtoNetWorkMessage;
 using SingleInstance;
+using DebugTools = UnityCommon.DebugTools;
 
 namespace NetWorkMessage
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using NetWorkMessage;
 using ProtoNetWorkMessage;
-using DebugTools;
+using UnityCommon.DebugTools;
 
 namespace NetWorkMessage
 {

@@ -1,7 +1,6 @@
 using Common.Pool.Unity;
 using UnityCommon.ResLoader;
 using UnityEngine;
-using TimeTask;
 using UnityCommon;
 
 namespace Scene
