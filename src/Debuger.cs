@@ -6,6 +6,7 @@ using System.Threading;
 using System.Text;
 using System;
 using System.Diagnostics;
+using Debug = UnityEngine.Debug;
 
 public class Debuger
 {

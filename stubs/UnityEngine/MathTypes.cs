@@ -209,8 +209,23 @@ namespace UnityEngine
         public Vector3 center { get { return m_center; } set { m_center = value; } }
         public Vector3 size { get { return m_extents * 2f; } set { m_extents = value * 0.5f; } }
         public Vector3 extents { get { return m_extents; } set { m_extents = value; } }
-        public Vector3 min { get { return m_center - m_extents; } }
-        public Vector3 max { get { return m_center + m_extents; } }
+        public Vector3 min
+        {
+            get { return m_center - m_extents; }
+            set { SetMinMax(value, max); }
+        }
+
+        public Vector3 max
+        {
+            get { return m_center + m_extents; }
+            set { SetMinMax(min, value); }
+        }
+
+        private void SetMinMax(Vector3 min, Vector3 max)
+        {
+            m_extents = (max - min) * 0.5f;
+            m_center = min + m_extents;
+        }
     }
 
     public struct Ray

@@ -90,6 +90,13 @@ namespace UnityEngine
             set { m_material = value; }
         }
 
+        // One material a renderer: shared and instance are the same object here.
+        public Material sharedMaterial
+        {
+            get { return material; }
+            set { m_material = value; }
+        }
+
         public Material[] materials
         {
             get { return new Material[] { material }; }
@@ -141,6 +148,14 @@ namespace UnityEngine
             name = shader == null ? "" : shader.name;
         }
 
+        public Shader shader
+        {
+            get { return m_shader; }
+            set { m_shader = value; }
+        }
+
+        public int renderQueue { get; set; }
+
         public Texture mainTexture
         {
             get
@@ -156,6 +171,11 @@ namespace UnityEngine
         public void SetFloat(string propertyName, float value)
         {
             m_properties[propertyName] = value;
+        }
+
+        public void SetColor(string propertyName, Color color)
+        {
+            m_properties[propertyName] = color;
         }
 
         public void SetTexture(string propertyName, Texture value)
