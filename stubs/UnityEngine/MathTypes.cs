@@ -247,5 +247,7 @@ namespace UnityEngine
     {
         // Raycasts find nothing, so no hit has a collider.
         public Collider collider { get { return null; } }
+
+        public Vector3 point { get; internal set; }
     }
 }

@@ -189,6 +189,10 @@ namespace UnityEngine
         internal Texture()
         {
         }
+
+        // Placeholder art has no pixels.
+        public int width { get; internal set; }
+        public int height { get; internal set; }
     }
 
     public class Texture2D : Texture
