@@ -20,6 +20,12 @@ namespace UnityEngine
 
         internal static Object Instantiate(Object original)
         {
+            return Instantiate(original, null);
+        }
+
+        // cloneName: the clone's name instead of "<name>(Clone)" (a level's objects keep their names).
+        internal static Object Instantiate(Object original, string cloneName)
+        {
             GameObject source = original as GameObject;
             if (source == null && original is Component)
             {
@@ -32,7 +38,7 @@ namespace UnityEngine
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceComparer.Instance);
             List<KeyValuePair<Component, Component>> components = new List<KeyValuePair<Component, Component>>();
             GameObject clone = CloneTree(source, null, map, components);
-            clone.name = source.name + "(Clone)";
+            clone.name = cloneName ?? source.name + "(Clone)";
             foreach (KeyValuePair<Component, Component> pair in components)
             {
                 CopyFields(pair.Key, pair.Value, map);

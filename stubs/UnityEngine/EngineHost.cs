@@ -11,6 +11,8 @@
 //   OnDestroy when it goes. Time.realtimeSinceStartup follows the simulated time.
 // Quit: Application.Quit sets QuitRequested; the host then calls Quit(), which sends OnApplicationQuit and
 //   saves PlayerPrefs.
+// Prefabs: ParsePrefab(text, name) reads a prefab in the text form (as Resources.Load does for a .prefab file)
+//   into an asset outside the scene; Object.Instantiate puts a clone of it in the scene.
 // Input: SetKey, SetMouseButton, SetMousePosition, SetTouches (read by the Input class).
 // Settings (read from environment variables on first use, or set by the host before):
 //   ResourcesRoot       UNITY_RESOURCES_ROOT        default <AppContext.BaseDirectory>/Resources
@@ -103,6 +105,11 @@ namespace UnityEngine
         {
             Runtime.SendToAll("OnApplicationQuit", null);
             PlayerPrefs.Save();
+        }
+
+        public static GameObject ParsePrefab(string text, string sourceName)
+        {
+            return PrefabLoader.Parse(text.Split('\n'), sourceName);
         }
 
         // The scene's root objects, active or not, in creation order.

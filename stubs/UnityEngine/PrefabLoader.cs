@@ -64,7 +64,7 @@ namespace UnityEngine
             return prefab;
         }
 
-        private static GameObject Parse(string[] lines, string file)
+        internal static GameObject Parse(string[] lines, string file)
         {
             Context ctx = new Context();
             ctx.m_file = file;

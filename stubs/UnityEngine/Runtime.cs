@@ -539,8 +539,7 @@ namespace UnityEngine
                 GameObject level = PrefabLoader.LoadPrefab("Scenes/" + load.m_name);
                 if (level != null)
                 {
-                    GameObject clone = (GameObject)Object.Instantiate(level);
-                    clone.name = level.name;
+                    Cloner.Instantiate(level, level.name);
                 }
                 load.m_operation.m_isDone = true;
             }
