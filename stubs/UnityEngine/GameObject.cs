@@ -172,6 +172,19 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>()
+        {
+            List<T> list = new List<T>();
+            foreach (Component c in m_components)
+            {
+                if (c is T && !c.m_destroyed)
+                {
+                    list.Add((T)(object)c);
+                }
+            }
+            return list.ToArray();
+        }
+
         public T GetComponentInChildren<T>()
         {
             List<T> list = new List<T>();
