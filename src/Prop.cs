@@ -74,14 +74,4 @@ public class Prop : MonoBehaviour
         base.gameObject.SetActive(false);
     }
 
-    /// <summary>
-    /// NGUI's click: shows the item's tips.
-    /// </summary>
-    private void OnClick()
-    {
-        if (m_prop != null && m_prop.prop != null)
-        {
-            SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UIGoodsTips>(PanelShowStyle.Nomal).ShowGoodsTips(ShowGoodTipsType.SHOW_OTHER, m_prop.prop, false);
-        }
-    }
 }
