@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class MapServer : ThreadBase<MapServerConnection>
 {
-    public void Send(IExtensible data, GameCode codeID)
+    public void Send<T>(T data, GameCode codeID) where T : IExtensible
     {
         if (m_worker != null)
         {

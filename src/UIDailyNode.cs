@@ -1,5 +1,6 @@
 using UnityEngine;
 using SingleInstance;
+using ProtoNetWorkMessage;
 
 public class UIDailyNode : MonoBehaviour {
 	[SerializeField]

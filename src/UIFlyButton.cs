@@ -44,7 +44,7 @@ public class UIFlyButton : MonoBehaviour {
     {
         // Hidden when no auto-path use is set or in the sand city war map. The && binds tighter
         // than ||, so the map check alone hides it.
-        if (SingleInstance<RoleAutoAction.AutoRealize>.instance.m_useType == ProtoNetWorkMessage.de_auto_use_type.DE_USE_NONE &&
+        if (SingleInstance<RoleAutoAction.AutoRealize>.instance.m_useType == (ShoesUse_Type)ProtoNetWorkMessage.de_auto_use_type.DE_USE_NONE &&
             SingleInstance<RoleAutoAction.AutoRealize>.instance.m_useId == 0 || SceneHelper.s_currentMapType == CommonEnum.Map_Type.SandCityWar)
         {
             this.m_collider.enabled = false;
@@ -83,7 +83,7 @@ public class UIFlyButton : MonoBehaviour {
 
     private void Ref(bool bShow)
     {
-        if ( SingleInstance<RoleAutoAction.AutoRealize>.instance.m_useType == ProtoNetWorkMessage.de_auto_use_type.DE_USE_NONE &&
+        if ( SingleInstance<RoleAutoAction.AutoRealize>.instance.m_useType == (ShoesUse_Type)ProtoNetWorkMessage.de_auto_use_type.DE_USE_NONE &&
             SingleInstance<RoleAutoAction.AutoRealize>.instance.m_useId == 0 || SceneHelper.s_currentMapType == CommonEnum.Map_Type.SandCityWar)
         {
             this.m_collider.enabled = false;

@@ -1,0 +1,8 @@
+using ProtoBuf;
+namespace ProtoNetWorkMessage
+{
+    [ProtoContract(Name = @"LangS")]
+    public enum LangS
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"c2gs_add_friend_by_name")]
+    public class c2gs_add_friend_by_name : IExtensible
+    {
+        public c2gs_add_friend_by_name() { }
+
+        private string _name = "";
+        [ProtoMember(1, IsRequired = false, Name = @"name", DataFormat = DataFormat.Default)]
+        [DefaultValue("")]
+        public string name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,34 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"c2gs_apply_op_league")]
+    public class c2gs_apply_op_league : IExtensible
+    {
+        public c2gs_apply_op_league() { }
+
+        private long _player_id = default(long);
+        [ProtoMember(1, IsRequired = false, Name = @"player_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long player_id
+        {
+            get { return _player_id; }
+            set { _player_id = value; }
+        }
+
+        private int _type = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"type", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int type
+        {
+            get { return _type; }
+            set { _type = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,34 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"c2gs_equip_replace_prop")]
+    public class c2gs_equip_replace_prop : IExtensible
+    {
+        public c2gs_equip_replace_prop() { }
+
+        private int _index = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"index", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int index
+        {
+            get { return _index; }
+            set { _index = value; }
+        }
+
+        private long _equip_id = default(long);
+        [ProtoMember(2, IsRequired = false, Name = @"equip_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long equip_id
+        {
+            get { return _equip_id; }
+            set { _equip_id = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

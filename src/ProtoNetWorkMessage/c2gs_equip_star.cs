@@ -1,0 +1,43 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"c2gs_equip_star")]
+    public class c2gs_equip_star : IExtensible
+    {
+        public c2gs_equip_star() { }
+
+        private long _equip_id = default(long);
+        [ProtoMember(1, IsRequired = false, Name = @"equip_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long equip_id
+        {
+            get { return _equip_id; }
+            set { _equip_id = value; }
+        }
+
+        private int _pos = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"pos", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int pos
+        {
+            get { return _pos; }
+            set { _pos = value; }
+        }
+
+        private int _bind = default(int);
+        [ProtoMember(3, IsRequired = false, Name = @"bind", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int bind
+        {
+            get { return _bind; }
+            set { _bind = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

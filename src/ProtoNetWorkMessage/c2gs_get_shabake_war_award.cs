@@ -1,0 +1,25 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"c2gs_get_shabake_war_award")]
+    public class c2gs_get_shabake_war_award : IExtensible
+    {
+        public c2gs_get_shabake_war_award() { }
+
+        private int _type = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"type", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int type
+        {
+            get { return _type; }
+            set { _type = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

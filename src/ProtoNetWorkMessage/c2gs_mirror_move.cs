@@ -1,0 +1,79 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"c2gs_mirror_move")]
+    public class c2gs_mirror_move : IExtensible
+    {
+        public c2gs_mirror_move() { }
+
+        private int _map_data_id = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"map_data_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int map_data_id
+        {
+            get { return _map_data_id; }
+            set { _map_data_id = value; }
+        }
+
+        private int _pos_x = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"pos_x", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int pos_x
+        {
+            get { return _pos_x; }
+            set { _pos_x = value; }
+        }
+
+        private int _pos_y = default(int);
+        [ProtoMember(3, IsRequired = false, Name = @"pos_y", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int pos_y
+        {
+            get { return _pos_y; }
+            set { _pos_y = value; }
+        }
+
+        private int _pos_z = default(int);
+        [ProtoMember(4, IsRequired = false, Name = @"pos_z", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int pos_z
+        {
+            get { return _pos_z; }
+            set { _pos_z = value; }
+        }
+
+        private long _time = default(long);
+        [ProtoMember(5, IsRequired = false, Name = @"time", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long time
+        {
+            get { return _time; }
+            set { _time = value; }
+        }
+
+        private pre_pos_info _pos_infos = null;
+        [ProtoMember(6, IsRequired = false, Name = @"pos_infos", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public pre_pos_info pos_infos
+        {
+            get { return _pos_infos; }
+            set { _pos_infos = value; }
+        }
+
+        private long _mirror_id = default(long);
+        [ProtoMember(7, IsRequired = false, Name = @"mirror_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long mirror_id
+        {
+            get { return _mirror_id; }
+            set { _mirror_id = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,34 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"c2gs_pre_enter_copy_map")]
+    public class c2gs_pre_enter_copy_map : IExtensible
+    {
+        public c2gs_pre_enter_copy_map() { }
+
+        private int _copy_id = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"copy_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int copy_id
+        {
+            get { return _copy_id; }
+            set { _copy_id = value; }
+        }
+
+        private int _enter_type = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"enter_type", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int enter_type
+        {
+            get { return _enter_type; }
+            set { _enter_type = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,43 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"c2gs_pre_transport_by_npc")]
+    public class c2gs_pre_transport_by_npc : IExtensible
+    {
+        public c2gs_pre_transport_by_npc() { }
+
+        private int _npc_data_id = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"npc_data_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int npc_data_id
+        {
+            get { return _npc_data_id; }
+            set { _npc_data_id = value; }
+        }
+
+        private long _npc_id = default(long);
+        [ProtoMember(2, IsRequired = false, Name = @"npc_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long npc_id
+        {
+            get { return _npc_id; }
+            set { _npc_id = value; }
+        }
+
+        private int _to_npc_data_id = default(int);
+        [ProtoMember(3, IsRequired = false, Name = @"to_npc_data_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int to_npc_data_id
+        {
+            get { return _to_npc_data_id; }
+            set { _to_npc_data_id = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,34 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"c2gs_score_shop_buy")]
+    public class c2gs_score_shop_buy : IExtensible
+    {
+        public c2gs_score_shop_buy() { }
+
+        private int _index = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"index", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int index
+        {
+            get { return _index; }
+            set { _index = value; }
+        }
+
+        private int _times = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"times", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int times
+        {
+            get { return _times; }
+            set { _times = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,34 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"gs2c_del_friend")]
+    public class gs2c_del_friend : IExtensible
+    {
+        public gs2c_del_friend() { }
+
+        private int _ret_code = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"ret_code", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int ret_code
+        {
+            get { return _ret_code; }
+            set { _ret_code = value; }
+        }
+
+        private long _player_id = default(long);
+        [ProtoMember(2, IsRequired = false, Name = @"player_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long player_id
+        {
+            get { return _player_id; }
+            set { _player_id = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

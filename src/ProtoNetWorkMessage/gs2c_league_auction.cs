@@ -1,0 +1,52 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"gs2c_league_auction")]
+    public class gs2c_league_auction : IExtensible
+    {
+        public gs2c_league_auction() { }
+
+        private long _id = default(long);
+        [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        private int _my_price = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"my_price", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int my_price
+        {
+            get { return _my_price; }
+            set { _my_price = value; }
+        }
+
+        private int _cur_price = default(int);
+        [ProtoMember(3, IsRequired = false, Name = @"cur_price", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int cur_price
+        {
+            get { return _cur_price; }
+            set { _cur_price = value; }
+        }
+
+        private int _result = default(int);
+        [ProtoMember(4, IsRequired = false, Name = @"result", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}
