@@ -7,7 +7,7 @@ namespace NetWorkMessage
 {
     public class processergs2c_change_team_set : ProcesserBase<gs2c_change_team_set, processergs2c_change_team_set>
     {
-        public const int ID = 23013;
+        public const int ID = 23014;
         public processergs2c_change_team_set()
         {
 

@@ -9,6 +9,22 @@ namespace ProtoNetWorkMessage
     {
         public gs2c_auction_search() { }
 
+        private int _num = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"num", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int num
+        {
+            get { return _num; }
+            set { _num = value; }
+        }
+
+        private readonly List<auction_info> _auctions = new List<auction_info>();
+        [ProtoMember(2, Name = @"auctions", DataFormat = DataFormat.Default)]
+        public List<auction_info> auctions
+        {
+            get { return _auctions; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

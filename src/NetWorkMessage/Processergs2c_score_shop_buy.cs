@@ -1,0 +1,21 @@
+using ProtoNetWorkMessage;
+using SingleInstance;
+using UnityCommon.DebugTools;
+
+namespace NetWorkMessage
+{
+    public class Processergs2c_score_shop_buy : ProcesserBase<gs2c_score_shop_buy, Processergs2c_score_shop_buy>
+    {
+        public const int ID = (int)GameCode.cmd_gs2c_score_shop_buy;
+
+        public Processergs2c_score_shop_buy()
+        {
+        }
+
+        public override void process()
+        {
+            DebugHelper.Log(DebugTypeEnum.Activity, m_ProtoObj.GetType().Name + " : " + m_ProtoObj.ToString(), true);
+            IntegralDataMgr.instance.RecaverScoreShopBuy(m_ProtoObj);
+        }
+    }
+}
