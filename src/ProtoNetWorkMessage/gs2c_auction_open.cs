@@ -18,18 +18,18 @@ namespace ProtoNetWorkMessage
             set { _num = value; }
         }
 
-        private readonly List<auction_info> _auctions = new List<auction_info>();
-        [ProtoMember(2, Name = @"auctions", DataFormat = DataFormat.Default)]
-        public List<auction_info> auctions
-        {
-            get { return _auctions; }
-        }
-
         private readonly List<auction_info> _my_auctions = new List<auction_info>();
-        [ProtoMember(3, Name = @"my_auctions", DataFormat = DataFormat.Default)]
+        [ProtoMember(2, Name = @"my_auctions", DataFormat = DataFormat.Default)]
         public List<auction_info> my_auctions
         {
             get { return _my_auctions; }
+        }
+
+        private readonly List<auction_info> _auctions = new List<auction_info>();
+        [ProtoMember(3, Name = @"auctions", DataFormat = DataFormat.Default)]
+        public List<auction_info> auctions
+        {
+            get { return _auctions; }
         }
 
         private IExtension extensionObject;

@@ -18,6 +18,15 @@ namespace ProtoNetWorkMessage
             set { _id = value; }
         }
 
+        private string _league_name = "";
+        [ProtoMember(2, IsRequired = false, Name = @"league_name", DataFormat = DataFormat.Default)]
+        [DefaultValue("")]
+        public string league_name
+        {
+            get { return _league_name; }
+            set { _league_name = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

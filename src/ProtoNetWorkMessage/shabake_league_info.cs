@@ -1,0 +1,34 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace ProtoNetWorkMessage
+{
+    [global::System.Serializable, ProtoContract(Name = @"shabake_league_info")]
+    public class shabake_league_info : IExtensible
+    {
+        public shabake_league_info() { }
+
+        private int _id = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        private string _league_name = "";
+        [ProtoMember(2, IsRequired = false, Name = @"league_name", DataFormat = DataFormat.Default)]
+        [DefaultValue("")]
+        public string league_name
+        {
+            get { return _league_name; }
+            set { _league_name = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}
