@@ -45,10 +45,10 @@ namespace ProtoNetWorkMessage
             set { _career = value; }
         }
 
-        private byte _sex = default(byte);
+        private int _sex = default(int);
         [ProtoMember(5, IsRequired = false, Name = @"sex", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue(default(byte))]
-        public byte sex
+        [DefaultValue(default(int))]
+        public int sex
         {
             get { return _sex; }
             set { _sex = value; }
@@ -72,10 +72,10 @@ namespace ProtoNetWorkMessage
             set { _camp_id = value; }
         }
 
-        private byte _online = default(byte);
+        private int _online = default(int);
         [ProtoMember(8, IsRequired = false, Name = @"online", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue(default(byte))]
-        public byte online
+        [DefaultValue(default(int))]
+        public int online
         {
             get { return _online; }
             set { _online = value; }

@@ -18,19 +18,19 @@ namespace ProtoNetWorkMessage
             set { _buff_id = value; }
         }
 
-        private float _duration = default(float);
-        [ProtoMember(2, IsRequired = false, Name = @"duration", DataFormat = DataFormat.FixedSize)]
-        [DefaultValue(default(float))]
-        public float duration
+        private long _duration = default(long);
+        [ProtoMember(2, IsRequired = false, Name = @"duration", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long duration
         {
             get { return _duration; }
             set { _duration = value; }
         }
 
-        private float _total_time = default(float);
-        [ProtoMember(3, IsRequired = false, Name = @"total_time", DataFormat = DataFormat.FixedSize)]
-        [DefaultValue(default(float))]
-        public float total_time
+        private long _total_time = default(long);
+        [ProtoMember(3, IsRequired = false, Name = @"total_time", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long total_time
         {
             get { return _total_time; }
             set { _total_time = value; }

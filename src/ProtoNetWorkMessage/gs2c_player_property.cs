@@ -367,10 +367,10 @@ namespace ProtoNetWorkMessage
             set { _level = value; }
         }
 
-        private float _speed = default(float);
-        [ProtoMember(41, IsRequired = false, Name = @"speed", DataFormat = DataFormat.FixedSize)]
-        [DefaultValue(default(float))]
-        public float speed
+        private int _speed = default(int);
+        [ProtoMember(41, IsRequired = false, Name = @"speed", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int speed
         {
             get { return _speed; }
             set { _speed = value; }
