@@ -17,4 +17,8 @@ public enum ITEM_TYPE
     VALUE_ITEM  = 10,  // 复合材料
     SUMMON_ITEM  = 11,  // 召唤书
     ALL_ITEM    = 12,  // 全部
+    MONSTERCARD_ITEM = 13,
+    // Filter choices no item has: excluding both keeps every item (characterEquipPanel's ALL tab).
+    ALL_EQUIP_ITEM = 14,
+    ALL_GEM_ITEM = 15,
 }

@@ -600,7 +600,7 @@ public class Item
                 SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent<BottomRemindType, bool>(UIEventEnum.BottomReminds, BottomRemindType.GemCompound, SingleInstance.SingleInstance<TipsManager>.instance.HavCanGemCompound);
             }
             //技能书背包数量变动
-            if (m_ItemType == ITEM_TYPE.EXPEND_ITEM && detailtype == (int)SubItemType.SkillBook)
+            if (m_ItemType == ITEM_TYPE.EXPEND_ITEM && detailtype == (int)ITEM_DETAIL_TYPE.SKILL_BOOK)
             {
                 SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent<BottomRemindType, bool>(UIEventEnum.BottomReminds, BottomRemindType.Skill, SingleInstance.SingleInstance<TipsManager>.instance.HavCanSkillUp);
             }

@@ -36,7 +36,7 @@ public class LoginGift : MonoBehaviour
 		{
 			for (int i = 0; i < activity.prize.Count; i++)
 			{
-				if (activity.prize[i].prizeState == ActivityAwardState_Type.Not)
+				if (activity.prize[i].prizeState == ActivityPrizeState_Type.Not)
 				{
 					m_data = activity.prize[i];
 					break;

@@ -173,7 +173,7 @@ public class LotteryHome : MonoBehaviour
     {
         // 重置
         SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).
-           SetHint(Define.CommonHintType.BtnType_OK_Cancel, Helpers.Language(Define.ID_Lottery_HomeResetTips)
+           SetHint(HintType.BtnType_OK_Cancel, Helpers.Language(Define.ID_Lottery_HomeResetTips)
            , Helpers.Language(70002), () =>
            {
                SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);

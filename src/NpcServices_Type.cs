@@ -31,5 +31,6 @@ public enum NpcServices_Type
     Npc_Auction,
     Npc_Summon,
     Npc_OfferTask,
+    Npc_Talk,
     Length,
 }

@@ -11,4 +11,5 @@ public enum Online_State_Type
     /// 离线
     /// </summary>
     Offline = 0,
+    isOnline = Online,
 }

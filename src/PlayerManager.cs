@@ -144,9 +144,9 @@ public partial class PlayerManager : SingleInstance<PlayerManager>
             return;
         switch (GameGlobalData.instance.playerData.m_info.m_pkState)
         {
-            case (int)PK_STATUS.PeaceModel:
+            case (int)CommonEnum.PK_Model.Peace_Model:
                 break;
-            case (int)PK_STATUS.TeamModel:
+            case (int)CommonEnum.PK_Model.Troops_Model:
                 {
                     List<long> list = TeamManager.instance.GetMemberList();
                     foreach (var v1 in m_dic)
@@ -160,7 +160,7 @@ public partial class PlayerManager : SingleInstance<PlayerManager>
                     }
                 }
                 break;
-            case (int)PK_STATUS.LeagueModel:
+            case (int)CommonEnum.PK_Model.Faction_Model:
                 {
                     foreach (var v1 in m_dic)
                     {
@@ -176,7 +176,7 @@ public partial class PlayerManager : SingleInstance<PlayerManager>
                     }
                 }
                 break;
-            case (int)PK_STATUS.AllModel:
+            case (int)CommonEnum.PK_Model.All_Model:
                 {
                     foreach (var v1 in m_dic)
                     {
@@ -188,7 +188,7 @@ public partial class PlayerManager : SingleInstance<PlayerManager>
                     }
                 }
                 break;
-            case (int)PK_STATUS.NameModel:
+            case (int)CommonEnum.PK_Model.Shane_Model:
                 {
                     foreach (var v1 in m_dic)
                     {

@@ -4,5 +4,6 @@ public enum Result_Type
 	/// Success is 0, so any nonzero value is not Success.
 	/// </summary>
 	Success = 0,
-	Fail
+	Fail,
+	TeamPromote
 }

@@ -114,7 +114,7 @@ public class SevenDaysTarget : MonoBehaviour
 		bool flag = false;
 		foreach (SevenactiveBoxData activeDatum in SingleInstance<SevenDaysTargetDataManager>.instance.activeData)
 		{
-			if (activeDatum.prizeState == SevenactivePrizeState_Type.DidntComplete)
+			if (activeDatum.prizeState == ActivityPrizeState_Type.Can)
 			{
 				flag = true;
 				break;
@@ -132,7 +132,7 @@ public class SevenDaysTarget : MonoBehaviour
 				{
 					foreach (SevenactiveData item in value2)
 					{
-						if (item.prizeState == SevenactivePrizeState_Type.DidntComplete)
+						if (item.prizeState == ActivityPrizeState_Type.Can)
 						{
 							flag = true;
 							break;

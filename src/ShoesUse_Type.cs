@@ -19,4 +19,13 @@ public enum  ShoesUse_Type
 	/// 任务
 	/// </summary>
 	Task = 4,
+	/// <summary>
+	/// No use pending: the value m_useType is reset to.
+	/// </summary>
+	NULL = 0,
+	Null = 0,
+	CampBattle = 5,
+	TransferDirection = 6,
+	TaskUse = 7,
+	Shoes = 8,
 }

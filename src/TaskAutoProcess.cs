@@ -1,3 +1,4 @@
+using CommonEnum;
 using RoleAutoAction;
 using SingleInstance;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using CommonEnum;
 using UnityCommon;
 using UnityEngine;
 using System.Collections.Generic;

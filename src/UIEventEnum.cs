@@ -681,5 +681,14 @@ public enum UIEventEnum
     /// Last member, with no trailing comma; a new event goes after it so earlier values stay
     /// unchanged.
     /// </summary>
-    Guild_House_Open_Recaver
+    Guild_House_Open_Recaver,
+    // CharacterBase.ChangeStates raises these; the head panels listen on the same events.
+    MainPlayerHPChange = MainHeadHpInfoChange,
+    MainPlayerMPChange = MainHeadMpInfoChange,
+    MainPlayerLevelChange = MainHeadLevelInfoChange,
+    MainPlayerVipChange = MainHeadVipLvChange,
+    TargetPlayerHPChange = OtherHeadHpInfoChange,
+    TargetPlayerMPChange = OtherHeadMpInfoChange,
+    TargetPlayerLevelChange = OtherHeadLevelInfoChange,
+    TargetPlayerVipChange = OtherHeadVipLvChange
 }

@@ -234,7 +234,7 @@ public class PrerogativeClo : MonoBehaviour {
         switch (types)
         {
             //战士掉落
-            case (int)CommonEnum.Career_Type.Master:
+            case (int)CommonEnum.Career_Type.Warrior:
                 // An empty reward string leaves the five slots as they were from the previously
                 // selected copy.
                 if (def.m_items_zs != string.Empty)

@@ -77,7 +77,14 @@ namespace CommonEnum
         Daily_CanReceived = 3,
         
         [global::ProtoBuf.ProtoEnum(Name=@"Daily_Completed", Value=4)]
-        Daily_Completed = 4
+        Daily_Completed = 4,
+
+        // TaskManager.GetNpcState names the same markers, which UI_Bind.SetState shows; Null shows none.
+        Null = 0,
+        Major_CanGet = MainFeeder_CanReceived,
+        Major_CanComplete = MainFeeder_Completed,
+        Daily_CanGet = Daily_CanReceived,
+        Daily_CanComplete = Daily_Completed
     }
   
     #if !NO_RUNTIME
@@ -236,6 +243,9 @@ namespace CommonEnum
         
         [global::ProtoBuf.ProtoEnum(Name=@"Feast_Gold_Update", Value=28)]
         Feast_Gold_Update = 28,
+        
+        [global::ProtoBuf.ProtoEnum(Name=@"Feast_Lottery", Value=29)]
+        Feast_Lottery = 29,
         
         [global::ProtoBuf.ProtoEnum(Name=@"Level_GiftPacks_Award_State", Value=40)]
         Level_GiftPacks_Award_State = 40,

@@ -65,6 +65,13 @@ namespace CommonEnum
 		Master = 2,
 		[ProtoEnum(Name="Taoist", Value=3)]
 		Taoist = 3,
+		// Other names the callers give the three careers.
+		ZHAN_SHI = Warrior,
+		FA_SHI = Master,
+		DAO_SHI = Taoist,
+		Doctor = Taoist,
+		Mystic = Master,
+		Warlord = Taoist,
 	}
 
     /// <summary>
@@ -247,5 +254,10 @@ namespace CommonEnum
 		/// </summary>
 		[ProtoEnum(Name="Length", Value=16)]
 		Length = 16,
+		/// <summary>
+		/// Last slot the character panel shows (characterLeft); its slot list holds every part, as
+		/// MainPlayerEquipChange refreshes any part.
+		/// </summary>
+		BodySpare2 = FuHuoKing,
 	}
 }

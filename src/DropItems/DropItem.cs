@@ -131,52 +131,52 @@ namespace DropItems
             int itemType = items.m_type;// 获取物件大类
             switch (itemType)
             {
-                case (int)ItemType.DRUG:
+                case (int)ITEM_TYPE.DRUG_ITEM:
                     if (SingleInstance<LocallySaveFile>.instance.DrugPickup)
                     {
                         m_pickServerID = serverID;
                     }
                     break;
-                case (int)ItemType.PROP:
+                case (int)ITEM_TYPE.NORMAL_ITEM:
                     if (SingleInstance<LocallySaveFile>.instance.PropPickup)
                     {
                         m_pickServerID = serverID;
                     }
                     break;
-                case (int)ItemType.CURRENCY:
+                case (int)ITEM_TYPE.COIN_ITEM:
                     if (SingleInstance<LocallySaveFile>.instance.MoneyPickup)
                     {
                         m_pickServerID = serverID;
                     }
                     break;
-                case (int)ItemType.EQUIP:
+                case (int)ITEM_TYPE.EQUIP_ITEM:
                     switch (items.m_quality)
                     {
-                        case (int)ItemQuality.WHITE:
+                        case (int)CommonEnum.Item_Quality.White:
                             if (SingleInstance<LocallySaveFile>.instance.EquWhitePickup)
                             {
                                 m_pickServerID = serverID;
                             }
                             break;
-                        case (int)ItemQuality.GREEN:
+                        case (int)CommonEnum.Item_Quality.Green:
                             if (SingleInstance<LocallySaveFile>.instance.EquGreenPickup)
                             {
                                 m_pickServerID = serverID;
                             }
                             break;
-                        case (int)ItemQuality.BLUE:
+                        case (int)CommonEnum.Item_Quality.Blue:
                             if (SingleInstance<LocallySaveFile>.instance.EquBluePickup)
                             {
                                 m_pickServerID = serverID;
                             }
                             break;
-                        case (int)ItemQuality.PURPLE:
+                        case (int)CommonEnum.Item_Quality.Violet:
                             if (SingleInstance<LocallySaveFile>.instance.EquPurplePickup)
                             {
                                 m_pickServerID = serverID;
                             }
                             break;
-                        case (int)ItemQuality.GOLD:
+                        case (int)CommonEnum.Item_Quality.Golden:
                             if (SingleInstance<LocallySaveFile>.instance.EquGoldPickup)
                             {
                                 m_pickServerID = serverID;
@@ -216,15 +216,15 @@ namespace DropItems
         {
             switch (index)
             {
-                case (int)ItemQuality.WHITE:
+                case (int)CommonEnum.Item_Quality.White:
                     return "[E2E2E2]";
-                case (int)ItemQuality.GREEN:
+                case (int)CommonEnum.Item_Quality.Green:
                     return "[09E127]";
-                case (int)ItemQuality.BLUE:
+                case (int)CommonEnum.Item_Quality.Blue:
                     return "[0F89E8]";
-                case (int)ItemQuality.PURPLE:
+                case (int)CommonEnum.Item_Quality.Violet:
                     return "[B845E3]";
-                case (int)ItemQuality.GOLD:
+                case (int)CommonEnum.Item_Quality.Golden:
                     return "[E8DB0F]";
                 default:
                     return "[E2E2E2]";

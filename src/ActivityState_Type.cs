@@ -1,0 +1,5 @@
+public enum ActivityState_Type
+{
+    Close = 0,
+    Open = 1,
+}

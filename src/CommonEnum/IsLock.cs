@@ -1,0 +1,10 @@
+namespace CommonEnum
+{
+    /// <summary>
+    /// SkillDef.m_recipientResLock.
+    /// </summary>
+    public enum IsLock
+    {
+        IS_TO_LOCK = 1,
+    }
+}

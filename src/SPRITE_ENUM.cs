@@ -1,0 +1,7 @@
+/// <summary>
+/// SpriteDef ids (Helpers.SpriteName).
+/// </summary>
+public enum SPRITE_ENUM
+{
+    DIAMOND = 8,
+}

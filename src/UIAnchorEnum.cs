@@ -1,0 +1,12 @@
+public enum UIAnchorEnum
+{
+    Bottom,
+    BottomLeft,
+    BottomRight,
+    Center,
+    Left,
+    Right,
+    Top,
+    TopLeft,
+    TopRight,
+}
