@@ -12,4 +12,9 @@ public enum ActivityPanel_Type
     PointCard = 6,
     Ranking = 7,
     Turntable = 8,
+    DailyNormal = 9,
+    DailyUsual = 10,
+    CDKey = 11,
+    EveryDay = 12,
+    HeavenChest = 13,
 }
