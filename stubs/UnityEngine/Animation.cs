@@ -49,6 +49,11 @@ namespace UnityEngine
             m_parameters[name] = value;
         }
 
+        public void Play(int stateNameHash)
+        {
+            Play(null, -1, 0f);
+        }
+
         public void Play(string stateName)
         {
             Play(stateName, -1, 0f);

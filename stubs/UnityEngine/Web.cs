@@ -1,9 +1,11 @@
-// Stand-in for UnityEngine's WWW, WWWForm and Ping. WWW makes a real HTTP call (System.Net.Http) in the
+// Stand-in for UnityEngine's WWW, WWWForm, AssetBundle and Ping. WWW makes a real HTTP call (System.Net.Http) in the
 // background: GET, or POST of the form's fields (application/x-www-form-urlencoded); isDone turns true when
-// the answer (or the failure, in error) is in. Ping keeps state only: done at once, 0 ms.
+// the answer (or the failure, in error) is in. No download is an asset bundle here: assetBundle is null. Ping
+// keeps state only: done at once, 0 ms.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -23,7 +25,7 @@ namespace UnityEngine
         private static readonly HttpClient s_client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
         private volatile bool m_isDone;
-        private string m_text = "";
+        private byte[] m_bytes = new byte[0];
         private string m_error;
 
         public WWW(string url)
@@ -45,7 +47,7 @@ namespace UnityEngine
                     HttpResponseMessage response = form == null
                         ? await s_client.GetAsync(url)
                         : await s_client.PostAsync(url, new FormUrlEncodedContent(form.m_fields));
-                    m_text = await response.Content.ReadAsStringAsync();
+                    m_bytes = await response.Content.ReadAsByteArrayAsync();
                     if (!response.IsSuccessStatusCode)
                     {
                         m_error = (int)response.StatusCode + " " + response.ReasonPhrase;
@@ -66,7 +68,17 @@ namespace UnityEngine
 
         public string text
         {
-            get { return m_isDone ? m_text : ""; }
+            get { return m_isDone ? Encoding.UTF8.GetString(m_bytes) : ""; }
+        }
+
+        public byte[] bytes
+        {
+            get { return m_isDone ? m_bytes : new byte[0]; }
+        }
+
+        public AssetBundle assetBundle
+        {
+            get { return null; }
         }
 
         public string error
@@ -76,6 +88,18 @@ namespace UnityEngine
 
         public void Dispose()
         {
+        }
+    }
+
+    public sealed class AssetBundle : Object
+    {
+        private AssetBundle()
+        {
+        }
+
+        public Object mainAsset
+        {
+            get { return null; }
         }
     }
 
