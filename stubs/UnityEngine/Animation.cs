@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Animator, AnimatorStateInfo, AnimationCurve, Animation, ParticleSystem and AudioSource. Nothing is
+// Stand-in for UnityEngine's Animator, AnimatorStateInfo, Animation, ParticleSystem and AudioSource. Nothing is
 // animated, emitted or heard; they keep their state. One piece of real work: the Animator's clip events.
 // Animator.clipEvents (a prefab can set it) lists the clip's animation events as "Method" or "Method@seconds";
 // when the Animator becomes enabled on an active object, or Play is called, each event is sent to its GameObject
@@ -9,12 +9,6 @@ using System.Globalization;
 
 namespace UnityEngine
 {
-    // A tween's curve: copied between tweens, never evaluated here.
-    [Serializable]
-    public sealed class AnimationCurve
-    {
-    }
-
     public struct AnimatorStateInfo
     {
         internal float m_normalizedTime;
