@@ -23,9 +23,10 @@ public abstract class UITweener : MonoBehaviour
     public Method method = Method.Linear;
     public Style style = Style.Once;
     /// <summary>
-    /// Kept for copying between tweens; the easing shape is not applied (nothing is drawn).
+    /// NGUI's easing curve (an AnimationCurve there, which the engine stand-in lacks); kept for
+    /// copying between tweens only, the shape is not applied.
     /// </summary>
-    public AnimationCurve animationCurve;
+    public object animationCurve;
     public float delay = 0f;
     public float duration = 1f;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
