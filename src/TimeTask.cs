@@ -39,4 +39,28 @@ public class TimeTask
         m_param = param;
         m_nextTime = interval;
     }
+
+    /// <summary>
+    /// Seconds passed since the task was added (it stops growing when the task ends).
+    /// </summary>
+    public float GetPassTime()
+    {
+        return (float)m_passTime;
+    }
+
+    /// <summary>
+    /// The part of the task's time that has passed: 0 at the start, 1 at the end.
+    /// </summary>
+    public float GetToGetherPer()
+    {
+        return (float)(m_passTime / m_time);
+    }
+
+    /// <summary>
+    /// Seconds left of the task's time.
+    /// </summary>
+    public float GetRemainingTime()
+    {
+        return m_time - (float)m_passTime;
+    }
 }
