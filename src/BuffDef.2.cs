@@ -8,6 +8,7 @@ public class BuffDefManagerInstance : SingleInstance.SingleInstance<BuffDefManag
 /// </summary>
 public class BuffDefManager : ResourceBinaryFile
 {
+    public static BuffDefManager instance { get { return SingleInstance.SingleInstance<BuffDefManager>.instance; } }
     private Dictionary<int, BuffDef> m_data;
     public string m_fileName = "BuffDef";
 

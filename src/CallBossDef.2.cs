@@ -8,6 +8,7 @@ public class CallBossDefManagerInstance : SingleInstance.SingleInstance<CallBoss
 /// </summary>
 public class CallBossDefManager : ResourceBinaryFile
 {
+    public static CallBossDefManager instance { get { return SingleInstance.SingleInstance<CallBossDefManager>.instance; } }
     private Dictionary<int, CallBossDef> m_data;
     public string m_fileName = "CallBossDef";
 

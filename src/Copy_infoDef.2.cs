@@ -8,6 +8,7 @@ public class Copy_infoDefManagerInstance : SingleInstance.SingleInstance<Copy_in
 /// </summary>
 public class Copy_infoDefManager : ResourceBinaryFile
 {
+    public static Copy_infoDefManager instance { get { return SingleInstance.SingleInstance<Copy_infoDefManager>.instance; } }
     private Dictionary<int, Copy_infoDef> m_data;
     public string m_fileName = "Copy_infoDef";
 

@@ -8,6 +8,7 @@ public class Daily_goalDefManagerInstance : SingleInstance.SingleInstance<Daily_
 /// </summary>
 public class Daily_goalDefManager : ResourceBinaryFile
 {
+    public static Daily_goalDefManager instance { get { return SingleInstance.SingleInstance<Daily_goalDefManager>.instance; } }
     private Dictionary<int, Daily_goalDef> m_data;
     public string m_fileName = "Daily_goalDef";
 

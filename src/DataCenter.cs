@@ -218,6 +218,7 @@ public class GlobalVariableDefManagerInstance : SingleInstance<GlobalVariableDef
 /// </summary>
 public class GlobalVariableDefManager : ResourceBinaryFile
 {
+    public static GlobalVariableDefManager instance { get { return SingleInstance.SingleInstance<GlobalVariableDefManager>.instance; } }
     private Dictionary<Int32,GlobalVariableDef> m_data;
     public String m_fileName = "GlobalVariableDef";
 
@@ -803,6 +804,7 @@ public class ItemDefManagerInstance : SingleInstance<ItemDefManager>
 
 public class ItemDefManager : ResourceBinaryFile
 {
+    public static ItemDefManager instance { get { return SingleInstance.SingleInstance<ItemDefManager>.instance; } }
     private Dictionary<Int32,ItemDef> m_data;
     public String m_fileName = "ItemDef";
 
@@ -1050,6 +1052,7 @@ public class KeywordDefManagerInstance : SingleInstance<KeywordDefManager>
 
 public class KeywordDefManager : ResourceBinaryFile
 {
+    public static KeywordDefManager instance { get { return SingleInstance.SingleInstance<KeywordDefManager>.instance; } }
     private Dictionary<Int32,KeywordDef> m_data;
     public String m_fileName = "KeywordDef";
 
@@ -1118,6 +1121,7 @@ public class Kilo_towerDefManagerInstance : SingleInstance<Kilo_towerDefManager>
 
 public class Kilo_towerDefManager : ResourceBinaryFile
 {
+    public static Kilo_towerDefManager instance { get { return SingleInstance.SingleInstance<Kilo_towerDefManager>.instance; } }
     private Dictionary<Int32,Kilo_towerDef> m_data;
     public String m_fileName = "Kilo_towerDef";
 

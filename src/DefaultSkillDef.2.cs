@@ -8,6 +8,7 @@ public class DefaultSkillDefManagerInstance : SingleInstance.SingleInstance<Defa
 /// </summary>
 public class DefaultSkillDefManager : ResourceBinaryFile
 {
+    public static DefaultSkillDefManager instance { get { return SingleInstance.SingleInstance<DefaultSkillDefManager>.instance; } }
     private Dictionary<int, DefaultSkillDef> m_data;
     public string m_fileName = "DefaultSkillDef";
 

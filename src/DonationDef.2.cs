@@ -13,6 +13,7 @@ public class DonationDefManagerInstance : SingleInstance.SingleInstance<Donation
 /// </summary>
 public class DonationDefManager : ResourceBinaryFile
 {		
+    public static DonationDefManager instance { get { return SingleInstance.SingleInstance<DonationDefManager>.instance; } }
     public string m_fileName = "DonationDef";
 	private Dictionary<int, DonationDef> m_data;
 

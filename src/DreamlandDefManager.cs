@@ -13,6 +13,7 @@ public class DreamlandDefManagerInstance : SingleInstance.SingleInstance<Dreamla
 /// </summary>
 public class DreamlandDefManager : ResourceBinaryFile
 {		
+    public static DreamlandDefManager instance { get { return SingleInstance.SingleInstance<DreamlandDefManager>.instance; } }
     public string m_fileName = "DreamlandDef";
 	private Dictionary<int, DreamlandDef> m_data;
 

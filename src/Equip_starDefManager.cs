@@ -12,6 +12,7 @@ public class Equip_starDefManagerInstance : SingleInstance.SingleInstance<Equip_
 /// </summary>
 public class Equip_starDefManager : ResourceBinaryFile
 {		
+    public static Equip_starDefManager instance { get { return SingleInstance.SingleInstance<Equip_starDefManager>.instance; } }
     public string m_fileName = "Equip_starDef";
 	private Dictionary<long, Equip_starDef> m_data;
 

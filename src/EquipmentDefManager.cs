@@ -12,6 +12,7 @@ public class EquipmentDefManagerInstance : SingleInstance.SingleInstance<Equipme
 /// </summary>
 public class EquipmentDefManager : ResourceBinaryFile
 {		
+    public static EquipmentDefManager instance { get { return SingleInstance.SingleInstance<EquipmentDefManager>.instance; } }
     public string m_fileName = "EquipmentDef";
 	private Dictionary<int, EquipmentDef> m_data;
 

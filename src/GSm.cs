@@ -37,6 +37,8 @@ public class GSM : SingleInstance.SingleInstance<GameStateMachine>
 
 public class GameStateMachine : FSMMachine<GameStateData, GameState>
 {
+    public static GameStateMachine instance { get { return SingleInstance.SingleInstance<GameStateMachine>.instance; } }
+    public static GameStateMachine Instance { get { return SingleInstance.SingleInstance<GameStateMachine>.instance; } }
     public GameStateMachine()
     {
         // The machine always starts in the Logo state.

@@ -9,6 +9,7 @@ using UnityEngine;
 /// </summary>
 public class GlobalServer : ThreadBase<GlobalServerConnection>
 {
+    public static GlobalServer instance { get { return SingleInstance.SingleInstance<GlobalServer>.instance; } }
     public void Send(IExtensible data, GameCode codeID)
     {
         // data must not be null, because it is logged by type and text before sending.

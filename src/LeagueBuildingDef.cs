@@ -42,6 +42,7 @@ public class LeagueBuildingDefManagerInstance : SingleInstance.SingleInstance<Le
 /// </summary>
 public class LeagueBuildingDefManager : ResourceBinaryFile
 {
+    public static LeagueBuildingDefManager instance { get { return SingleInstance.SingleInstance<LeagueBuildingDefManager>.instance; } }
     private Dictionary<int, LeagueBuildingDef> m_data;
     public String m_fileName = "LeagueBuildingDef";
     public LeagueBuildingDefManager()

@@ -39,6 +39,7 @@ public class LeagueDefManagerInstance : SingleInstance.SingleInstance<LeagueDefM
 /// </summary>
 public class LeagueDefManager : ResourceBinaryFile
 {
+    public static LeagueDefManager instance { get { return SingleInstance.SingleInstance<LeagueDefManager>.instance; } }
     private Dictionary<int, LeagueDef> m_data;
     public String m_fileName = "LeagueDef";
     public LeagueDefManager()

@@ -41,6 +41,7 @@ public class League_wareHouseDefManagerInstance : SingleInstance.SingleInstance<
 /// </summary>
 public class League_wareHouseDefManager : ResourceBinaryFile
 {
+    public static League_wareHouseDefManager instance { get { return SingleInstance.SingleInstance<League_wareHouseDefManager>.instance; } }
     private Dictionary<int, League_wareHouseDef> m_data;
     public String m_fileName = "League_wareHouseDef";
     public League_wareHouseDefManager()

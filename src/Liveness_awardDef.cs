@@ -38,6 +38,7 @@ public class Liveness_awardDefManagerInstance : SingleInstance.SingleInstance<Li
 /// </summary>
 public class Liveness_awardDefManager : ResourceBinaryFile
 {
+    public static Liveness_awardDefManager instance { get { return SingleInstance.SingleInstance<Liveness_awardDefManager>.instance; } }
     private Dictionary<int, Liveness_awardDef> m_data;
     public String m_fileName = "Liveness_awardDef";
     public Liveness_awardDefManager()

@@ -14,6 +14,7 @@ using SingleInstance;
 /// </summary>
 public class LocallySaveFile
 {
+    public static LocallySaveFile instance { get { return SingleInstance.SingleInstance<LocallySaveFile>.instance; } }
     private const string AccHead = "accList";
     private const string SystemDataHead = "SystemData";
 

@@ -64,6 +64,7 @@ public class MakeStrongDefManagerInstance : SingleInstance.SingleInstance<MakeSt
 /// </summary>
 public class MakeStrongDefManager : ResourceBinaryFile
 {
+    public static MakeStrongDefManager instance { get { return SingleInstance.SingleInstance<MakeStrongDefManager>.instance; } }
     private Dictionary<int, MakeStrongDef> m_data;
     public String m_fileName = "MakeStrongDef";
     public MakeStrongDefManager()

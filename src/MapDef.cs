@@ -72,6 +72,7 @@ public class MapDefManagerInstance : SingleInstance.SingleInstance<MapDefManager
 /// </summary>
 public class MapDefManager : ResourceBinaryFile
 {
+    public static MapDefManager instance { get { return SingleInstance.SingleInstance<MapDefManager>.instance; } }
     private Dictionary<int, MapDef> m_data;
     public String m_fileName = "MapDef";
     public MapDefManager()

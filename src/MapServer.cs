@@ -8,6 +8,7 @@ using UnityEngine;
 /// </summary>
 public class MapServer : ThreadBase<MapServerConnection>
 {
+    public static MapServer instance { get { return SingleInstance.SingleInstance<MapServer>.instance; } }
     public void Send(IExtensible data, GameCode codeID)
     {
         if (m_worker != null)

@@ -44,6 +44,7 @@ public class MapconfigDefManagerInstance : SingleInstance.SingleInstance<Mapconf
 /// </summary>
 public class MapconfigDefManager : ResourceBinaryFile
 {
+    public static MapconfigDefManager instance { get { return SingleInstance.SingleInstance<MapconfigDefManager>.instance; } }
     private Dictionary<int, MapconfigDef> m_data;
     public String m_fileName = "MapconfigDef";
     public MapconfigDefManager()

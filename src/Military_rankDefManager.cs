@@ -5,6 +5,7 @@ public class Military_rankDefManagerInstance : SingleInstance.SingleInstance<Mil
 
 public class Military_rankDefManager : ResourceBinaryFile
 {
+	public static Military_rankDefManager instance { get { return SingleInstance.SingleInstance<Military_rankDefManager>.instance; } }
 	public string m_fileName = "Military_rankDef";
 	private Dictionary<int, Military_rankDef> m_data;
 	

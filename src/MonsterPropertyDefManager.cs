@@ -5,6 +5,7 @@ public class MonsterPropertyDefManagerInstance : SingleInstance.SingleInstance<M
 
 public class MonsterPropertyDefManager : ResourceBinaryFile
 {
+	public static MonsterPropertyDefManager instance { get { return SingleInstance.SingleInstance<MonsterPropertyDefManager>.instance; } }
 	public string m_fileName = "MonsterPropertyDef";
 	private Dictionary<int, MonsterPropertyDef> m_data;
 	

@@ -5,6 +5,7 @@ public class NpcDefManagerInstance : SingleInstance.SingleInstance<NpcDefManager
 
 public class NpcDefManager : ResourceBinaryFile
 {
+	public static NpcDefManager instance { get { return SingleInstance.SingleInstance<NpcDefManager>.instance; } }
 	public string m_fileName = "NpcDef";
 	private Dictionary<int, NpcDef> m_data;
 	

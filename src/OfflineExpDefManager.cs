@@ -5,6 +5,7 @@ public class OfflineExpDefManagerInstance : SingleInstance.SingleInstance<Offlin
 
 public class OfflineExpDefManager : ResourceBinaryFile
 {
+	public static OfflineExpDefManager instance { get { return SingleInstance.SingleInstance<OfflineExpDefManager>.instance; } }
 	public string m_fileName = "OfflineExpDef";
 	private Dictionary<int, OfflineExpDef> m_data;
 	

@@ -5,6 +5,7 @@ public class PayDefManagerInstance : SingleInstance.SingleInstance<PayDefManager
 
 public class PayDefManager : ResourceBinaryFile
 {
+	public static PayDefManager instance { get { return SingleInstance.SingleInstance<PayDefManager>.instance; } }
 	public string m_fileName = "PayDef";
 	private Dictionary<int, PayDef> m_data;
 	

@@ -5,6 +5,7 @@ public class PetDefManagerInstance : SingleInstance.SingleInstance<PetDefManager
 
 public class PetDefManager : ResourceBinaryFile
 {
+	public static PetDefManager instance { get { return SingleInstance.SingleInstance<PetDefManager>.instance; } }
 	public string m_fileName = "PetDef";
 	private Dictionary<int, PetDef> m_data;
 	

@@ -5,6 +5,7 @@ public class RecastDefManagerInstance : SingleInstance.SingleInstance<RecastDefM
 
 public class RecastDefManager : ResourceBinaryFile
 {
+	public static RecastDefManager instance { get { return SingleInstance.SingleInstance<RecastDefManager>.instance; } }
 	public string m_fileName = "RecastDef";
 	private Dictionary<int, RecastDef> m_data;
 	

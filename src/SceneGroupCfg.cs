@@ -9,6 +9,7 @@ public class LoadSceneGroup : SingleInstance.SingleInstance<SceneGroup>
 /// </summary>
 public class SceneGroup : XmlResourceBinaryFile
 {
+	public static SceneGroup instance { get { return SingleInstance.SingleInstance<SceneGroup>.instance; } }
 	private Dictionary<string,string> m_scenes;
 
 	public SceneGroup()

@@ -14,6 +14,7 @@ public class SkillDefManagerInstance : SingleInstance.SingleInstance<SkillDefMan
 /// </summary>
 public class SkillDefManager : ResourceBinaryFile
 {
+	public static SkillDefManager instance { get { return SingleInstance.SingleInstance<SkillDefManager>.instance; } }
 	private Dictionary<int, SkillDef> m_data;
 	
 	public string m_fileName = "SkillDef";

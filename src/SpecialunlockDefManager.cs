@@ -14,6 +14,7 @@ public class SpecialunlockDefManagerInstance : SingleInstance.SingleInstance<Spe
 /// </summary>
 public class SpecialunlockDefManager : ResourceBinaryFile
 {
+	public static SpecialunlockDefManager instance { get { return SingleInstance.SingleInstance<SpecialunlockDefManager>.instance; } }
 	private Dictionary<int, SpecialunlockDef> m_data;
 	
 	public string m_fileName = "SpecialunlockDef";

@@ -14,6 +14,7 @@ public class SpriteDefManagerInstance : SingleInstance.SingleInstance<SpriteDefM
 /// </summary>
 public class SpriteDefManager : ResourceBinaryFile
 {
+	public static SpriteDefManager instance { get { return SingleInstance.SingleInstance<SpriteDefManager>.instance; } }
 	private Dictionary<int, SpriteDef> m_data;
 	
 	public string m_fileName = "SpriteDef";

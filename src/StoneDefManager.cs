@@ -14,6 +14,7 @@ public class StoneDefManagerInstance : SingleInstance.SingleInstance<StoneDefMan
 /// </summary>
 public class StoneDefManager : ResourceBinaryFile
 {
+	public static StoneDefManager instance { get { return SingleInstance.SingleInstance<StoneDefManager>.instance; } }
 	private Dictionary<int, StoneDef> m_data;
 	
 	public string m_fileName = "StoneDef";

@@ -14,6 +14,7 @@ public class Suit_propsDefManagerInstance : SingleInstance.SingleInstance<Suit_p
 /// </summary>
 public class Suit_propsDefManager : ResourceBinaryFile
 {
+	public static Suit_propsDefManager instance { get { return SingleInstance.SingleInstance<Suit_propsDefManager>.instance; } }
 	private Dictionary<int, Suit_propsDef> m_data;
 	
 	public string m_fileName = "Suit_propsDef";

@@ -95,6 +95,7 @@ public class TaskDefManagerInstance : SingleInstance.SingleInstance<TaskDefManag
 /// </summary>
 public class TaskDefManager : ResourceBinaryFile 
 {
+    public static TaskDefManager instance { get { return SingleInstance.SingleInstance<TaskDefManager>.instance; } }
     private Dictionary<int, TaskDef> m_data;
 
     public string m_fileName = "TaskDef";

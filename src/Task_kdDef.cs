@@ -38,6 +38,7 @@ public class Task_kdDefManagerInstance : SingleInstance.SingleInstance<Task_kdDe
 
 public class Task_kdDefManager : ResourceBinaryFile 
 {
+    public static Task_kdDefManager instance { get { return SingleInstance.SingleInstance<Task_kdDefManager>.instance; } }
     private Dictionary<int, Task_kdDef> m_data;
 
     public string m_fileName = "Task_kdDef";

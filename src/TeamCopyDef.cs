@@ -34,6 +34,7 @@ public class TeamCopyDefManagerInstance : SingleInstance.SingleInstance<TeamCopy
 
 public class TeamCopyDefManager : ResourceBinaryFile 
 {
+    public static TeamCopyDefManager instance { get { return SingleInstance.SingleInstance<TeamCopyDefManager>.instance; } }
     private Dictionary<int, TeamCopyDef> m_data;
 
     public string m_fileName = "TeamCopyDef";

@@ -28,6 +28,7 @@ public class UnlockDefManagerInstance : SingleInstance.SingleInstance<UnlockDefM
 
 public class UnlockDefManager : ResourceBinaryFile 
 {
+    public static UnlockDefManager instance { get { return SingleInstance.SingleInstance<UnlockDefManager>.instance; } }
     private Dictionary<int, UnlockDef> m_data;
 
     public string m_fileName = "UnlockDef";

@@ -10,6 +10,7 @@ public class VipDefManagerInstance : SingleInstance.SingleInstance<VipDefManager
 /// </summary>
 public class VipDefManager : ResourceBinaryFile 
 {
+    public static VipDefManager instance { get { return SingleInstance.SingleInstance<VipDefManager>.instance; } }
     private Dictionary<int, VipDef> m_data;
 
     public string m_fileName = "VipDef";

@@ -74,6 +74,7 @@ public class WingDefManagerInstance : SingleInstance.SingleInstance<WingDefManag
 
 public class WingDefManager : ResourceBinaryFile 
 {
+    public static WingDefManager instance { get { return SingleInstance.SingleInstance<WingDefManager>.instance; } }
     private Dictionary<int, WingDef> m_data;
 
     public string m_fileName = "WingDef";

@@ -48,6 +48,7 @@ public class WorldBossDefManagerInstance : SingleInstance.SingleInstance<WorldBo
 
 public class WorldBossDefManager : ResourceBinaryFile 
 {
+    public static WorldBossDefManager instance { get { return SingleInstance.SingleInstance<WorldBossDefManager>.instance; } }
     private Dictionary<int, WorldBossDef> m_data;
 
     public string m_fileName = "WorldBossDef";

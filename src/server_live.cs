@@ -163,6 +163,7 @@ public class ActivityDefManagerInstance : SingleInstance.SingleInstance<Activity
 
 public class ActivityDefManager : ResourceBinaryFile
 {
+	public static ActivityDefManager instance { get { return SingleInstance.SingleInstance<ActivityDefManager>.instance; } }
 	private Dictionary <int, ActivityDef > m_data = new Dictionary<int, ActivityDef >();
 	public string m_fileName = "ActivityDef";
 	public ActivityDefManager() { m_path = "ActivityDef"; }
@@ -246,6 +247,7 @@ public class ActivityPrizeDefManagerInstance : SingleInstance.SingleInstance<Act
 
 public class ActivityPrizeDefManager : ResourceBinaryFile
 {
+	public static ActivityPrizeDefManager instance { get { return SingleInstance.SingleInstance<ActivityPrizeDefManager>.instance; } }
 	private Dictionary <int, ActivityPrizeDef > m_data = new Dictionary<int, ActivityPrizeDef >();
 	public string m_fileName = "ActivityPrizeDef";
 	public ActivityPrizeDefManager() { m_path = "ActivityPrizeDef"; }
@@ -304,6 +306,7 @@ public class ArenaDefManagerInstance : SingleInstance.SingleInstance<ArenaDefMan
 
 public class ArenaDefManager : ResourceBinaryFile
 {
+	public static ArenaDefManager instance { get { return SingleInstance.SingleInstance<ArenaDefManager>.instance; } }
 	private Dictionary <int, ArenaDef > m_data = new Dictionary<int, ArenaDef >();
 	public string m_fileName = "ArenaDef";
 	public ArenaDefManager() { m_path = "ArenaDef"; }

@@ -16,6 +16,7 @@ namespace RoleAutoAction
     /// </summary>
     public class AutoRealize
     {
+        public static AutoRealize instance { get { return SingleInstance.SingleInstance<AutoRealize>.instance; } }
         //工作
         private bool m_bWork = false;
         //寻路路游
