@@ -1,5 +1,7 @@
 using UnityEngine;
 
+// Second copy of ExchangeData, left out of the build: ExchangeData.cs is the one its users fit.
+#if false
 /// <summary>
 /// 兑换节点数据
 /// </summary>
@@ -73,6 +75,7 @@ public class ExchangeData
         costIntegral = info.cost_integral;
     }
 }
+#endif
 
 /// <summary>
 /// 单个兑换实例

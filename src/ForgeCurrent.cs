@@ -4,8 +4,6 @@ using CommonEnum;
 using System;
 using NetWork;
 using Module.Log;
-using Define.NCommand;
-using Define.NCmdHandle;
 using GameHeader;
 using SocialCmd;
 using GameSocial;

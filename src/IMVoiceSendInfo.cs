@@ -19,6 +19,6 @@ public class IMVoiceSendInfo
     public void Play()
     {
         // The path is turned into a file URL, so strAudioSavePath must be an absolute local path.
-        AudioPlayHelper.PlaySFXOnce("file:///" + strAudioSavePath);
+        AudioPlayHelper.PlaySFXOnce("file:///" + strAudioSavePath, -1);
     }
 }

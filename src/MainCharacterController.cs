@@ -629,7 +629,7 @@ public class MainCharacterController : CharacterBase
         //受伤头顶出飘字
         if (m_bind != null)
         {
-            m_bind.ShowHitNum(info.data);
+            m_bind.ShowHitNum(info.data, true);
         }
     }
 

@@ -11,7 +11,7 @@ using Scene;
 public class Progress : MonoBehaviour 
 {
 	[SerializeField]
-	[Range(0.01f, 30)]
+	[UnityEngine.Range(0.01f, 30)]
 	private float m_time = 3;
 	[SerializeField]
 	private UISprite m_progress;

@@ -29,7 +29,7 @@ public class PurgatoryFail : MonoBehaviour
     [SerializeField] private Vector3 m_position2;
 
     /// <summary> 过渡时间. </summary>
-    [Range(0.1f, 3)]
+    [UnityEngine.Range(0.1f, 3)]
     [SerializeField] private float m_duration;
 
     /// <summary> 时间. </summary>

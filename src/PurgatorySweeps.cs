@@ -13,7 +13,7 @@ public class PurgatorySweeps : MonoBehaviour
     [SerializeField] private UILabel m_label;
 
     /// <summary> 过渡时间. </summary>
-    [Range(0.1f, 10)]
+    [UnityEngine.Range(0.1f, 10)]
     [SerializeField] private float m_duration;
 
     /// <summary> 扫荡. </summary>

@@ -19,7 +19,7 @@ public class RightButton : MonoBehaviour
 	/// </summary>
 	const float INTERVALTIME = 0.02f;
 	[SerializeField]
-	[Range(0.01f, 30)]
+	[UnityEngine.Range(0.01f, 30)]
 	private float m_time = 3;
 
 	[TooltipAttribute("快捷键1")]

@@ -101,7 +101,7 @@ public class Team : MonoBehaviour
         {
             sendInfo = new c2gs_change_team_set();
             sendInfo.team_set = SingleInstance<TeamManager>.instance.m_autoTeam ? 1 : 0;
-            SingleInstance<MapServer>.instance.Send<c2gs_change_team_set>(sendInfo, GameCode.cmd_c2gs_change_team_set);
+            SingleInstance<MapServer>.instance.Send(sendInfo, GameCode.cmd_c2gs_change_team_set);
         }
         m_menu.Close();
         m_selected.SetActive(false);
@@ -127,7 +127,7 @@ public class Team : MonoBehaviour
 
         c2gs_change_team_set sendInfo = new c2gs_change_team_set();
         sendInfo.team_set = SingleInstance<TeamManager>.instance.m_autoTeam ? 1 : 0;
-        SingleInstance<MapServer>.instance.Send<c2gs_change_team_set>(sendInfo, GameCode.cmd_c2gs_change_team_set);
+        SingleInstance<MapServer>.instance.Send(sendInfo, GameCode.cmd_c2gs_change_team_set);
     }
 
     void ToggleAutoClick(GameObject go)
@@ -209,7 +209,7 @@ public class Team : MonoBehaviour
     {
         c2gs_rank_look sendInfo = new c2gs_rank_look();
         sendInfo.player_id = playerId;
-        SingleInstance<MapServer>.instance.Send<c2gs_rank_look>(sendInfo, GameCode.cmd_c2gs_rank_look);
+        SingleInstance<MapServer>.instance.Send(sendInfo, GameCode.cmd_c2gs_rank_look);
         m_selected.SetActive(false);
     }
 	
@@ -217,7 +217,7 @@ public class Team : MonoBehaviour
     {
         c2gs_add_friend sendInfo = new c2gs_add_friend();
         sendInfo.player_id = playerId;
-        SingleInstance<MapServer>.instance.Send<c2gs_add_friend>(sendInfo, GameCode.cmd_c2gs_add_friend);
+        SingleInstance<MapServer>.instance.Send(sendInfo, GameCode.cmd_c2gs_add_friend);
         m_selected.SetActive(false);
     }
 
@@ -225,7 +225,7 @@ public class Team : MonoBehaviour
     {
         c2gs_exit_team sendInfo = new c2gs_exit_team();
         sendInfo.team_id = teamId;
-        SingleInstance<MapServer>.instance.Send<c2gs_exit_team>(sendInfo, GameCode.cmd_c2gs_exit_team);
+        SingleInstance<MapServer>.instance.Send(sendInfo, GameCode.cmd_c2gs_exit_team);
         m_selected.SetActive(false);
     }
 	
@@ -233,7 +233,7 @@ public class Team : MonoBehaviour
 	{
         c2gs_team_kick_out_member sendInfo = new c2gs_team_kick_out_member();
 	    sendInfo.member_id = playerId;
-	    SingleInstance<MapServer>.instance.Send<c2gs_team_kick_out_member>(sendInfo, GameCode.cmd_c2gs_team_kick_out_member);
+	    SingleInstance<MapServer>.instance.Send(sendInfo, GameCode.cmd_c2gs_team_kick_out_member);
         m_selected.SetActive(false);
 	}
 
@@ -243,7 +243,7 @@ public class Team : MonoBehaviour
 	{
         c2gs_change_team_set sendInfo = new c2gs_change_team_set();
         sendInfo.team_set = type;
-        SingleInstance<MapServer>.instance.Send<c2gs_change_team_set>(sendInfo, GameCode.cmd_c2gs_change_team_set);
+        SingleInstance<MapServer>.instance.Send(sendInfo, GameCode.cmd_c2gs_change_team_set);
 	}
 
     /// <summary>
@@ -319,6 +319,6 @@ public class Team : MonoBehaviour
         c2gs_shop_buy sendInfo = new c2gs_shop_buy();
         sendInfo.shop_id = m_md.m_id;
         sendInfo.num = value;
-        SingleInstance<MapServer>.instance.Send<c2gs_shop_buy>(sendInfo, GameCode.cmd_c2gs_shop_buy);
+        SingleInstance<MapServer>.instance.Send(sendInfo, GameCode.cmd_c2gs_shop_buy);
     }
 }

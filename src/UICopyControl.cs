@@ -19,7 +19,7 @@ public class UICopyControl : MonoBehaviour
     {
         // Closing goes through UIManager by panel type instead of destroying this object, so the
         // manager keeps its own record of which panels are open.
-        SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICopy>(SharePanel.PanelShowStyle.Nomal);
+        SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICopy>(PanelShowStyle.Nomal);
 
     }
 

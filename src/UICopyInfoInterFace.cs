@@ -90,7 +90,7 @@ public class UICopyInfoInterFace : MonoBehaviour
 
     void Start()
     {
-        SingleInstance.MonoSingleInstanceDontDestroy<UIRootInstrance>.instance.JoinPanel(gameObject, SharePanel.UIAnchorEnum.Left);
+        SingleInstance.MonoSingleInstanceDontDestroy<UIRootInstrance>.instance.JoinPanel(gameObject, UIAnchorEnum.Left);
         // Team updates go straight to the team tab. OnDestroy must remove the same delegate, so
         // m_team must not be reassigned while this object exists.
         SingleInstance.SingleInstance<GameSpace.GameEventManager>.instance.AddEvent<Dictionary<long, TeamMemberInfo>, long>(GameEventEnum.Team_Info, m_team.SetInfo);
@@ -308,7 +308,7 @@ public class UICopyInfoInterFace : MonoBehaviour
 
     public void Leave()
     {
-        SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(SharePanel.PanelShowStyle.Nomal).SetHint(HintType.HintType_Two_Type, SingleInstance.SingleInstance<LanguageManager>.instance.GetValueById(70311),
+        SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.HintType_Two_Type, SingleInstance.SingleInstance<LanguageManager>.instance.GetValueById(70311),
             SingleInstance.SingleInstance<LanguageManager>.instance.GetValueById(70002),
             CancleButtonOnClick,
             SingleInstance.SingleInstance<LanguageManager>.instance.GetValueById(70001),
@@ -317,7 +317,7 @@ public class UICopyInfoInterFace : MonoBehaviour
 
     void CancleButtonOnClick()
     {
-        SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(SharePanel.PanelShowStyle.Nomal);
+        SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
     }
     void TrueButtonOnClick()
     {
@@ -325,7 +325,7 @@ public class UICopyInfoInterFace : MonoBehaviour
         // Only a pre-leave request is sent to the server. The client does not leave the map by
         // itself.
         SingleInstance.SingleInstance<MapServer>.instance.Send(a, ProtoNetWorkMessage.GameCode.cmd_c2gs_pre_leave_copy_map);
-        SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(SharePanel.PanelShowStyle.Nomal);
+        SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
     }
 
     void Update()

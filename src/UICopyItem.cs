@@ -28,7 +28,7 @@ public class UICopyItem : MonoBehaviour {
         // An id of 0 means no item was ever set, so clicking does nothing.
         if (m_itemId != 0)
         {
-            SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UIGoodsTips>(SharePanel.PanelShowStyle.Nomal).ShowGoodsTips(ShowGoodTipsType.SHOW_OTHER, new Item(m_itemId), false);
+            SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UIGoodsTips>(PanelShowStyle.Nomal).ShowGoodsTips(ShowGoodTipsType.SHOW_OTHER, new Item(m_itemId), false);
         } 
     }
 }

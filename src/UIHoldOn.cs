@@ -12,7 +12,7 @@ public class HoldOn : MonoBehaviour
     private float m_speed = 45;
     [Tooltip("每次时间")]
     [SerializeField]
-    [Range(0.01f, 3f)]
+    [UnityEngine.Range(0.01f, 3f)]
     private float m_intervalTime = 0.1f;
     [Tooltip("旋转对象")]
     [SerializeField]

@@ -213,7 +213,7 @@ public class UIMemberNode : MonoBehaviour
             // The state is always passed as Offline, because this row has no online-state enum to
             // pass on.
             Helpers.PrivateChat(m_info.m_id, (CommonEnum.Career_Type)m_info.m_career, m_info.m_name, m_info.m_level, m_info.m_fight, Online_State_Type.Offline);
-            SingleInstance.SingleInstance<UIManager>.instance.PushRelevan<UISocialSystem, UIGuide>();
+            SingleInstance.SingleInstance<UIManager>.instance.PushRelevan<UISocialSystem, UIGuild>();
         }
         else
         {

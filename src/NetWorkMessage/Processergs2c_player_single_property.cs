@@ -32,7 +32,7 @@ namespace NetWorkMessage
             }
             // ChangeStates runs for every stat type, after the HP check has read the old value.
             if (MonoSingleInstanceNoCreate<MainCharacter>.instance != null && MonoSingleInstanceNoCreate<MainCharacter>.instance.m_control != null)
-                MonoSingleInstanceNoCreate<MainCharacter>.instance.m_control.ChangeStates(m_ProtoObj.type, m_ProtoObj.value);
+                MonoSingleInstanceNoCreate<MainCharacter>.instance.m_control.ChangeStates(m_ProtoObj.type, m_ProtoObj.value, true);
         }
     }
 }

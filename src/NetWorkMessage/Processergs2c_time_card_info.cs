@@ -47,6 +47,8 @@ namespace NetWorkMessage
 		}
 	}
 	
+    // Second copy, left out of the build: 27013 is all_daily_goal_info's ID; the .2.cs copy (21011) is built.
+#if false
     public class Processergs2c_time_card_info : ProcesserBase<gs2c_time_card_info, Processergs2c_time_card_info>
     {
         public const int ID = 27013;
@@ -63,4 +65,5 @@ namespace NetWorkMessage
             PointCardInfo.Process(m_ProtoObj);			
         }
     }
+#endif
 }
