@@ -6,6 +6,7 @@ using UnityCommon;
 /// </summary>
 public class NetWorkEventMananger : UnityCommon.EventControler<NetWorkEventEnum>
 {
+    public static NetWorkEventMananger instance { get { return SingleInstance.SingleInstance<NetWorkEventMananger>.instance; } }
 
 }
 

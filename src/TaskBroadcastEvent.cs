@@ -10,4 +10,7 @@ public class UITBE : SingleInstance<UITaskBroadcastEvent>
 /// <summary>
 /// 任务广播UI事件
 /// </summary>
-public class UITaskBroadcastEvent : EventControler<TaskBroadcast> { }
+public class UITaskBroadcastEvent : EventControler<TaskBroadcast>
+{
+    public static UITaskBroadcastEvent instance { get { return SingleInstance.SingleInstance<UITaskBroadcastEvent>.instance; } }
+}

@@ -6,6 +6,7 @@ using UnityCommon;
 /// </summary>
 public class UIEventManager : EventControler<UIEventEnum>
 {
+    public static UIEventManager instance { get { return SingleInstance.SingleInstance<UIEventManager>.instance; } }
 }
 
 /// <summary>

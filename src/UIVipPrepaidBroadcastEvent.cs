@@ -13,4 +13,5 @@ public class UIVIPBE:SingleInstance<UIVipPrepaidBroadcastEvent>
 
 public class UIVipPrepaidBroadcastEvent : EventControler<VIPBroadcast>
 {
+    public static UIVipPrepaidBroadcastEvent instance { get { return SingleInstance.SingleInstance<UIVipPrepaidBroadcastEvent>.instance; } }
 }

@@ -7,6 +7,7 @@ namespace GameSpace
 {
     public class GameEventManager : EventControler<GameEventEnum>
     {
+        public static GameEventManager instance { get { return SingleInstance.SingleInstance<GameEventManager>.instance; } }
     };
 }
 

@@ -8,6 +8,7 @@ namespace Scene
     /// </summary>
     public class SceneEventManager : EventControler<SceneEventEnum>
     {
+        public static SceneEventManager instance { get { return SingleInstance.SingleInstance<SceneEventManager>.instance; } }
         public SceneEventManager()
         { 
 
