@@ -9,7 +9,7 @@ using UnityEngine;
 public class MapServer : ThreadBase<MapServerConnection>
 {
     public static MapServer instance { get { return SingleInstance.SingleInstance<MapServer>.instance; } }
-    public void Send(IExtensible data, GameCode codeID)
+    public void Send<T>(T data, GameCode codeID) where T : IExtensible
     {
         if (m_worker != null)
         {
