@@ -20,6 +20,9 @@ public class Helpers : SingleInstance.SingleInstance<Helpers>
     public bool IsChangeWeapon = false;
     const double DOUBLE_DELTA = 0.000001; //2个浮点数的差
     public static int MAX_PACKAGE = 100;
+    public const long PerDayTime = 86400;
+    public const long PerHourTime = 3600;
+    public const long PerMinute = 60;
 	public bool IsOpenBookShop = false;
 	public bool IsCurrentShop =false;
 	public bool IsOpenBagShop = false;

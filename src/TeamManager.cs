@@ -245,6 +245,10 @@ public class TeamManager : SingleInstance<TeamManager>
 
     public bool m_autoSet = false;
     public int m_infoType;
+    public static class OpenInfoType
+    {
+        public const int Nearby = 0;
+    }
     /// <summary>
     /// 0 turns auto-team off and 1 turns it on; both record that a setting was received. Any other
     /// value changes nothing.

@@ -23,4 +23,12 @@ public class UIShopData : UIDataInfoBase
     public static int m_CurrentNum = 0;
     public static ITEM_TYPE m_CurrentItemType = ITEM_TYPE.ALL_ITEM;
     public static NpcServices_Type m_NpcServericeType = NpcServices_Type.NONE;
+
+    /// <summary>
+    /// m_CurrentType values by name: an NPC's shop opens on the buy tab (1).
+    /// </summary>
+    public enum ShopType_Current
+    {
+        NPC = 1,
+    }
 }

@@ -28,7 +28,7 @@ namespace NetWorkMessage
                 Vector3 endPos = Vector3SCChange.S2C(m_ProtoObj.pos_infos.x, m_ProtoObj.pos_infos.y, m_ProtoObj.pos_infos.z);
                 if (messageControl != null)
                 {
-                    messageControl.Move(startPos, endPos);
+                    messageControl.Move(startPos, endPos, 0L, 0L);
                 }
             }
         }

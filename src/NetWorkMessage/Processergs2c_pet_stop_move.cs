@@ -20,7 +20,7 @@ namespace NetWorkMessage
             {
                 // The same position is passed as both start and end, so the pet stops exactly at
                 // the server position.
-                messageControl.Stop(endPos, endPos);
+                messageControl.Stop(endPos, endPos, 0L, 0L);
             }
         }
     }
