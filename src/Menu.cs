@@ -40,6 +40,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public void Show(bool immediate = false)
     {
+        gameObject.SetActive(true);
         if (m_item != null)
         {
             m_item.gameObject.SetActive(false);
@@ -65,7 +66,6 @@ public class Menu : MonoBehaviour
         {
             m_rows[i].gameObject.SetActive(false);
         }
-        gameObject.SetActive(true);
         if (immediate)
         {
             m_grid.Reposition();
