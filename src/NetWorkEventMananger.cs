@@ -6,7 +6,6 @@ using UnityCommon;
 /// </summary>
 public class NetWorkEventMananger : UnityCommon.EventControler<NetWorkEventEnum>
 {
-    public static NetWorkEventMananger instance { get { return SingleInstance.SingleInstance<NetWorkEventMananger>.instance; } }
 
 }
 

@@ -907,5 +907,4 @@ public class UIRLBE : SingleInstance<UIRankingListBroadcastEvent>
 /// </summary>
 public class UIRankingListBroadcastEvent : EventControler<RankingListBroadcast>
 {
-    public static UIRankingListBroadcastEvent instance { get { return SingleInstance.SingleInstance<UIRankingListBroadcastEvent>.instance; } }
 }

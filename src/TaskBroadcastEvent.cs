@@ -10,7 +10,4 @@ public class UITBE : SingleInstance<UITaskBroadcastEvent>
 /// <summary>
 /// 任务广播UI事件
 /// </summary>
-public class UITaskBroadcastEvent : EventControler<TaskBroadcast>
-{
-    public static UITaskBroadcastEvent instance { get { return SingleInstance.SingleInstance<UITaskBroadcastEvent>.instance; } }
-}
+public class UITaskBroadcastEvent : EventControler<TaskBroadcast> { }

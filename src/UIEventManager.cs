@@ -6,7 +6,6 @@ using UnityCommon;
 /// </summary>
 public class UIEventManager : EventControler<UIEventEnum>
 {
-    public static UIEventManager instance { get { return SingleInstance.SingleInstance<UIEventManager>.instance; } }
 }
 
 /// <summary>

@@ -13,5 +13,4 @@ public class UIVIPBE:SingleInstance<UIVipPrepaidBroadcastEvent>
 
 public class UIVipPrepaidBroadcastEvent : EventControler<VIPBroadcast>
 {
-    public static UIVipPrepaidBroadcastEvent instance { get { return SingleInstance.SingleInstance<UIVipPrepaidBroadcastEvent>.instance; } }
 }

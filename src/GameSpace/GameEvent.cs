@@ -7,7 +7,6 @@ namespace GameSpace
 {
     public class GameEventManager : EventControler<GameEventEnum>
     {
-        public static GameEventManager instance { get { return SingleInstance.SingleInstance<GameEventManager>.instance; } }
     };
 }
 

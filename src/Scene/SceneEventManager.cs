@@ -8,7 +8,6 @@ namespace Scene
     /// </summary>
     public class SceneEventManager : EventControler<SceneEventEnum>
     {
-        public static SceneEventManager instance { get { return SingleInstance.SingleInstance<SceneEventManager>.instance; } }
         public SceneEventManager()
         { 
 
