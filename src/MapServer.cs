@@ -8,6 +8,7 @@ using UnityEngine;
 /// </summary>
 public class MapServer : ThreadBase<MapServerConnection>
 {
+    public static MapServer instance { get { return SingleInstance.SingleInstance<MapServer>.instance; } }
     public void Send<T>(T data, GameCode codeID) where T : IExtensible
     {
         if (m_worker != null)
