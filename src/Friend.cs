@@ -694,7 +694,7 @@ public class Friend : PanelBase
                         {
                             // Revenge and enemy removal are both refused client-side for offline
                             // targets, with a message instead of a request.
-                            if (item.data != null && item.data.online == Online_Type.Non)
+                            if (item.data != null && item.data.online == Online_State_Type.Offline)
                             {
                                 SingleInstance<UIEventManager>.instance.OnEvent<string>(UIEventEnum.NewMessage, SingleInstance<Helpers>.instance.GetLanguageString(10062));
                                 return;
@@ -722,7 +722,7 @@ public class Friend : PanelBase
                     }, ok, delegate()
                     {
                         SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
-                        if (item.data != null && item.data.online == Online_Type.Non)
+                        if (item.data != null && item.data.online == Online_State_Type.Offline)
                         {
                             SingleInstance<UIEventManager>.instance.OnEvent<string>(UIEventEnum.NewMessage, SingleInstance<Helpers>.instance.GetLanguageString(10062));
                             return;

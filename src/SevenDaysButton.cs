@@ -84,8 +84,7 @@ public class SevenDaysButton : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Dot shows when the shop has a reminder or, for an unlocked day, any task is in NotCompleted
-	/// prize state.
+	/// Dot shows when the shop has a reminder or, for an unlocked day, any task has a prize to take.
 	/// </summary>
 	private void Reminder(int day)
 	{
@@ -100,7 +99,7 @@ public class SevenDaysButton : MonoBehaviour
 				{
 					foreach (var item in list)
 					{
-						if (item.prizeState == SevenactiveData.TaskPrizeState.NotCompleted)
+						if (item.prizeState == ActivityPrizeState_Type.Can)
 						{
 							state = true;
 							break;

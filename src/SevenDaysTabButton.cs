@@ -84,12 +84,12 @@ public class SevenDaysTabButton : MonoBehaviour
 			if (list != null)
 			{
 				bool state = false;
-				// Locked days never show a reward dot, even with unfinished tasks.
+				// Locked days never show a reward dot, even with prizes to take.
 				if (m_data.unlock)
 				{
 					foreach (var item in list)
 					{
-						if (item.prizeState == SevenactiveData.TaskPrizeState.NotCompleted)
+						if (item.prizeState == ActivityPrizeState_Type.Can)
 						{
 							state = true;
 							break;

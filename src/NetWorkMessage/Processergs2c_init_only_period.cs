@@ -26,8 +26,8 @@ namespace NetWorkMessage
                 data.openAwardTime = m_ProtoObj.award_time;
                 // The odds are static, so they are shared by every LotteryActivityData rather than
                 // stored on this instance.
-                LotteryActivityData.m_odds0 = m_ProtoObj.small_rate;
-                LotteryActivityData.m_odds1 = m_ProtoObj.big_rate;
+                LotteryActivityData.m_odds0 = (float)m_ProtoObj.small_rate;
+                LotteryActivityData.m_odds1 = (float)m_ProtoObj.big_rate;
                 data.isBet = m_ProtoObj.bet_list.Count > 0;
                 // The bets in bet_list belong to this same round, so the order round is set to the
                 // current round number.

@@ -9,6 +9,15 @@ namespace ProtoNetWorkMessage
     {
         public c2gs_new_handler_guide() { }
 
+        private int _guide_id = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"guide_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int guide_id
+        {
+            get { return _guide_id; }
+            set { _guide_id = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
