@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using DebugTools = UnityCommon.DebugTools;
 
 public class FashionManager : SingleInstance.SingleInstance<FashionManager> {
     private List<int> m_strongLevel;

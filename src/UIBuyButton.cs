@@ -3,6 +3,7 @@ using System;
 using ProtoNetWorkMessage;
 using UnityCommon.SingleInstance;
 using UnityCommon.DebugTools;
+using DebugTools = UnityCommon.DebugTools;
 
 /// <summary>
 /// 购买按钮

@@ -3,14 +3,15 @@ using UnityEngine;
 namespace UICommon
 {
     /// <summary>
-    /// Shortcuts used by the UI: layers and NGUI tweens.
+    /// Shortcuts used by the UI: layers and NGUI tweens. SetLayer is also an extension of
+    /// GameObject (go.SetLayer(layer)) where UICommon is used.
     /// </summary>
-    public class UICommonMethod
+    public static class UICommonMethod
     {
         /// <summary>
         /// Puts go and every object under it on the layer.
         /// </summary>
-        public static void SetLayer(GameObject go, int layer)
+        public static void SetLayer(this GameObject go, int layer)
         {
             go.layer = layer;
             Transform t = go.transform;
