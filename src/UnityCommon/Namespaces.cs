@@ -53,6 +53,7 @@ namespace GameHeader { }
 namespace GameSocial { }
 namespace GUIHelper { }
 namespace GuildInfoModel { }
+namespace component.Tweener { }
 namespace lcc { }
 namespace Logic { }
 namespace MapInstanceInfo { }
