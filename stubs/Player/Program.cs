@@ -3,9 +3,11 @@
 // main camera; the "WinMain" object with the game's WinMain), then plays frames through EngineHost and takes
 // commands, one a line, from a script file or standard input.
 //
-// Usage: Player [SCRIPT] [--ip ADDRESS] [--port PORT] [--fps N] [--fast]
+// Usage: Player [SCRIPT] [--server SERVERSCRIPT] [--ip ADDRESS] [--port PORT] [--fps N] [--fast]
 //   login address: --ip / GAME_SERVER_IP (default 127.0.0.1), --port / GAME_SERVER_PORT (default: Game.Port),
-//   set into Game.IP, Game.Port and Define.IP; a frame is 1/N simulated seconds (default 30 a second); frames
+//   set into Game.IP, Game.Port and Define.IP; --server starts the server stand-in (stubs/GameServer) in this
+//   process on 127.0.0.1 with that script, on free ports, and points the login address at it; its log goes to
+//   the console; a frame is 1/N simulated seconds (default 30 a second); frames
 //   are paced to the wall clock unless --fast. With a script or redirected input the frames run only when a
 //   command says so; typed at a terminal, frames keep playing between commands.
 // Commands (PATH: object names joined by '/', starting at a root or at any object; quote it when it has
@@ -15,6 +17,7 @@
 //   click PATH        NGUI's click: SendMessage("OnClick") to the object (UIButton, UIEventListener, UIToggle)
 //   type PATH TEXT    sets the value of the object's UIInput
 //   call PATH METHOD  SendMessage(METHOD) to the object, as a prefab's EventDelegate would call it
+//   push {"NAME": {fields}}  with --server: the server sends that message to the client (fields as in a script)
 //   show [PATH]       prints the active hierarchy (all roots or PATH): each object's components with the
 //                     label text, sprite name and value (toggle, input, slider) they have
 //   quit              OnApplicationQuit, then exit (also at the end of the input, or after Application.Quit)
@@ -38,6 +41,7 @@ namespace Player
         private static bool s_paced = true;
         private static readonly Stopwatch s_clock = Stopwatch.StartNew();
         private static double s_nextFrameAt;
+        private static GameServer.Server s_server;
 
         public static int Main(string[] args)
         {
@@ -59,6 +63,13 @@ namespace Player
                         break;
                     case "--fast":
                         s_paced = false;
+                        break;
+                    case "--server":
+                        s_server = new GameServer.Server(GameServer.Script.Load(args[++i]), 0, 0);
+                        s_server.LogWriter = Console.Out;
+                        s_server.Start();
+                        ip = GameServer.Server.c_address;
+                        port = s_server.LoginPort.ToString(CultureInfo.InvariantCulture);
                         break;
                     default:
                         script = args[i];
@@ -195,6 +206,10 @@ namespace Player
         private static void Quit()
         {
             EngineHost.Quit();
+            if (s_server != null)
+            {
+                s_server.Stop();
+            }
         }
 
         // Runs one command; false to stop.
@@ -231,6 +246,9 @@ namespace Player
                         return true;
                     case "show":
                         Show(Unquote(rest));
+                        return true;
+                    case "push":
+                        s_server.Push(rest);
                         return true;
                     case "quit":
                         return false;
