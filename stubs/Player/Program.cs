@@ -43,7 +43,49 @@ namespace Player
         private static double s_nextFrameAt;
         private static GameServer.Server s_server;
 
+        /// <summary>
+        /// The server stand-in hosted with --server, or null.
+        /// </summary>
+        public static GameServer.Server Server
+        {
+            get { return s_server; }
+        }
+
         public static int Main(string[] args)
+        {
+            string script = Start(args);
+            TextReader input = script != null ? new StreamReader(script, Encoding.UTF8) : Console.In;
+            bool interactive = script == null && !Console.IsInputRedirected;
+            if (interactive)
+            {
+                RunInteractive(input);
+            }
+            else
+            {
+                string line;
+                while ((line = input.ReadLine()) != null)
+                {
+                    string command = line.Trim();
+                    if (command.Length == 0 || command.StartsWith("#"))
+                    {
+                        continue;
+                    }
+                    Console.WriteLine("> " + command);
+                    if (!Execute(command))
+                    {
+                        break;
+                    }
+                }
+            }
+            Quit();
+            return 0;
+        }
+
+        /// <summary>
+        /// Takes the options, starts the server stand-in if asked, sets the login address and builds the start
+        /// scene; returns the command file named, or null. Tests start the game through this and Execute.
+        /// </summary>
+        public static string Start(string[] args)
         {
             string script = null;
             string ip = Environment.GetEnvironmentVariable("GAME_SERVER_IP");
@@ -78,32 +120,7 @@ namespace Player
             }
             SetLoginAddress(string.IsNullOrEmpty(ip) ? "127.0.0.1" : ip, port);
             BuildStartScene();
-
-            TextReader input = script != null ? new StreamReader(script, Encoding.UTF8) : Console.In;
-            bool interactive = script == null && !Console.IsInputRedirected;
-            if (interactive)
-            {
-                RunInteractive(input);
-            }
-            else
-            {
-                string line;
-                while ((line = input.ReadLine()) != null)
-                {
-                    string command = line.Trim();
-                    if (command.Length == 0 || command.StartsWith("#"))
-                    {
-                        continue;
-                    }
-                    Console.WriteLine("> " + command);
-                    if (!Execute(command))
-                    {
-                        break;
-                    }
-                }
-            }
-            Quit();
-            return 0;
+            return script;
         }
 
         // Frames keep playing while the user types; each line read runs between two frames.
@@ -203,7 +220,7 @@ namespace Player
             return true;
         }
 
-        private static void Quit()
+        public static void Quit()
         {
             EngineHost.Quit();
             if (s_server != null)
@@ -213,7 +230,7 @@ namespace Player
         }
 
         // Runs one command; false to stop.
-        private static bool Execute(string line)
+        public static bool Execute(string line)
         {
             int space = line.IndexOf(' ');
             string verb = space < 0 ? line : line.Substring(0, space);
@@ -291,7 +308,7 @@ namespace Player
 
         // The object at PATH: its first name is looked for among the roots, then anywhere in the scene
         // (active or not); the rest of the path is followed down from there.
-        private static GameObject Find(string path)
+        public static GameObject Find(string path)
         {
             path = path.Trim('/');
             int slash = path.IndexOf('/');
