@@ -14,6 +14,8 @@ public class EventDelegate
     private MonoBehaviour m_target;
     [SerializeField]
     private string m_methodName;
+    [SerializeField]
+    private UnityEngine.Object[] m_arguments;
     [NonSerialized]
     private Callback m_callback;
 
@@ -35,9 +37,20 @@ public class EventDelegate
     }
 
     /// <summary>
+    /// A bound method with the objects to pass it, as NGUI's inspector sets a delegate's parameters.
+    /// </summary>
+    public EventDelegate(MonoBehaviour target, string methodName, UnityEngine.Object[] arguments)
+    {
+        m_target = target;
+        m_methodName = methodName;
+        m_arguments = arguments;
+    }
+
+    /// <summary>
     /// Calls the method. A delegate made in code is called as it is; a bound target (or a clone
     /// that points at another target) is called by name, private methods included. Parameters of
-    /// a bound method get their default values. False if there is nothing to call.
+    /// a bound method get the bound objects (a GameObject or one of its components, by the
+    /// parameter's type), else their default values. False if there is nothing to call.
     /// </summary>
     public bool Execute()
     {
@@ -64,6 +77,11 @@ public class EventDelegate
             {
                 Type type = parameters[i].ParameterType;
                 args[i] = type.IsValueType ? Activator.CreateInstance(type) : null;
+                GameObject bound = m_arguments != null && i < m_arguments.Length ? m_arguments[i] as GameObject : null;
+                if (bound != null)
+                {
+                    args[i] = typeof(Component).IsAssignableFrom(type) ? (object)bound.GetComponent(type) : bound;
+                }
             }
             method.Invoke(m_target, args);
             return true;

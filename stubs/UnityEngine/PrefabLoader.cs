@@ -9,7 +9,9 @@
 // Vector2/Vector3/Color/Color32/Quaternion/Rect, @path for an object of the prefab (path from the root with '/',
 // @ alone the root; a GameObject, Transform or component by the field's type), res:Path for Resources.Load,
 // [v1, v2] for an array or List<T>, null. A list entry "@path Component.Method" in a list of a non-engine class
-// (NGUI's EventDelegate) becomes new T(component, "Method"). Lines starting with # are comments. Errors are
+// (NGUI's EventDelegate) becomes new T(component, "Method"); "@path Component.Method(@a, @b)" passes the objects
+// of the prefab at those paths as the method's arguments: new T(component, "Method", Object[]). Lines starting
+// with # are comments. Errors are
 // logged with the file and line, and the rest is still read.
 using System;
 using System.Collections;
@@ -423,6 +425,18 @@ namespace UnityEngine
                 int space = text.IndexOf(' ');
                 GameObject target = FindObject(text.Substring(1, space - 1), ctx);
                 string call = text.Substring(space + 1).Trim();
+                Object[] arguments = null;
+                int open = call.IndexOf('(');
+                if (open > 0 && call.EndsWith(")"))
+                {
+                    List<string> parts = SplitTopLevel(call.Substring(open + 1, call.Length - open - 2));
+                    arguments = new Object[parts.Count];
+                    for (int i = 0; i < parts.Count; i++)
+                    {
+                        arguments[i] = (Object)ParseValue(parts[i].Trim(), typeof(GameObject), ctx);
+                    }
+                    call = call.Substring(0, open);
+                }
                 int dot = call.LastIndexOf('.');
                 if (dot <= 0)
                 {
@@ -442,7 +456,9 @@ namespace UnityEngine
                 {
                     throw new FormatException(target.name + " has no component " + componentName);
                 }
-                return Activator.CreateInstance(element, component, call.Substring(dot + 1));
+                return arguments == null
+                    ? Activator.CreateInstance(element, component, call.Substring(dot + 1))
+                    : Activator.CreateInstance(element, component, call.Substring(dot + 1), arguments);
             }
             return ParseValue(text, element, ctx);
         }
