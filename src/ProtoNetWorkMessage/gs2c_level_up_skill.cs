@@ -9,6 +9,15 @@ namespace ProtoNetWorkMessage
     {
         public gs2c_level_up_skill() { }
 
+        private int _skill_id = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"skill_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int skill_id
+        {
+            get { return _skill_id; }
+            set { _skill_id = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

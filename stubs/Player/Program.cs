@@ -15,6 +15,8 @@
 //   frames N          play N frames
 //   seconds S         play S seconds of frames
 //   click PATH        NGUI's click: SendMessage("OnClick") to the object (UIButton, UIEventListener, UIToggle)
+//   press PATH down|up  NGUI's press: OnPress(true/false) to the object, the touch at the screen's centre
+//   drag PATH DX DY   NGUI's drag: OnDrag((DX, DY)) to the object (screen pixels moved since the last drag)
 //   type PATH TEXT    sets the value of the object's UIInput
 //   call PATH METHOD  SendMessage(METHOD) to the object, as a prefab's EventDelegate would call it
 //   push {"NAME": {fields}}  with --server: the server sends that message to the client (fields as in a script)
@@ -246,6 +248,10 @@ namespace Player
                     case "click":
                         Click(Unquote(rest));
                         return true;
+                    case "press":
+                    case "drag":
+                        Touch(verb, rest);
+                        return true;
                     case "type":
                         string path;
                         string text;
@@ -364,6 +370,29 @@ namespace Player
             {
                 go.SendMessage("OnClick");
             }
+        }
+
+        // press PATH down|up, drag PATH DX DY: the event NGUI's UICamera sends to the widget under the touch.
+        private static void Touch(string verb, string rest)
+        {
+            string path;
+            string args;
+            SplitPath(rest, out path, out args);
+            GameObject go = FindActive(verb, path);
+            if (go == null)
+            {
+                return;
+            }
+            string[] words = args.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (verb == "press")
+            {
+                UICamera.currentTouch = new UICamera.MouseOrTouch();
+                UICamera.currentTouch.pos = new Vector2(Screen.width / 2, Screen.height / 2);
+                go.SendMessage("OnPress", words.Length > 0 && words[0] == "down", SendMessageOptions.DontRequireReceiver);
+                return;
+            }
+            Vector2 delta = new Vector2(float.Parse(words[0], CultureInfo.InvariantCulture), float.Parse(words[1], CultureInfo.InvariantCulture));
+            go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
         }
 
         private static void TypeText(string path, string text)
