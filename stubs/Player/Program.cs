@@ -18,6 +18,7 @@
 //   press PATH down|up  NGUI's press: OnPress(true/false) to the object, the touch at the screen's centre
 //   drag PATH DX DY   NGUI's drag: OnDrag((DX, DY)) to the object (screen pixels moved since the last drag)
 //   type PATH TEXT    sets the value of the object's UIInput
+//   slide PATH VALUE  sets the value (0 to 1) of the object's UISlider, as dragging its thumb there would
 //   call PATH METHOD  SendMessage(METHOD) to the object, as a prefab's EventDelegate would call it
 //   push {"NAME": {fields}}  with --server: the server sends that message to the client (fields as in a script)
 //   show [PATH]       prints the active hierarchy (all roots or PATH): each object's components with the
@@ -258,6 +259,10 @@ namespace Player
                         SplitPath(rest, out path, out text);
                         TypeText(path, text);
                         return true;
+                    case "slide":
+                        SplitPath(rest, out path, out text);
+                        Slide(path, float.Parse(text, CultureInfo.InvariantCulture));
+                        return true;
                     case "call":
                         int last = rest.LastIndexOf(' ');
                         if (last < 0)
@@ -411,6 +416,24 @@ namespace Player
                 }
             }
             Console.WriteLine("type: " + path + " has no UIInput");
+        }
+
+        private static void Slide(string path, float value)
+        {
+            GameObject go = FindActive("slide", path);
+            if (go == null)
+            {
+                return;
+            }
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                if (IsOrDerives(c.GetType(), "UIProgressBar"))
+                {
+                    c.GetType().GetProperty("value", BindingFlags.Public | BindingFlags.Instance).SetValue(c, value, null);
+                    return;
+                }
+            }
+            Console.WriteLine("slide: " + path + " has no UISlider");
         }
 
         private static bool IsOrDerives(Type type, string name)
