@@ -1,6 +1,7 @@
 // Stands in for NGUI 3's UICamera: the UI camera's event state. Nothing raycasts here; the host
 // sends the event messages (OnClick, ...) itself and may set currentTouch and lastHit first.
 // Setting selectedObject sends OnSelect(false) to the object left and OnSelect(true) to the new one.
+// hoveredObject is the object under the touch (where a dragged item is dropped), as the host sets it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,6 +10,10 @@ public class UICamera : MonoBehaviour
     public class MouseOrTouch
     {
         public Vector2 pos;
+        /// <summary>
+        /// The object the touch drags (a UIDragDropItem or its clone).
+        /// </summary>
+        public GameObject dragged;
     }
 
     private static List<UICamera> s_list = new List<UICamera>();
@@ -22,6 +27,10 @@ public class UICamera : MonoBehaviour
     /// Where the last event hit.
     /// </summary>
     public static RaycastHit lastHit;
+    /// <summary>
+    /// The object under the touch.
+    /// </summary>
+    public static GameObject hoveredObject;
 
     public static GameObject selectedObject
     {

@@ -17,6 +17,8 @@
 //   click PATH        NGUI's click: SendMessage("OnClick") to the object (UIButton, UIEventListener, UIToggle)
 //   press PATH down|up  NGUI's press: OnPress(true/false) to the object, the touch at the screen's centre
 //   drag PATH DX DY   NGUI's drag: OnDrag((DX, DY)) to the object (screen pixels moved since the last drag)
+//   drop PATH ONTO    NGUI's drag and drop: OnDragStart to the object, then OnDragEnd to what it drags,
+//                     with the object at ONTO under the touch (UICamera.hoveredObject)
 //   type PATH TEXT    sets the value of the object's UIInput
 //   slide PATH VALUE  sets the value (0 to 1) of the object's UISlider, as dragging its thumb there would
 //   call PATH METHOD  SendMessage(METHOD) to the object, as a prefab's EventDelegate would call it
@@ -251,6 +253,7 @@ namespace Player
                         return true;
                     case "press":
                     case "drag":
+                    case "drop":
                         Touch(verb, rest);
                         return true;
                     case "type":
@@ -377,7 +380,8 @@ namespace Player
             }
         }
 
-        // press PATH down|up, drag PATH DX DY: the event NGUI's UICamera sends to the widget under the touch.
+        // press PATH down|up, drag PATH DX DY, drop PATH ONTO: the events NGUI's UICamera sends to the widget
+        // under the touch.
         private static void Touch(string verb, string rest)
         {
             string path;
@@ -386,6 +390,21 @@ namespace Player
             GameObject go = FindActive(verb, path);
             if (go == null)
             {
+                return;
+            }
+            if (verb == "drop")
+            {
+                GameObject onto = FindActive(verb, Unquote(args));
+                if (onto == null)
+                {
+                    return;
+                }
+                UICamera.currentTouch = new UICamera.MouseOrTouch();
+                UICamera.currentTouch.dragged = go;
+                go.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+                UICamera.hoveredObject = onto;
+                UICamera.currentTouch.dragged.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+                UICamera.hoveredObject = null;
                 return;
             }
             string[] words = args.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
