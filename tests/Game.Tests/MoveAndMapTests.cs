@@ -1,0 +1,145 @@
+using System.Collections.Generic;
+using ProtoNetWorkMessage;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    using static WorldSession;
+
+    /// <summary>
+    /// Jobs 7 and 8: moving (the joystick, the pushed moves of others) and changing map (portals, lines).
+    /// </summary>
+    public class MoveAndMapTests
+    {
+        private const string Map = "Anchor(TopRight)/Map";
+
+        [Fact]
+        public void JoystickMovesTheHeroAndTheServerHearsTheMoves()
+        {
+            Ready();
+            PutHero(100, 100);
+            int from = GameSession.Server.Log.Count;
+
+            // Pushed up and right on the stick: the camera's turn makes that north (world +z).
+            GameSession.Run("press \"" + Stick + "\" down", "drag \"" + Stick + "\" 50 50");
+            c2gs_player_move move = Sent<c2gs_player_move>("c2gs_player_move", from);
+            Assert.Equal(1001, move.map_data_id);
+            Assert.Equal(Server(100), move.pos_x);
+            Assert.Equal(Server(100), move.pos_y);
+            Assert.Equal(Server(100), move.pos_infos.x);
+            Assert.Equal(Server(105), move.pos_infos.y);
+
+            GameSession.Run("seconds 0.5", "press \"" + Stick + "\" up");
+            c2gs_player_stop_move stop = Sent<c2gs_player_stop_move>("c2gs_player_stop_move", from);
+            Assert.Equal(Server(100), stop.pos_x);
+            Assert.InRange(stop.pos_y, Server(102.5f), Server(104.5f));
+            Assert.True(SentAll<c2gs_player_move>("c2gs_player_move", from).Count >= 2);
+            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(100," + (stop.pos_y / 100000) + ")");
+
+            PutHero(100, 100);
+        }
+
+        [Fact]
+        public void OtherPlayersAppearAndMoveAsTheServerTells()
+        {
+            Ready();
+            PutHero(100, 100);
+            Push("gs2c_look_info_player", "{\"id\": 77, \"name\": \"Wanderer\", \"level\": 3, \"hp\": 100, \"hpmax\": 100, \"x\": " + Server(102)
+                + ", \"y\": " + Server(100) + ", \"z\": 0, \"move_speed\": 500}");
+            GameSession.Until(() => SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(77) != null);
+            CharacterBase other = SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(77);
+            Assert.Equal("Wanderer", other.m_info.m_name);
+            GameSession.Until(() => GameSession.Active(Map + "/MinMap/Flags/Player1"));
+
+            long now = WinMain.instance.ServerTime;
+            Push("gs2c_player_move", "{\"player_id\": 77, \"pos_x\": " + Server(102) + ", \"pos_y\": " + Server(100) + ", \"pos_z\": 0, \"time\": " + now
+                + ", \"pos_infos\": {\"x\": " + Server(104) + ", \"y\": " + Server(100) + ", \"z\": 0, \"time\": " + (now + 400) + "}}");
+            GameSession.Until(() => other.transform.position.x > 102.5f);
+            Push("gs2c_player_stop_move", "{\"player_id\": 77, \"pos_x\": " + Server(104) + ", \"pos_y\": " + Server(100) + ", \"pos_z\": 0, \"time\": "
+                + (now + 400) + "}");
+            GameSession.Until(() => Vector3.Distance(other.transform.position, new Vector3(104, other.transform.position.y, 100)) < 0.05f);
+
+            Push("gs2c_actor_disapearlist", "{\"id_list\": [77]}");
+            GameSession.Until(() => SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(77) == null
+                && !GameSession.Active(Map + "/MinMap/Flags/Player1"));
+        }
+
+        [Fact]
+        public void PortalsChangeTheMapAndRefuseTooLowALevel()
+        {
+            Ready();
+            PutHero(100, 100);
+
+            // West: the portal to Dragon Peaks (level 50) only tells the level it needs.
+            int from = GameSession.Server.Log.Count;
+            List<string> said = Messages(1.6f, "press \"" + Stick + "\" down", "drag \"" + Stick + "\" -50 50");
+            GameSession.Run("press \"" + Stick + "\" up", "seconds 0.3");
+            Assert.Contains(string.Format(Helpers.Language(940601), 50), said);
+            Assert.Empty(SentAll<c2gs_pre_changemap_at_transport>("c2gs_pre_changemap_at_transport", from));
+            PutHero(100, 100);
+
+            // North: the portal to Green Fields asks the server, which says where the hero comes out.
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("press \"" + Stick + "\" down", "drag \"" + Stick + "\" 50 50");
+            Assert.Equal(1001, Sent<c2gs_pre_changemap_at_transport>("c2gs_pre_changemap_at_transport", from).map_data_id);
+            GameSession.Run("press \"" + Stick + "\" up");
+            Push("gs2c_pre_changemap_at_transport", "{\"ret\": 0, \"map_data_id\": 1002, \"x\": " + Server(50) + ", \"y\": " + Server(43) + ", \"z\": 0}");
+            Assert.Equal(1002, Sent<c2gs_changemap_at_transport>("c2gs_changemap_at_transport", from).map_data_id);
+            Push("gs2c_change_map", "{\"map_id\": 1002, \"line_id\": 1}");
+            GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Green Fields" && GameSession.Active("UIMain(Clone)")
+                && !SceneHelper.bIsChangeScene, 20);
+            Assert.Equal(1002, SingleInstance.SingleInstance<GameGlobalData>.instance.mapData.m_mapID);
+            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(50,43)");
+
+            // South of the fields: back to the start map.
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("press \"" + Stick + "\" down", "drag \"" + Stick + "\" -50 -50");
+            Assert.Equal(1002, Sent<c2gs_pre_changemap_at_transport>("c2gs_pre_changemap_at_transport", from).map_data_id);
+            GameSession.Run("press \"" + Stick + "\" up");
+            Push("gs2c_pre_changemap_at_transport", "{\"ret\": 0, \"map_data_id\": 1001, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
+            Assert.Equal(1001, Sent<c2gs_changemap_at_transport>("c2gs_changemap_at_transport", from).map_data_id);
+            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
+            GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Start Town" && GameSession.Active("UIMain(Clone)")
+                && !SceneHelper.bIsChangeScene, 20);
+            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(100,100)");
+        }
+
+        [Fact]
+        public void LinesAreListedAndTheHeroChangesLine()
+        {
+            Ready();
+            int from = GameSession.Server.Log.Count;
+            if (Helpers.instance.LinesMax == 0)
+            {
+                GameSession.Run("click \"" + Map + "/Line\"");
+                GameSession.Sent("c2gs_get_lines", from);
+                Push("gs2c_get_lines", "{\"lines\": 3, \"line_infos\": [{\"line_id\": 1, \"state\": 0}, {\"line_id\": 2, \"state\": 1}, {\"line_id\": 3, \"state\": 2}]}");
+            }
+            else
+            {
+                GameSession.Run("click \"" + Map + "/Line\"");
+            }
+            GameSession.Until(() => GameSession.Active(Map + "/Line/List/3"));
+            Assert.Equal(string.Format(Helpers.Language(1020), string.Format(Helpers.Language(950178), 2)), GameSession.Text(Map + "/Line/List/2"));
+
+            // The line the hero is on is refused.
+            List<string> said = Messages(0.2f, "click \"" + Map + "/Line/List/1\"");
+            Assert.Contains(Helpers.Language(950077), said);
+
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Map + "/Line/List/2\"");
+            Assert.Equal(2, Sent<c2gs_change_line>("c2gs_change_line", from).line_id);
+            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 2}");
+            GameSession.Until(() => GameSession.Text(Map + "/Line/Value") == string.Format(Helpers.Language(950178), 2) && !SceneHelper.bIsChangeScene, 20);
+            Assert.False(GameSession.Active(Map + "/Line/List"));
+
+            // Back to line 1.
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Map + "/Line\"", "click \"" + Map + "/Line/List/1\"");
+            Assert.Equal(1, Sent<c2gs_change_line>("c2gs_change_line", from).line_id);
+            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
+            GameSession.Until(() => GameSession.Text(Map + "/Line/Value") == string.Format(Helpers.Language(950178), 1) && !SceneHelper.bIsChangeScene, 20);
+        }
+    }
+}
