@@ -54,10 +54,16 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The server puts the hero at (x, z) of the current map (gs2c_teleport).
+        /// The server puts the hero at (x, z) of the current map (gs2c_teleport), unless it stands there.
         /// </summary>
         public static void PutHero(float x, float z)
         {
+            // Already there: a teleport would reach the hero later and freeze its next walk.
+            if (Vector3.Distance(Hero.transform.position, new Vector3(x, Hero.transform.position.y, z)) < 0.01f
+                && !Hero.m_fsmMachine.GetState().KindOf(CharacterStateType.MOVE_STATE))
+            {
+                return;
+            }
             Push("gs2c_teleport", "{\"id\": " + HeroId + ", \"pos_x\": " + Server(x) + ", \"pos_y\": " + Server(z) + ", \"pos_z\": 0}");
             GameSession.Until(() => Vector3.Distance(Hero.transform.position, new Vector3(x, Hero.transform.position.y, z)) < 0.01f);
             GameSession.Run("frames 2");
