@@ -73,7 +73,11 @@ namespace Game.Tests
         {
             Push("gs2c_look_info_monster", "{\"id\": " + id + ", \"monster_data_id\": 900101, \"hp\": 100, \"hpmax\": 100, \"x\": " + Server(x)
                 + ", \"y\": " + Server(z) + ", \"z\": 0, \"move_speed\": 3}");
-            GameSession.Until(() => SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(id) != null);
+            GameSession.Until(() =>
+            {
+                CharacterBase monster = SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(id);
+                return monster != null && Vector3.Distance(monster.transform.position, new Vector3(x, monster.transform.position.y, z)) < 0.01f;
+            });
         }
 
         /// <summary>

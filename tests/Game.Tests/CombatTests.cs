@@ -1,0 +1,310 @@
+using System.Collections.Generic;
+using ProtoNetWorkMessage;
+using Xunit;
+
+namespace Game.Tests
+{
+    using static WorldSession;
+
+    /// <summary>
+    /// Jobs 9, 10 and 11: skills and targets, auto fight and its settings, death and revival, PK mode, loot.
+    /// </summary>
+    public class CombatTests
+    {
+        private const string AutoFightButton = "Anchor(Right)/RightButtons/GJ";
+        private const string ChangeTarget = "Anchor(Right)/RightButtons/Change";
+        private const string Buff = "Anchor(TopLeft)/HeadInfo/Buffs/Buff";
+        private const string HeadInfo = "Anchor(TopLeft)/HeadInfo";
+        private const string Settings = "UISystem(Clone)";
+
+        [Fact]
+        public void SkillHitsTheNearestEnemyAndTheServersEffectsShow()
+        {
+            Ready();
+            PutHero(100, 100);
+            LearnHeavyStrike();
+            WaitHeroReady();
+            AddMonster(5101, 104, 100);
+
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Skill1 + "\"");
+            c2gs_use_skill use = Sent<c2gs_use_skill>("c2gs_use_skill", from);
+            Assert.Equal(100021, use.skill_id);
+            Assert.Equal(5101, use.targetid);
+            GameSession.Until(() => GameSession.Active(Target) && GameSession.Text(Target + "/Name") == "Training Dummy");
+            Assert.Equal("100/100", GameSession.Text(Target + "/HpLabel"));
+
+            // The server's answer to that cast: the monster's HP and the damage of the cast.
+            Push("gs2c_player_single_property_sync", "{\"player_id\": 5101, \"type\": 6, \"value\": 70}");
+            Push("gs2c_skill_effect", "{\"casterid\": " + HeroId + ", \"time\": " + use.time + ", \"skillid\": 100021, \"effectList\": [{\"targetid\": 5101, "
+                + "\"effects\": [{\"effect_type\": 2, \"data\": 30}]}]}");
+            GameSession.Until(() => GameSession.Text(Target + "/HpLabel") == "70/100");
+
+            // A buff on the hero shows in its buff list until the server takes it off.
+            Push("gs2c_buffer_attach", "{\"buff_id\": 900301, \"duration\": 30000, \"total_time\": 30000, \"power_percent\": 10}");
+            GameSession.Until(() => GameSession.Active(Buff) && Sprite(Buff + "/Icon") == "buff_fury");
+            Push("gs2c_buffer_remove", "{\"buff_id\": 900301}");
+            GameSession.Until(() => !GameSession.Active(Buff));
+
+            // Killed: the target frame goes.
+            RemoveMonster(5101);
+            Assert.False(GameSession.Active(Target));
+            WaitHeroReady();
+        }
+
+        [Fact]
+        public void NoEnemyInRangeMeansNoCastAndAChosenFarEnemyIsWalkedTo()
+        {
+            Ready();
+            PutHero(100, 100);
+            LearnHeavyStrike();
+            WaitHeroReady();
+            AddMonster(5102, 110, 100);
+
+            // Nothing near enough (range 6) and nothing chosen: the skill is not cast.
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Skill1 + "\"", "seconds 0.5");
+            Assert.Empty(SentAll<c2gs_use_skill>("c2gs_use_skill", from));
+
+            // The target button picks it (its list is refreshed every three seconds).
+            GameSession.Until(() =>
+            {
+                GameSession.Run("click \"" + ChangeTarget + "\"", "seconds 0.3");
+                return GameSession.Active(Target);
+            });
+            Assert.Same(SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(5102), SingleInstance.SingleInstance<GameGlobalData>.instance.m_seleteChatacter);
+
+            // Too far for the skill: the hero walks up to it and casts.
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Skill1 + "\"");
+            c2gs_use_skill use = Sent<c2gs_use_skill>("c2gs_use_skill", from);
+            Assert.Equal(5102, use.targetid);
+            Assert.NotEmpty(SentAll<c2gs_player_move>("c2gs_player_move", from));
+            Assert.InRange(Hero.transform.position.x, 104.5f, 106f);
+
+            // Cooling down: a click at once casts nothing.
+            int after = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Skill1 + "\"", "seconds 0.5");
+            Assert.Empty(SentAll<c2gs_use_skill>("c2gs_use_skill", after));
+
+            RemoveMonster(5102);
+            WaitHeroReady();
+            PutHero(100, 100);
+        }
+
+        [Fact]
+        public void AutoFightAttacksNearbyEnemiesUntilTurnedOff()
+        {
+            Ready();
+            PutHero(100, 100);
+            LearnHeavyStrike();
+            WaitHeroReady();
+            AddMonster(5103, 103, 100);
+
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + AutoFightButton + "\"");
+            Assert.True(GameSession.Active(AutoFightButton + "/On"));
+            Assert.True(RoleAutoAction.AutoRealize.instance.AutoFightState);
+            Assert.Equal(5103, Sent<c2gs_use_skill>("c2gs_use_skill", from).targetid);
+
+            GameSession.Run("click \"" + AutoFightButton + "\"");
+            Assert.False(GameSession.Active(AutoFightButton + "/On"));
+            Assert.False(RoleAutoAction.AutoRealize.instance.AutoFightState);
+            WaitHeroReady();
+            int after = GameSession.Server.Log.Count;
+            GameSession.Run("seconds 2.5");
+            Assert.Empty(SentAll<c2gs_use_skill>("c2gs_use_skill", after));
+
+            RemoveMonster(5103);
+            PutHero(100, 100);
+        }
+
+        [Fact]
+        public void HangUpSettingsDecideWhatAutoFightSells()
+        {
+            Ready();
+            PutHero(100, 100);
+            // A white (quality 1) and a green-quality piece of equipment in the bag.
+            Push("gs2c_bag_add_item", "{\"type\": 1, \"add_item\": {\"id\": 91001, \"item_id\": 10100001, \"type\": 3, \"count\": 1, \"index\": 21}}");
+            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(10100001) == 1);
+            CloseUI<UIEquipmentTips>();
+
+            // Sell white equipment while fighting automatically.
+            GameSession.Run("click \"Anchor(TopRight)/Map/Set\"");
+            GameSession.Until(() => GameSession.Active(Settings + "/Top/HangUp"));
+            GameSession.Run("click \"" + Settings + "/Top/HangUp\"", "frames 2");
+            Assert.False(Toggle(Settings + "/HangUp/Sell/0"));
+            GameSession.Run("click \"" + Settings + "/HangUp/Sell/0\"");
+            Assert.True(Toggle(Settings + "/HangUp/Sell/0"));
+            GameSession.Run("click \"" + Settings + "/Close\"");
+            GameSession.Until(() => !GameSession.Active(Settings));
+            Assert.Equal(new List<int> { 0 }, LocallySaveFile.instance.m_SellList);
+            Assert.False(LocallySaveFile.instance.bWhiteSell);
+
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + AutoFightButton + "\"");
+            c2gs_bag_sell_items sell = Sent<c2gs_bag_sell_items>("c2gs_bag_sell_items", from);
+            Assert.Single(sell.sell_infos);
+            Assert.Equal(21, sell.sell_infos[0].index);
+            Assert.Equal(1, sell.sell_infos[0].num);
+            GameSession.Run("click \"" + AutoFightButton + "\"");
+
+            // Back as it was: nothing sold, the item gone.
+            GameSession.Run("click \"Anchor(TopRight)/Map/Set\"");
+            GameSession.Until(() => GameSession.Active(Settings + "/Top/HangUp"));
+            GameSession.Run("click \"" + Settings + "/Top/HangUp\"", "frames 2", "click \"" + Settings + "/HangUp/Sell/0\"", "click \"" + Settings + "/Close\"");
+            GameSession.Until(() => !GameSession.Active(Settings));
+            Assert.Empty(LocallySaveFile.instance.m_SellList);
+            Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [21]}");
+            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(10100001) == 0);
+        }
+
+        [Fact]
+        public void ThePotionLineDecidesWhenAPotionIsDrunk()
+        {
+            Ready();
+            Push("gs2c_bag_add_item", "{\"type\": 1, \"add_item\": {\"id\": 91002, \"item_id\": 50000000, \"type\": 5, \"count\": 3, \"index\": 22}}");
+            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(50000000) == 3);
+
+            // The HP line moved to 50% on the potions tab goes to the server when the tab is left; its answer sets it.
+            GameSession.Run("click \"Anchor(TopRight)/Map/Set\"");
+            GameSession.Until(() => GameSession.Active(Settings + "/Top/AutoDrink"));
+            GameSession.Run("click \"" + Settings + "/Top/AutoDrink\"", "frames 2", "slide \"" + Settings + "/AutoDrink/HpLine\" 0.5");
+            Assert.StartsWith(string.Format(Helpers.Language(80054), "50%"), GameSession.Text(Settings + "/AutoDrink/HpLabel"));
+            Assert.Equal("3", GameSession.Text(Settings + "/AutoDrink/Hp/Number"));
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Settings + "/Top/Base\"");
+            c2gs_quick_item_change change = Sent<c2gs_quick_item_change>("c2gs_quick_item_change", from);
+            Assert.Equal(2, change.index);
+            Assert.Equal(50, change.value);
+            GameSession.Run("click \"" + Settings + "/Close\"");
+            GameSession.Until(() => !GameSession.Active(Settings));
+            Push("gs2c_variant_data_set", "{\"variant_type\": 1, \"variant_list\": [{\"index\": 19, \"value\": 50}]}");
+            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.HpLine == 50);
+
+            // 60 HP of 100 is above the line: nothing; 40 is below: a potion from the bag.
+            from = GameSession.Server.Log.Count;
+            Push("gs2c_player_single_property", "{\"type\": 6, \"value\": 60}");
+            GameSession.Run("seconds 1.5");
+            Assert.Empty(SentAll<c2gs_use_item>("c2gs_use_item", from));
+            Push("gs2c_player_single_property", "{\"type\": 6, \"value\": 40}");
+            c2gs_use_item use = Sent<c2gs_use_item>("c2gs_use_item", from);
+            Assert.Equal(22, use.index);
+            Assert.Equal(1, use.num);
+
+            Push("gs2c_player_single_property", "{\"type\": 6, \"value\": 100}");
+            Push("gs2c_variant_data_set", "{\"variant_type\": 1, \"variant_list\": [{\"index\": 19, \"value\": 80}]}");
+            Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [22]}");
+            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.HpLine == 80 && Hero.m_info.m_HP == 100
+                && SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(50000000) == 0);
+        }
+
+        [Fact]
+        public void PickupSettingDecidesWhatAutoFightPicksUp()
+        {
+            Ready();
+            PutHero(100, 100);
+            SetDrugPickup(false);
+
+            // A potion three steps away: with potions not picked up, auto fight leaves it.
+            Push("gs2c_look_info_item", "{\"id\": 92001, \"item_data_id\": 50000000, \"owner_id\": 0, \"x\": " + Server(103) + ", \"y\": " + Server(100) + ", \"number\": 1}");
+            GameSession.Until(() => SingleInstance.SingleInstance<DropItemManager>.instance.Get(92001) != null);
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + AutoFightButton + "\"", "seconds 2");
+            Assert.Empty(SentAll<c2gs_pick_up_item>("c2gs_pick_up_item", from));
+            Assert.InRange(Hero.transform.position.x, 99.9f, 100.1f);
+            GameSession.Run("click \"" + AutoFightButton + "\"");
+
+            // Picked up: auto fight walks there and picks it.
+            SetDrugPickup(true);
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + AutoFightButton + "\"");
+            Assert.Equal(92001, Sent<c2gs_pick_up_item>("c2gs_pick_up_item", from).item_id);
+            GameSession.Run("click \"" + AutoFightButton + "\"");
+            Push("gs2c_pick_up_item", "{\"ret_code\": 0, \"item_id\": 92001}");
+            GameSession.Until(() => SingleInstance.SingleInstance<DropItemManager>.instance.Get(92001) == null);
+            PutHero(100, 100);
+        }
+
+        private static void SetDrugPickup(bool on)
+        {
+            GameSession.Run("click \"Anchor(TopRight)/Map/Set\"");
+            GameSession.Until(() => GameSession.Active(Settings + "/Top/HangUp"));
+            GameSession.Run("click \"" + Settings + "/Top/HangUp\"", "frames 2");
+            if (Toggle(Settings + "/HangUp/Pickup/Drug") != on)
+            {
+                GameSession.Run("click \"" + Settings + "/HangUp/Pickup/Drug\"");
+            }
+            Assert.Equal(on, LocallySaveFile.instance.DrugPickup);
+            GameSession.Run("click \"" + Settings + "/Close\"");
+            GameSession.Until(() => !GameSession.Active(Settings));
+        }
+
+        [Fact]
+        public void DeathOffersRevivalAndTheServerRevives()
+        {
+            Ready();
+            Push("gs2c_role_effect", "{\"effectList\": [{\"targetid\": " + HeroId + ", \"effects\": [{\"effect_type\": 5, \"data\": 0}]}]}");
+            GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Left"));
+            Assert.True(Hero.m_fsmMachine.GetState().KindOf(CharacterStateType.DEAD_STATE));
+            Assert.Equal(Helpers.Language(70103), GameSession.Text("UICommonHint(Clone)/Left/Label"));
+            Assert.Equal(Helpers.Language(70104), GameSession.Text("UICommonHint(Clone)/Center/Label"));
+            Assert.Equal(Helpers.Language(730022), GameSession.Text("UICommonHint(Clone)/Right/Label"));
+
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UICommonHint(Clone)/Left\"");
+            Assert.Equal((int)CommonEnum.RecoverLife.OwnCash, Sent<c2gs_recover_life>("c2gs_recover_life", from).recover_type);
+
+            // Refused: the hint says why and the hero stays dead.
+            Push("gs2c_recover_life", "{\"ret_code\": 1}");
+            GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Text") && GameSession.Text("UICommonHint(Clone)/Text") == Helpers.Language(950028));
+            GameSession.Run("click \"UICommonHint(Clone)/Center\"");
+            GameSession.Until(() => !GameSession.Active("UICommonHint(Clone)"));
+            Assert.True(Hero.m_fsmMachine.GetState().KindOf(CharacterStateType.DEAD_STATE));
+
+            Push("gs2c_recover_life", "{\"ret_code\": 0}");
+            GameSession.Until(() => !Hero.m_fsmMachine.GetState().KindOf(CharacterStateType.DEAD_STATE) && !Hero.m_dead);
+        }
+
+        [Fact]
+        public void PkModeChangesByTheServerAndGuildModeNeedsAGuild()
+        {
+            Ready();
+            GameSession.Run("click \"" + HeadInfo + "/State\"");
+            Assert.True(GameSession.Active(HeadInfo + "/StateChose/Model2"));
+
+            int from = GameSession.Server.Log.Count;
+            List<string> said = Messages(0.3f, "click \"" + HeadInfo + "/StateChose/Model3\"");
+            Assert.Contains(Helpers.Language(930131), said);
+            Assert.Empty(SentAll<c2gs_change_pk_state>("c2gs_change_pk_state", from));
+
+            GameSession.Run("click \"" + HeadInfo + "/StateChose/Model2\"");
+            Assert.Equal(2, Sent<c2gs_change_pk_state>("c2gs_change_pk_state", from).pk_state);
+            Assert.False(GameSession.Active(HeadInfo + "/StateChose"));
+            Push("gs2c_player_single_property", "{\"type\": 15, \"value\": 2}");
+            GameSession.Until(() => Sprite(HeadInfo + "/State/Value") == "button_duiwuzi");
+            Assert.Equal(MainCharacterPkPattern.PkPattern_Team, Helpers.instance.MainPkModel);
+
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + HeadInfo + "/State\"", "click \"" + HeadInfo + "/StateChose/Model1\"");
+            Assert.Equal(1, Sent<c2gs_change_pk_state>("c2gs_change_pk_state", from).pk_state);
+            Push("gs2c_player_single_property", "{\"type\": 15, \"value\": 1}");
+            GameSession.Until(() => Sprite(HeadInfo + "/State/Value") == "button_hepingzi");
+        }
+
+        [Fact]
+        public void AnItemDroppedUnderfootIsPickedUp()
+        {
+            Ready();
+            PutHero(100, 100);
+            int from = GameSession.Server.Log.Count;
+            Push("gs2c_look_info_item", "{\"id\": 92002, \"item_data_id\": 50010001, \"owner_id\": 0, \"x\": " + Server(100.3f) + ", \"y\": " + Server(100)
+                + ", \"number\": 1}");
+            Assert.Equal(92002, Sent<c2gs_pick_up_item>("c2gs_pick_up_item", from).item_id);
+            GameSession.Until(() => SingleInstance.SingleInstance<DropItemManager>.instance.Get(92002).GetComponentInChildren<DropItems.DropItemMeshController>().m_name.text
+                == "[E2E2E2]Small MP Potion");
+            Push("gs2c_pick_up_item", "{\"ret_code\": 0, \"item_id\": 92002}");
+            GameSession.Until(() => SingleInstance.SingleInstance<DropItemManager>.instance.Get(92002) == null);
+        }
+    }
+}
