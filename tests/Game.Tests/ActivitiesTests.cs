@@ -8,8 +8,9 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs 33-36 from the main screen: the reward hall and the offline experience, the daily goals and liveness,
-    /// the timed daily events, the sign-in, the seven-day login awards and the one-pay offer. The activities come
+    /// Jobs 33-36, 38 and 40 from the main screen: the reward hall and the offline experience, the daily goals and liveness,
+    /// the timed daily events, the sign-in, the seven-day login awards and the one-pay offer, the score turntable,
+    /// the ranking activities. The activities come
     /// from the server as the game gets them: gs2c_activity_prize and gs2c_activity_data fill the tables, the world
     /// variable of the server's opening time builds them, gs2c_active_info opens them, player variables set their
     /// states.
@@ -245,6 +246,57 @@ namespace Game.Tests
             GameSession.Until(() => !GameSession.Active("UIOnePay(Clone)"));
         }
 
+        [Fact]
+        public void RankingActivityAsksForItsWinnersAndShowsThem()
+        {
+            EnterWithActivities();
+            OpenRewardHall();
+            GameSession.Run("click \"UIRewardActivity(Clone)/Tabs/Ranking\"");
+            int from = GameSession.Server.Log.Count - 1;
+            Assert.Equal(3901, ((c2gs_rank_reward_info)GameSession.Sent("c2gs_rank_reward_info", from).Message).id);
+            Push("gs2c_rank_reward_info", new { id = 3901, reward_list = new[] { new { index = 1, name = "Alpha", state = 2 }, new { index = 2, name = "Beta", state = 1 } } });
+            string first = "UIRewardActivity(Clone)/Activity/Ranking/Prizes/Grid/Prize";
+            GameSession.Until(() => GameSession.Active(first + "/Des") && GameSession.Text(first + "/Des") == "Alpha");
+            Assert.True(GameSession.Active(first + "/Received"));
+            Transform second = GameSession.Find(first).transform.parent.GetChild(1);
+            Assert.Equal("Winner: Beta", second.Find("Des").GetComponent<UILabel>().text);
+            Assert.Equal("Claim", second.Find("Receive/Label").GetComponent<UILabel>().text);
+            CloseRewardHall();
+        }
+
+        [Fact]
+        public void ScoreTurntableSpinsFreeThenAsksForGold()
+        {
+            EnterWithActivities();
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"TopRightButtons/Back/Grid/Score\"");
+            GameSession.Sent("c2gs_score_open", from);
+            var wheels = Enumerable.Range(1, 4).Select(t => new { id = t, type = t, score = 0, value = 0, use_time = t == 3 ? 1 : 0 }).ToArray();
+            Push("gs2c_score_open", new { yesterday_score = 100, info = wheels });
+            string vip = "UIIntegral_turntable(Clone)/Turntable/Vip";
+            GameSession.Until(() => GameSession.Text(vip + "/Button/Label") == "Free spin");
+            Assert.Equal("20 gold a spin", GameSession.Text("UIIntegral_turntable(Clone)/Turntable/Pay/Button/Label"));
+            Assert.Equal("5", GameSession.Text(vip + "/Wheel/Score5"));
+
+            // A wheel already spun today asks before spending gold; cancelling sends nothing.
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UIIntegral_turntable(Clone)/Turntable/Pay/Button\"");
+            GameSession.Until(() => GameSession.Text("UICommonHint(Clone)/Text") == "Spin again for 20 gold?");
+            GameSession.Run("click \"UICommonHint(Clone)/Left\"");
+            GameSession.Until(() => !GameSession.Active("UICommonHint(Clone)"));
+
+            GameSession.Run("click \"" + vip + "/Button\"");
+            Assert.Equal(1, ((c2gs_score_rotate)GameSession.Sent("c2gs_score_rotate", from).Message).type);
+            Assert.Equal(1, GameSession.Server.Log.Skip(from).Count(e => e.Name == "c2gs_score_rotate"));
+            Push("gs2c_score_rotate", new { type = 1, value = 3, use_time = 1, cost = 0 });
+            // The wheel turns five seconds, then tells the points won.
+            GameSession.Until(() => MessageShown("You got 3 points"), 15);
+            Assert.Equal("20 gold a spin", GameSession.Text(vip + "/Button/Label"));
+            // The window slides up out of sight; its pages are hidden.
+            GameSession.Run("click \"UIIntegral_turntable(Clone)/Close\"");
+            GameSession.Until(() => !GameSession.Active("UIIntegral_turntable(Clone)/Turntable"));
+        }
+
         // The main screen, with the activities of these jobs sent again and rebuilt (their states start afresh).
         internal static void EnterWithActivities()
         {
@@ -324,7 +376,7 @@ namespace Game.Tests
     }
 
     /// <summary>
-    /// The activities, prizes and states the server sends for jobs 33-36, as the command files of the note send them.
+    /// The activities, prizes and states the server sends for jobs 33-36, 38 and 40, as the command files of the note send them.
     /// </summary>
     internal static class ActivityData
     {
@@ -344,6 +396,7 @@ namespace Game.Tests
                 new { id = 3351, condition = 0, condition_des = "733105", total_limit = 2, srcItems = new[] { Item(Potion, 1) },
                     awardItems = new[] { Item(ManaPotion, 1) } },
                 Prize(3501, 0, "", Potion, 5),
+                Prize(3901, 1, "740002", Potion, 10), Prize(3902, 10, "740003", Potion, 5),
                 Prize(3601, 1, "", Potion, 1), Prize(3602, 2, "", Potion, 2), Prize(3603, 3, "", Potion, 3), Prize(3604, 4, "", Potion, 4),
                 Prize(3605, 5, "", Potion, 5), Prize(3606, 6, "", Potion, 6), Prize(3607, 7, "", Potion, 7), Prize(3608, 8, "", Potion, 8),
                 new { id = 3610, condition = 0, condition_des = "", awardItems = new[] { Item(Potion, 10), Item(ManaPotion, 10) } },
@@ -358,13 +411,15 @@ namespace Game.Tests
                 Activity(3308, 733008, 1, 7, 8, "", alwaysShow: 1, details: 733014),
                 Activity(3501, 735001, 3, 29, 1, "3501", content: 735004, details: 735004, time: 735003, level: 1, mapId: 1001),
                 Activity(3502, 735002, 3, 30, 2, "3501", content: 735004, details: 735004, time: 735003, level: 50, mapId: 1001),
+                Activity(3901, 740001, 5, 31, 1, "3901;3902"),
+                Activity(3801, 738001, 0, 39, 1, "", content: 0, time: 0),
                 Activity(38, 736001, 0, 0, 1, "3601;3602;3603;3604;3605;3606;3607;3608", content: 0, time: 0),
                 Activity(37, 736002, 0, 0, 1, "3610", content: 0, time: 0),
             };
             ActivitiesTests.Push("gs2c_activity_data", new { data = activities });
             // The server's opening time builds the activities; the shop's daily reset time is the high awards' next day.
             ActivitiesTests.Push("gs2c_variant_data_set", new { variant_type = 2, variant_list = new[] { new { index = 10, value = start }, new { index = 9, value = (int)now + 3600 } } });
-            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502 };
+            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502, 3901, 3801 };
             ActivitiesTests.Push("gs2c_active_info", new { type = 1, ids = open.Select(id => new { id, start_time = start, end_time = end }).ToArray() });
             // Two login days, 30 s online, the growth fund bought; the month card bought with 30 days left.
             ActivitiesTests.PushPlayerVariables(61, 2, 51, 30, 83, 1, 70, 1);
