@@ -8,9 +8,9 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs 33-36, 38 and 40 from the main screen: the reward hall and the offline experience, the daily goals and liveness,
+    /// Jobs 33-36 and 38-40 from the main screen: the reward hall and the offline experience, the daily goals and liveness,
     /// the timed daily events, the sign-in, the seven-day login awards and the one-pay offer, the score turntable,
-    /// the ranking activities. The activities come
+    /// the treasure hunt and its exchange, the ranking activities. The activities come
     /// from the server as the game gets them: gs2c_activity_prize and gs2c_activity_data fill the tables, the world
     /// variable of the server's opening time builds them, gs2c_active_info opens them, player variables set their
     /// states.
@@ -297,6 +297,53 @@ namespace Game.Tests
             GameSession.Until(() => !GameSession.Active("UIIntegral_turntable(Clone)/Turntable"));
         }
 
+        [Fact]
+        public void TreasureHuntHuntsAndExchangesOnlyWithEnoughScore()
+        {
+            EnterWithActivities();
+            GameSession.Until(() => GameSession.Active("TopRightButtons/Back/Grid/TreasureHunt"));
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"TopRightButtons/Back/Grid/TreasureHunt\"");
+            GameSession.Sent("c2gs_treasure_hunt_init", from);
+            Push("gs2c_treasure_hunt_init", new
+            {
+                player_score = 30,
+                items = new[] { new { item_data_id = 50000000, cnt = 2 }, new { item_data_id = 50010001, cnt = 1 } },
+                pay_item = new { hunt_pay_item_id = 50010001, hunt_pay_item_num = 1 },
+                hunt_type = new[] { new { hunt_num = 1, hunt_cost = 10 }, new { hunt_num = 10, hunt_cost = 90 }, new { hunt_num = 50, hunt_cost = 400 } },
+            });
+            string treasure = "UITreasureHunt(Clone)/Treasure";
+            GameSession.Until(() => GameSession.Active(treasure + "/Once") && GameSession.Text(treasure + "/Score") == "30");
+            Assert.Equal("Hunt 10 times", GameSession.Text(treasure + "/Ten/Label"));
+            Assert.Equal("2", GameSession.Text(treasure + "/Pool/Prop1/Number"));
+            GameSession.Run("click \"" + treasure + "/Once\"");
+            Assert.Equal(1, ((c2gs_treasure_hunt_start)GameSession.Sent("c2gs_treasure_hunt_start", from).Message).type);
+
+            GameSession.Run("click \"" + treasure + "/Redeem\"");
+            Assert.Equal(1, ((c2gs_treasure_exchange_init)GameSession.Sent("c2gs_treasure_exchange_init", from).Message).type);
+            Push("gs2c_treasure_exchange_init", new { exchange_infos = new[]
+            {
+                new { exchange_id = 7, exchange_item_id = 50000000, exchange_item_num = 1, cost_score = 20 },
+                new { exchange_id = 8, exchange_item_id = 50010001, exchange_item_num = 1, cost_score = 50 },
+            } });
+            string redeem = "UITreasureHunt(Clone)/Redeem/List";
+            GameSession.Until(() => GameSession.Active(redeem + "/Item(Clone)"));
+            // The list shows the server's last entry first.
+            Assert.Equal("50 score", GameSession.Text(redeem + "/Item/Costs"));
+            Assert.Equal("20 score", GameSession.Text(redeem + "/Item(Clone)/Costs"));
+
+            // Not enough score: a hint, nothing sent.
+            GameSession.Run("click \"" + redeem + "/Item/Exchange\"");
+            GameSession.Until(() => GameSession.Text("UICommonHint(Clone)/Text") == "Not enough score. Hunt for more?");
+            GameSession.Run("click \"UICommonHint(Clone)/Left\"");
+            GameSession.Until(() => !GameSession.Active("UICommonHint(Clone)"));
+            GameSession.Run("click \"" + redeem + "/Item(Clone)/Exchange\"");
+            Assert.Equal(7, ((c2gs_treasure_exchange)GameSession.Sent("c2gs_treasure_exchange", from).Message).exchange_id);
+            Assert.Equal(1, GameSession.Server.Log.Skip(from).Count(e => e.Name == "c2gs_treasure_exchange"));
+            GameSession.Run("click \"UITreasureHunt(Clone)/Close\"");
+            GameSession.Until(() => !GameSession.Active("UITreasureHunt(Clone)"));
+        }
+
         // The main screen, with the activities of these jobs sent again and rebuilt (their states start afresh).
         internal static void EnterWithActivities()
         {
@@ -376,7 +423,7 @@ namespace Game.Tests
     }
 
     /// <summary>
-    /// The activities, prizes and states the server sends for jobs 33-36, 38 and 40, as the command files of the note send them.
+    /// The activities, prizes and states the server sends for jobs 33-36 and 38-40, as the command files of the note send them.
     /// </summary>
     internal static class ActivityData
     {
@@ -413,13 +460,14 @@ namespace Game.Tests
                 Activity(3502, 735002, 3, 30, 2, "3501", content: 735004, details: 735004, time: 735003, level: 50, mapId: 1001),
                 Activity(3901, 740001, 5, 31, 1, "3901;3902"),
                 Activity(3801, 738001, 0, 39, 1, "", content: 0, time: 0),
+                Activity(3991, 739001, 0, 46, 1, "", content: 0, time: 0),
                 Activity(38, 736001, 0, 0, 1, "3601;3602;3603;3604;3605;3606;3607;3608", content: 0, time: 0),
                 Activity(37, 736002, 0, 0, 1, "3610", content: 0, time: 0),
             };
             ActivitiesTests.Push("gs2c_activity_data", new { data = activities });
             // The server's opening time builds the activities; the shop's daily reset time is the high awards' next day.
             ActivitiesTests.Push("gs2c_variant_data_set", new { variant_type = 2, variant_list = new[] { new { index = 10, value = start }, new { index = 9, value = (int)now + 3600 } } });
-            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502, 3901, 3801 };
+            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502, 3901, 3801, 3991 };
             ActivitiesTests.Push("gs2c_active_info", new { type = 1, ids = open.Select(id => new { id, start_time = start, end_time = end }).ToArray() });
             // Two login days, 30 s online, the growth fund bought; the month card bought with 30 days left.
             ActivitiesTests.PushPlayerVariables(61, 2, 51, 30, 83, 1, 70, 1);
