@@ -344,6 +344,26 @@ namespace Game.Tests
             GameSession.Until(() => !GameSession.Active("UITreasureHunt(Clone)"));
         }
 
+        [Fact]
+        public void RechargeRankingListsTheServersRanksInOrder()
+        {
+            EnterWithActivities();
+            Push("gs2c_pay_rank_info", new { infos = new[]
+            {
+                new { rank = 2, name = "Beta", career = 2, fight = 900, level = 20, totalAmount = 3000 },
+                new { rank = 1, name = "Alpha", career = 1, fight = 1200, level = 25, totalAmount = 5000 },
+            } });
+            GameSession.Until(() => RechargeRankingManager.instance.m_rankingList.Count == 2 && GameSession.Active("TopRightButtons/Back/Grid/RechargeRanking"));
+            GameSession.Run("click \"TopRightButtons/Back/Grid/RechargeRanking\"");
+            string row = "UIRechargeRanking(Clone)/Ranking/Grid/Row";
+            GameSession.Until(() => GameSession.Active(row) && GameSession.Text(row + "/Name") == "Alpha");
+            Assert.Equal("Beta", GameSession.Find(row).transform.parent.GetChild(1).Find("Name").GetComponent<UILabel>().text);
+            Assert.Equal("Recharge at least 1000 to be ranked", GameSession.Text("UIRechargeRanking(Clone)/Condition"));
+            Assert.Equal("Rank 1", GameSession.Text("UIRechargeRanking(Clone)/Prizes/Grid/Prize/Condition"));
+            GameSession.Run("click \"UIRechargeRanking(Clone)/Back\"");
+            GameSession.Until(() => !GameSession.Active("UIRechargeRanking(Clone)"));
+        }
+
         // The main screen, with the activities of these jobs sent again and rebuilt (their states start afresh).
         internal static void EnterWithActivities()
         {
@@ -443,7 +463,7 @@ namespace Game.Tests
                 new { id = 3351, condition = 0, condition_des = "733105", total_limit = 2, srcItems = new[] { Item(Potion, 1) },
                     awardItems = new[] { Item(ManaPotion, 1) } },
                 Prize(3501, 0, "", Potion, 5),
-                Prize(3901, 1, "740002", Potion, 10), Prize(3902, 10, "740003", Potion, 5),
+                Prize(3901, 1, "740002", Potion, 10), Prize(3902, 10, "740003", Potion, 5), Prize(3951, 1, "740002", Potion, 10),
                 Prize(3601, 1, "", Potion, 1), Prize(3602, 2, "", Potion, 2), Prize(3603, 3, "", Potion, 3), Prize(3604, 4, "", Potion, 4),
                 Prize(3605, 5, "", Potion, 5), Prize(3606, 6, "", Potion, 6), Prize(3607, 7, "", Potion, 7), Prize(3608, 8, "", Potion, 8),
                 new { id = 3610, condition = 0, condition_des = "", awardItems = new[] { Item(Potion, 10), Item(ManaPotion, 10) } },
@@ -461,13 +481,14 @@ namespace Game.Tests
                 Activity(3901, 740001, 5, 31, 1, "3901;3902"),
                 Activity(3801, 738001, 0, 39, 1, "", content: 0, time: 0),
                 Activity(3991, 739001, 0, 46, 1, "", content: 0, time: 0),
+                Activity(3951, 740004, 0, 45, 1, "3951", args: "1000"),
                 Activity(38, 736001, 0, 0, 1, "3601;3602;3603;3604;3605;3606;3607;3608", content: 0, time: 0),
                 Activity(37, 736002, 0, 0, 1, "3610", content: 0, time: 0),
             };
             ActivitiesTests.Push("gs2c_activity_data", new { data = activities });
             // The server's opening time builds the activities; the shop's daily reset time is the high awards' next day.
             ActivitiesTests.Push("gs2c_variant_data_set", new { variant_type = 2, variant_list = new[] { new { index = 10, value = start }, new { index = 9, value = (int)now + 3600 } } });
-            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502, 3901, 3801, 3991 };
+            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502, 3901, 3801, 3991, 3951 };
             ActivitiesTests.Push("gs2c_active_info", new { type = 1, ids = open.Select(id => new { id, start_time = start, end_time = end }).ToArray() });
             // Two login days, 30 s online, the growth fund bought; the month card bought with 30 days left.
             ActivitiesTests.PushPlayerVariables(61, 2, 51, 30, 83, 1, 70, 1);
@@ -485,10 +506,10 @@ namespace Game.Tests
         }
 
         private static object Activity(int id, int name, int tab, int detail, int order, string reward, int alwaysShow = 0,
-            int content = 733011, int details = 0, int time = 733010, int level = 0, int mapId = 0)
+            int content = 733011, int details = 0, int time = 733010, int level = 0, int mapId = 0, string args = "")
         {
             return new { id, name, type = tab, detail_type = detail, order, always_show = alwaysShow, content, level, time,
-                times = "", reward, details, mapId, args = "" };
+                times = "", reward, details, mapId, args };
         }
     }
 }
