@@ -95,7 +95,7 @@ namespace Game.Tests
             GameSession.Run("click \"" + left + "/Button\"");
             Assert.Equal(101, ((c2gs_get_time_card_daily_gold)GameSession.Sent("c2gs_get_time_card_daily_gold", from).Message).type);
             PushPlayerVariables(70, 3);
-            GameSession.Until(() => GameSession.Text(left + "/Button/Label") == "Claimed today");
+            GameSession.Until(() => GameSession.Text(left + "/Button/Label") == Helpers.Language(70131));
             Assert.False(GameSession.Find(left + "/Button").GetComponent<UIButton>().isEnabled);
             CloseRewardHall();
         }
@@ -116,7 +116,7 @@ namespace Game.Tests
             int from = GameSession.Server.Log.Count;
             GameSession.Run("click \"UIOfflineReward(Clone)/FiveTime\"");
             GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Text"));
-            Assert.Equal("Not enough gold. Recharge?", GameSession.Text("UICommonHint(Clone)/Text"));
+            Assert.Equal(Helpers.Language(100016), GameSession.Text("UICommonHint(Clone)/Text"));
             GameSession.Run("click \"UICommonHint(Clone)/Left\"");
             GameSession.Until(() => !GameSession.Active("UICommonHint(Clone)"));
 
@@ -230,14 +230,14 @@ namespace Game.Tests
 
             // Not paid: the button asks how to pay; paid: it claims activity 37's award.
             GameSession.Run("click \"TopRightButtons/Back/Grid/OnePay\"");
-            GameSession.Until(() => GameSession.Text("UIOnePay(Clone)/Jump/Label") == "Recharge");
+            GameSession.Until(() => GameSession.Text("UIOnePay(Clone)/Jump/Label") == Helpers.Language(70339));
             Assert.Equal("10", GameSession.Text("UIOnePay(Clone)/Awards/Prop2/Number"));
             from = GameSession.Server.Log.Count;
             GameSession.Run("click \"UIOnePay(Clone)/Jump\"");
             GameSession.Sent("c2gs_pay_type", from);
             PushPlayerVariables(77, 1);
             GameSession.Run("seconds 0.5", "click \"UIOnePay(Clone)/Close\"", "frames 2", "click \"TopRightButtons/Back/Grid/OnePay\"");
-            GameSession.Until(() => GameSession.Text("UIOnePay(Clone)/Jump/Label") == "Claim");
+            GameSession.Until(() => GameSession.Text("UIOnePay(Clone)/Jump/Label") == Helpers.Language(80034));
             GameSession.Run("click \"UIOnePay(Clone)/Jump\"");
             award = (c2gs_get_active_award)GameSession.Sent("c2gs_get_active_award", from).Message;
             Assert.Equal(37, award.id);
