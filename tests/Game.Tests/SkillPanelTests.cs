@@ -18,6 +18,9 @@ namespace Game.Tests
         {
             Ready();
             WaitHeroReady();
+            // The tasks the role has done, as the server sends them on entering: 900001 opens the skill panel.
+            Push("gs2c_init_task_list", "{\"completed_list\": [900001]}");
+            GameSession.Until(() => SingleInstance.SingleInstance<UnlockFunctionManager>.instance.IsUnlockByFunctionType(CommonEnum.Function_Type.Skill_Fun));
 
             // Holding a skill button for a second opens the panel on the skill bar tab.
             int from = GameSession.Server.Log.Count;
