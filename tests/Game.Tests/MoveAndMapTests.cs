@@ -106,6 +106,75 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ATaskWalksTheWayToItsMapAndFlyShoesTakeTheHeroThere()
+        {
+            Ready();
+            PutHero(100, 80);
+            const string Tasks = "Anchor(Left)/Mission_Party/Task";
+            const string Fly = "UIMain(Clone)/FindWay/Fly";
+
+            // A side task whose target is in the Green Fields: clicked, the hero walks to the start map's portal there.
+            Push("gs2c_accept_task", "{\"task_data_id\": 900002, \"ret_code\": 0}");
+            GameSession.Until(() => GameSession.Active(Tasks + "/Tabs/Branch"));
+            GameSession.Run("click \"" + Tasks + "/Tabs/Branch\"");
+            GameSession.Until(() => GameSession.Text(Tasks + "/List/Item1/Name") == "Clear the fields");
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Tasks + "/List/Item1\"");
+            c2gs_player_move move = Sent<c2gs_player_move>("c2gs_player_move", from);
+            Assert.True(move.pos_infos.y > move.pos_y);
+            Assert.True(RoleAutoAction.AutoRealize.instance.AutoMoveState);
+            Assert.Equal(1002, RoleAutoAction.AutoRealize.instance.Target.targetUUID);
+            GameSession.Until(() => GameSession.Active(Fly) && GameSession.Text(Fly + "/Number") == "x0");
+
+            // No fly shoes: the button offers the mall instead.
+            GameSession.Run("click \"" + Fly + "\"");
+            GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Right"));
+            Assert.Equal(Helpers.Language(950064), GameSession.Text("UICommonHint(Clone)/Right/Label"));
+            GameSession.Run("click \"UICommonHint(Clone)/Left\"");
+            GameSession.Until(() => !GameSession.Active("UICommonHint(Clone)"));
+            Assert.Empty(SentAll<c2gs_pre_transfer_shoes>("c2gs_pre_transfer_shoes", from));
+
+            // With shoes in the bag the hero flies to the task's target, on the server's word.
+            Push("gs2c_bag_add_item", "{\"type\": 1, \"add_item\": {\"id\": 94001, \"item_id\": 40000004, \"type\": 4, \"count\": 2, \"index\": 24}}");
+            GameSession.Until(() => GameSession.Text(Fly + "/Number") == "x2");
+            GameSession.Run("click \"" + Fly + "\"");
+            c2gs_pre_transfer_shoes fly = Sent<c2gs_pre_transfer_shoes>("c2gs_pre_transfer_shoes", from);
+            Assert.Equal(1002, fly.map_data_id);
+            Assert.Equal(Server(60), fly.x);
+            Assert.Equal(Server(60), fly.y);
+            Assert.Equal((int)ShoesUse_Type.Task, fly.use_type);
+            Assert.Equal(900002, fly.use_id);
+            Assert.False(RoleAutoAction.AutoRealize.instance.AutoMoveState);
+            Assert.Empty(SentAll<c2gs_pre_changemap_at_transport>("c2gs_pre_changemap_at_transport", from));
+
+            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1002, \"x\": " + Server(60) + ", \"y\": " + Server(60) + ", \"z\": 0}");
+            c2gs_transfer_shoes transfer = Sent<c2gs_transfer_shoes>("c2gs_transfer_shoes", from);
+            Assert.Equal(1002, transfer.map_data_id);
+            Assert.Equal(Server(60), transfer.x);
+            Assert.Equal(900002, transfer.use_id);
+            Push("gs2c_change_map", "{\"map_id\": 1002, \"line_id\": 1}");
+            GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Green Fields" && !SceneHelper.bIsChangeScene, 20);
+            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(60,60)");
+
+            // Back as it was: the task done, no auto fight, the hero flown home, no shoes.
+            Push("gs2c_complete_task", "{\"task_data_id\": 900002, \"ret_code\": 0}");
+            GameSession.Until(() => !GameSession.Active(Tasks + "/List/Item1") || GameSession.Text(Tasks + "/List/Item1/Name") != "Clear the fields");
+            if (RoleAutoAction.AutoRealize.instance.AutoFightState)
+            {
+                GameSession.Run("click \"Anchor(Right)/RightButtons/GJ\"");
+            }
+            from = GameSession.Server.Log.Count;
+            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1001, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
+            GameSession.Sent("c2gs_transfer_shoes", from);
+            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
+            GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Start Town" && !SceneHelper.bIsChangeScene, 20);
+            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(100,100)");
+            Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [24]}");
+            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(40000004) == 0);
+            GameSession.Run("click \"" + Tasks + "/Tabs/Main\"");
+        }
+
+        [Fact]
         public void LinesAreListedAndTheHeroChangesLine()
         {
             Ready();
