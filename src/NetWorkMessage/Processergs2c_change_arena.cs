@@ -16,6 +16,8 @@ namespace NetWorkMessage
         {
             DebugHelper.Log(DebugTypeEnum.Activity, m_ProtoObj.GetType().Name + " : " + m_ProtoObj.ToString(), true);
             UArenaData.instance.AnalysisArenaChange(m_ProtoObj);
+            // ArenaCurrent redraws the opponents on ArenaChangePlayer, which nothing else raises.
+            SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.ArenaChangePlayer);
         }
     }
 }
