@@ -11,7 +11,8 @@
 //   are paced to the wall clock unless --fast. With a script or redirected input the frames run only when a
 //   command says so; typed at a terminal, frames keep playing between commands.
 // Commands (PATH: object names joined by '/', starting at a root or at any object; quote it when it has
-// spaces and more words follow):
+// spaces and more words follow; a name below the first written NAME#N takes the N-th child of that name,
+// for list rows cloned from one template):
 //   frames N          play N frames
 //   seconds S         play S seconds of frames
 //   click PATH        NGUI's click: SendMessage("OnClick") to the object (UIButton, UIEventListener, UIToggle)
@@ -332,13 +333,44 @@ namespace Player
                 {
                     continue;
                 }
-                Transform found = rest == null ? t : t.Find(rest);
+                Transform found = rest == null ? t : FindChild(t, rest);
                 if (found != null)
                 {
                     return found.gameObject;
                 }
             }
             return null;
+        }
+
+        // Transform.Find, where a segment NAME#N takes the N-th child named NAME (1-based).
+        private static Transform FindChild(Transform parent, string path)
+        {
+            if (path.IndexOf('#') < 0)
+            {
+                return parent.Find(path);
+            }
+            Transform current = parent;
+            foreach (string segment in path.Split('/'))
+            {
+                int hash = segment.LastIndexOf('#');
+                string name = hash < 0 ? segment : segment.Substring(0, hash);
+                int wanted = hash < 0 ? 1 : int.Parse(segment.Substring(hash + 1), CultureInfo.InvariantCulture);
+                Transform next = null;
+                foreach (Transform child in current)
+                {
+                    if (child.name == name && --wanted == 0)
+                    {
+                        next = child;
+                        break;
+                    }
+                }
+                if (next == null)
+                {
+                    return null;
+                }
+                current = next;
+            }
+            return current;
         }
 
         private static GameObject FindActive(string command, string path)
