@@ -79,6 +79,26 @@ namespace Game.Tests
             return null;
         }
 
+        /// <summary>
+        /// The player's path (NAME#N) of the active row of a list whose label "Name" shows the text, or null.
+        /// </summary>
+        public static string RowPath(string list, string name)
+        {
+            Dictionary<string, int> seen = new Dictionary<string, int>();
+            foreach (UnityEngine.Transform row in GameSession.Find(list).transform)
+            {
+                int index;
+                seen.TryGetValue(row.name, out index);
+                seen[row.name] = ++index;
+                UnityEngine.Transform key = row.Find("Name");
+                if (row.gameObject.activeInHierarchy && key != null && key.GetComponent<UILabel>().text == name)
+                {
+                    return list + "/" + row.name + "#" + index;
+                }
+            }
+            return null;
+        }
+
         public static int LogCount
         {
             get { return GameSession.Server.Log.Count; }

@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using ProtoNetWorkMessage;
+using UnityEngine;
+using Xunit;
+using static Game.Tests.SocialSteps;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Job 22: chat and horn (MinChat on the main screen, the side window UISocialSystem, the private chat FriendChat
+    /// that Helpers.PrivateChat starts in UISocial's friend tab, the horn
+    /// UIHorn) and voice (VoIPButton, with the IM plugin stand-in that never logs in).
+    /// </summary>
+    public class ChatTests
+    {
+        private const string Chat = "UISocial(Clone)/Friend/Control3/Chat";
+
+        [Fact]
+        public void TheMainScreenChatSendsAndShowsTheChannelsAndTheHorn()
+        {
+            GameSession.EnterGame();
+            News();
+            Click("MinChat/Send");
+            Assert.Contains(Language(760010), News());
+
+            int from = LogCount;
+            Type("MinChat/Input", "Hello everyone");
+            Click("MinChat/Send");
+            c2gs_chat chat = Sent<c2gs_chat>(from);
+            Assert.Equal("Hello everyone", chat.msg);
+            Assert.Equal((int)CommonEnum.ChatChannel_Type.Current, chat.channel_id);
+            Assert.Equal(0, chat.voice);
+            Assert.Equal(string.Empty, GameSession.Find("MinChat/Input").GetComponent<UIInput>().value);
+
+            Push("{\"gs2c_chat\": {\"channel_id\": 32, \"sender_name\": \"$role.name\", \"sender_id\": \"$role.player_id\", \"career\": 1, \"level\": 1, \"msg\": \"Hello everyone\"}}");
+            GameSession.Until(() => GameSession.Text("MinChat/Text").EndsWith(RoleName + ": Hello everyone"));
+
+            // A world message goes to the horn as well.
+            Push("{\"gs2c_chat\": {\"channel_id\": 2, \"sender_name\": \"Bob\", \"sender_id\": 77, \"career\": 2, \"level\": 12, \"msg\": \"Selling potions\"}}");
+            WaitText("Horn(Clone)/Text", string.Format(Language(30117), "Bob", "Selling potions"));
+            Assert.EndsWith("Bob: Selling potions", GameSession.Text("MinChat/Text"));
+
+            Push("{\"gs2c_chat_system\": {\"display_type\": 4, \"channel_id\": 1, \"code\": 0, \"args\": [{\"common_str\": \"The server restarts soon.\"}]}}");
+            GameSession.Until(() => GameSession.Text("MinChat/Text").EndsWith("\nThe server restarts soon."));
+        }
+
+        [Fact]
+        public void APrivateMessageIsAnsweredFromTheFriendsTab()
+        {
+            GameSession.EnterGame();
+            Push("{\"gs2c_chat_private_to_recver\": {\"sender_id\": 78, \"sender_name\": \"Cora\", \"career\": 3, \"level\": 9, \"msg\": \"Hi there\"}}");
+            GameSession.Until(() => GameSession.Text("MinChat/Text").EndsWith("Cora: Hi there"));
+
+            // The chat lines open the side social window; its friends tab switches the friend lists.
+            Click("MinChat/Text");
+            WaitActive("UISocialSystem(Clone)/Tabs/Friends");
+            Click("UISocialSystem(Clone)/Tabs/Friends");
+            WaitActive("UISocialSystem(Clone)/Friends/Tabs");
+            Click("UISocialSystem(Clone)/Exit");
+            WaitHidden("UISocialSystem(Clone)");
+
+            // The private chat: Cora is among the recent contacts of the social panel.
+            Click("Map/Mail");
+            WaitActive("UISocial(Clone)/Friend/Options/Recent");
+            Click("UISocial(Clone)/Friend/Options/Recent");
+            GameSession.Until(() => RowText("UISocial(Clone)/Friend/Control1/List/Grid", "Name", "Cora", "Level") == "9");
+            Click(RowPath("UISocial(Clone)/Friend/Control1/List/Grid", "Cora") + "/Operation");
+            GameSession.Until(() => RowText(Chat + "/View", "That/Name", string.Format(Language(10017), "Cora"), "That/Label") == "Hi there");
+
+            int from = LogCount;
+            Type(Chat + "/Input", "Hello Cora");
+            Click(Chat + "/Send");
+            c2gs_chat_private_by_name sent = Sent<c2gs_chat_private_by_name>(from);
+            Assert.Equal("Cora", sent.recver_name);
+            Assert.Equal("Hello Cora", sent.msg);
+            Assert.Equal(0, sent.voice);
+            Push("{\"gs2c_chat_private_to_sender\": {\"recver_name\": \"Cora\", \"msg\": \"Hello Cora\", \"ret_code\": 0}}");
+            GameSession.Until(() => RowText(Chat + "/View", "This/Label", "Hello Cora", "This/Level") == "1");
+
+            // Not delivered (the receiver is offline): a notice, and the conversation keeps its two lines.
+            News();
+            Push("{\"gs2c_chat_private_to_sender\": {\"recver_name\": \"Cora\", \"msg\": \"Are you there\", \"ret_code\": -1}}");
+            GameSession.Until(() => News().Contains(Language(906513)));
+            Assert.Equal(2, SMSManager.instance.privateData["Cora"].data.Count);
+
+            if (GameSession.Active("UISocialSystem(Clone)"))
+            {
+                Click("UISocialSystem(Clone)/Exit");
+                WaitHidden("UISocialSystem(Clone)");
+            }
+            Click("UISocial(Clone)/Exit");
+            WaitHidden("UISocial(Clone)");
+        }
+
+        [Fact]
+        public void BannedWordsAreMaskedAndTeamVoiceNeedsATeam()
+        {
+            GameSession.EnterGame();
+            int from = LogCount;
+            Type("MinChat/Input", "call the GM now");
+            Click("MinChat/Send");
+            Assert.Equal("call the ** now", Sent<c2gs_chat>(from).msg);
+
+            // System lines of display type 1 float over the main screen and stay out of the chat.
+            News();
+            string before = GameSession.Text("MinChat/Text");
+            Push("{\"gs2c_chat_system\": {\"display_type\": 1, \"channel_id\": 1, \"code\": 0, \"args\": [{\"common_str\": \"Welcome back.\"}]}}");
+            GameSession.Until(() => News().Contains("Welcome back."));
+            Assert.Equal(before, GameSession.Text("MinChat/Text"));
+
+            GameObject voice = GameSession.Find("VoiceButtons/TeamVoiceMessage");
+            voice.SendMessage("OnPress", true);
+            System.Collections.Generic.List<string> n = News();
+            Assert.True(n.Contains(Language(760015)), "DEBUG team=" + TeamManager.instance.HaveTeam() + " news=" + string.Join("|", n) + " active=" + voice.activeInHierarchy + " go=" + VoiceRoom.IsGo());
+            GameSession.Run("seconds 1.5");
+            Assert.False(GameSession.Active("VoiceButtons/TeamVoiceMessage/VoIP"));
+
+            // In a team the button records (the indicator shows while held); the IM service never logged in, so the
+            // release cancels the recording and nothing is sent.
+            Push("{\"gs2c_team_info\": {\"team_id\": 950, \"leader_id\": \"$role.player_id\", \"member_list\": [{\"id\": \"$role.player_id\", \"name\": \"$role.name\", \"career\": 1, \"level\": 1, \"hp\": 100, \"max_hp\": 100}]}}");
+            GameSession.Until(() => TeamManager.instance.HaveTeam());
+            from = LogCount;
+            voice.SendMessage("OnPress", true);
+            WaitActive("VoiceButtons/TeamVoiceMessage/VoIP");
+            voice.SendMessage("OnPress", false);
+            WaitHidden("VoiceButtons/TeamVoiceMessage/VoIP");
+            Assert.True(NotSent("c2gs_chat", from));
+
+            Push("{\"gs2c_exit_team\": {\"ret_code\": 0}}");
+            GameSession.Until(() => !TeamManager.instance.HaveTeam());
+            Click("Mission_Party/Tabs/TaskTab");
+        }
+    }
+}
