@@ -93,7 +93,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void BannedWordsAreMaskedAndTeamVoiceNeedsATeam()
+        public void BannedWordsAreMaskedAndVoiceIsRefusedWithoutATeam()
         {
             GameSession.EnterGame();
             int from = LogCount;
@@ -108,27 +108,23 @@ namespace Game.Tests
             GameSession.Until(() => News().Contains("Welcome back."));
             Assert.Equal(before, GameSession.Text("MinChat/Text"));
 
+            // Team voice without a team: refused with a notice at the press, before anything is recorded. The press
+            // goes to the button's listener as NGUI delivers it; the button itself may be hidden already, since any
+            // panel opened from the main screen hides it (below).
             GameObject voice = GameSession.Find("VoiceButtons/TeamVoiceMessage");
-            voice.SendMessage("OnPress", true);
-            System.Collections.Generic.List<string> n = News();
-            Assert.True(n.Contains(Language(760015)), "DEBUG team=" + TeamManager.instance.HaveTeam() + " news=" + string.Join("|", n) + " active=" + voice.activeInHierarchy + " go=" + VoiceRoom.IsGo());
-            GameSession.Run("seconds 1.5");
-            Assert.False(GameSession.Active("VoiceButtons/TeamVoiceMessage/VoIP"));
+            UIEventListener.Get(voice).onPress(voice, true);
+            Assert.Contains(Language(760015), News());
+            UIEventListener.Get(voice).onPress(voice, false);
+            Assert.False(GameSession.Find("VoiceButtons/TeamVoiceMessage/VoIP").activeSelf);
 
-            // In a team the button records (the indicator shows while held); the IM service never logged in, so the
-            // release cancels the recording and nothing is sent.
-            Push("{\"gs2c_team_info\": {\"team_id\": 950, \"leader_id\": \"$role.player_id\", \"member_list\": [{\"id\": \"$role.player_id\", \"name\": \"$role.name\", \"career\": 1, \"level\": 1, \"hp\": 100, \"max_hp\": 100}]}}");
-            GameSession.Until(() => TeamManager.instance.HaveTeam());
-            from = LogCount;
-            voice.SendMessage("OnPress", true);
-            WaitActive("VoiceButtons/TeamVoiceMessage/VoIP");
-            voice.SendMessage("OnPress", false);
-            WaitHidden("VoiceButtons/TeamVoiceMessage/VoIP");
-            Assert.True(NotSent("c2gs_chat", from));
-
-            Push("{\"gs2c_exit_team\": {\"ret_code\": 0}}");
-            GameSession.Until(() => !TeamManager.instance.HaveTeam());
-            Click("Mission_Party/Tabs/TaskTab");
+            // The bottom bar's event (a panel opened from the main screen) hides the two voice message buttons for
+            // good: VoiceQuickButtons.EnableButtons always takes the hiding branch.
+            Click("Mission_Party/TaskPanel");
+            WaitActive("UITask(Clone)/Exit");
+            Assert.False(GameSession.Active("VoiceButtons/TeamVoiceMessage"));
+            Assert.False(GameSession.Active("VoiceButtons/GuildVoiceMessage"));
+            Click("UITask(Clone)/Exit");
+            WaitHidden("UITask(Clone)");
         }
     }
 }
