@@ -42,6 +42,12 @@ namespace Game.Tests
 
             Push("{\"gs2c_chat_system\": {\"display_type\": 4, \"channel_id\": 1, \"code\": 0, \"args\": [{\"common_str\": \"The server restarts soon.\"}]}}");
             GameSession.Until(() => GameSession.Text("MinChat/Text").EndsWith("\nThe server restarts soon."));
+
+            // Display type 2: the middle marquee scrolls it, and the chat keeps it.
+            Push("{\"gs2c_chat_system\": {\"display_type\": 2, \"channel_id\": 1, \"code\": 0, \"args\": [{\"common_str\": \"The boss is coming.\"}]}}");
+            GameSession.Until(() => GameSession.Active("Marquee(Clone)/Table") && System.Array.Exists(
+                GameSession.Find("Marquee(Clone)/Table").GetComponentsInChildren<UILabel>(), label => label.text == "The boss is coming."));
+            GameSession.Until(() => GameSession.Text("MinChat/Text").EndsWith("\nThe boss is coming."));
         }
 
         [Fact]
