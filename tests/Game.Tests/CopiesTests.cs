@@ -243,8 +243,10 @@ namespace Game.Tests
         public void PrivilegeDungeonsNeedTheMonthCard()
         {
             GameSession.EnterGame();
+            // The month card is activity 3306, as in the activities' tests: ActivityManager builds one activity a
+            // type, so a second month card would stop it building any.
             GameSession.Run(CopyCd.Replace("41001, \"remain_cnt\": 2", "41071, \"remain_cnt\": 1"),
-                "push {\"gs2c_activity_data\": {\"data\": [{\"id\": 9018, \"name\": 941013, \"type\": 1, \"detail_type\": 18, \"order\": 1, \"always_show\": 1, \"content\": 941014, \"level\": 1, \"time\": 0, \"times\": \"\", \"reward\": \"\", \"details\": 0, \"mapId\": 0, \"args\": \"\"}]}}",
+                "push {\"gs2c_activity_data\": {\"data\": [{\"id\": 3306, \"name\": 941013, \"type\": 1, \"detail_type\": 18, \"order\": 1, \"always_show\": 1, \"content\": 941014, \"level\": 1, \"time\": 0, \"times\": \"\", \"reward\": \"\", \"details\": 0, \"mapId\": 0, \"args\": \"\"}]}}",
                 "push {\"gs2c_variant_data_set\": {\"variant_type\": 2, \"variant_list\": [{\"index\": 10, \"value\": 1}]}}",
                 "push {\"gs2c_time_card_info\": {\"time_card_infos\": [{\"type\": 101, \"left_day\": 0}]}}");
             GameSession.Until(() => SingleInstance.SingleInstance<ActivityManager>.instance.GetActivity(Activity_Type.MonthCard) != null

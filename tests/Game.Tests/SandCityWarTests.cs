@@ -124,7 +124,7 @@ namespace Game.Tests
         public void TheWarMapShowsWhoHoldsItsPlaces()
         {
             GameSession.EnterGame();
-            GameSession.Run("push {\"gs2c_activity_data\": {\"data\": [{\"id\": 9027, \"name\": 941105, \"type\": 2, \"detail_type\": 27, \"order\": 1, \"always_show\": 0, \"content\": 941105, \"level\": 1, \"time\": 0, \"times\": \"\", \"reward\": \"\", \"details\": 0, \"mapId\": 4501, \"args\": \"\"}]}}",
+            GameSession.Run("push {\"gs2c_activity_data\": {\"data\": [{\"id\": 4527, \"name\": 941105, \"type\": 2, \"detail_type\": 27, \"order\": 1, \"always_show\": 0, \"content\": 941105, \"level\": 1, \"time\": 0, \"times\": \"\", \"reward\": \"\", \"details\": 0, \"mapId\": 4501, \"args\": \"\"}]}}",
                 "push {\"gs2c_variant_data_set\": {\"variant_type\": 2, \"variant_list\": [{\"index\": 10, \"value\": 1}]}}");
             GameSession.Until(() => SingleInstance.SingleInstance<ActivityManager>.instance.GetActivity(Activity_Type.SandCityWar) != null);
             OpenCastle("Kale");
