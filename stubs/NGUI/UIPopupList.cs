@@ -1,7 +1,7 @@
 // Stands in for NGUI 3's UIPopupList with the project's local additions (Child, LabelList,
 // IsCloseUse, OnItemClick). A click opens the list: a child "Drop-down List" holding one label
 // object per item, named by its index; a click on an item makes it the value and calls
-// OnItemClick. Nothing is drawn.
+// OnItemClick; a new value, set by a click or by code, runs onChange. Nothing is drawn.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,6 +12,7 @@ public class UIPopupList : MonoBehaviour
     /// Whether the list closes by itself when an item is clicked or the popup is left.
     /// </summary>
     public bool IsCloseUse = true;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
 
     [SerializeField]
     private string m_value;
@@ -23,7 +24,17 @@ public class UIPopupList : MonoBehaviour
     public string value
     {
         get { return m_value; }
-        set { m_value = value; }
+        set
+        {
+            if (m_value != value)
+            {
+                m_value = value;
+                if (m_value != null)
+                {
+                    EventDelegate.Execute(onChange);
+                }
+            }
+        }
     }
 
     /// <summary>
