@@ -9,6 +9,42 @@ namespace ProtoNetWorkMessage
     {
         public gs2c_pre_enter_league() { }
 
+        private int _map_data_id = default(int);
+        [ProtoMember(1, IsRequired = false, Name = @"map_data_id", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int map_data_id
+        {
+            get { return _map_data_id; }
+            set { _map_data_id = value; }
+        }
+
+        private int _x = default(int);
+        [ProtoMember(2, IsRequired = false, Name = @"x", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int x
+        {
+            get { return _x; }
+            set { _x = value; }
+        }
+
+        private int _y = default(int);
+        [ProtoMember(3, IsRequired = false, Name = @"y", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int y
+        {
+            get { return _y; }
+            set { _y = value; }
+        }
+
+        private int _z = default(int);
+        [ProtoMember(4, IsRequired = false, Name = @"z", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(int))]
+        public int z
+        {
+            get { return _z; }
+            set { _z = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

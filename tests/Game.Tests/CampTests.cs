@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using ProtoNetWorkMessage;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Job 28: the camp choice and the camp screen from the bottom bar's camp button, and the camp's rescue calls.
+    /// </summary>
+    public class CampTests
+    {
+        [Fact]
+        public void ChooseACampThenTheCampScreen()
+        {
+            GuildTests.Prepare(0, 0);
+            GuildTests.OpenFromBottomBar("Camp", "UISeleteCamp(Clone)/Camp2");
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UISeleteCamp(Clone)/Camp2\"");
+            Assert.Equal(2, GuildTests.Request<c2gs_choose_camp>("c2gs_choose_camp", from).camp_id);
+            List<string> messages = GuildTests.Messages(() =>
+            {
+                GameSession.Run("push {\"gs2c_player_single_property\": {\"type\": 24, \"value\": 2}}");
+                GameSession.Until(() => !GameSession.Active("UISeleteCamp(Clone)"));
+            });
+            Assert.Contains(GuildTests.Language(950038), messages);
+            Assert.Equal(2, CampManager.instance.m_campID);
+
+            // the kills and honour the server keeps as the player's variables
+            GameSession.Run("push {\"gs2c_variant_data_set\": {\"variant_type\": 1, \"variant_list\": [{\"index\": 13, \"value\": 4}, " +
+                "{\"index\": 14, \"value\": 9}, {\"index\": 15, \"value\": 40}, {\"index\": 16, \"value\": 120}]}}");
+            GameSession.Until(() => CampManager.instance.m_thisWeekHonor == 120);
+            GameSession.Run("click BottomBtn/Camp");
+            GameSession.Until(() => GameSession.Active("UICamp(Clone)"));
+            Assert.Equal(GuildTests.Language(500002), GameSession.Text("UICamp(Clone)/CampName"));
+            Assert.Equal("4", GameSession.Text("UICamp(Clone)/Counts/Today"));
+            Assert.Equal("9", GameSession.Text("UICamp(Clone)/Counts/Week"));
+            Assert.Equal("40", GameSession.Text("UICamp(Clone)/Counts/Total"));
+            Assert.Equal("120", GameSession.Text("UICamp(Clone)/Counts/HonourWeek"));
+            Assert.Equal(GuildTests.Language(950058), GameSession.Text("UICamp(Clone)/Rank/Name"));
+            Assert.True(GameSession.Active("UICamp(Clone)/Leaders/Frost"));
+            Assert.False(GameSession.Active("UICamp(Clone)/Leaders/Flame"));
+            GameSession.Run("click \"UICamp(Clone)/Close\"");
+            GameSession.Until(() => !GameSession.Active("UICamp(Clone)") && !GameSession.Active("BottomBtn"));
+        }
+
+        [Fact]
+        public void RescueCallsCloseOrFlyToTheCaller()
+        {
+            GuildTests.Prepare(1, 0);
+            GameSession.Run("push {\"gs2c_chat_rescue\": {\"name\": \"Kara\", \"map_data_id\": 1001, \"line_id\": 1, \"x\": 2500000, \"y\": 3100000, \"triangle_index\": 4, \"kill_name\": \"Grim\"}}");
+            string kara = string.Format(GuildTests.Language(900212), "Kara", 1, GuildTests.Language(990001), "25,31", "Grim");
+            GameSession.Until(() => GameSession.Active("UICampKillTip(Clone)/Text") && GameSession.Text("UICampKillTip(Clone)/Text") == kara);
+            GameSession.Run("click \"UICampKillTip(Clone)/Close\"");
+            GameSession.Until(() => !GameSession.Active("UICampKillTip(Clone)"));
+
+            GameSession.Run("push {\"gs2c_chat_rescue\": {\"name\": \"Borin\", \"map_data_id\": 1001, \"line_id\": 2, \"x\": 4000000, \"y\": 5000000, \"triangle_index\": 6, \"kill_name\": \"Vex\"}}");
+            string borin = string.Format(GuildTests.Language(900212), "Borin", 2, GuildTests.Language(990001), "40,50", "Vex");
+            GameSession.Until(() => GameSession.Active("UICampKillTip(Clone)/Text") && GameSession.Text("UICampKillTip(Clone)/Text") == borin);
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UICampKillTip(Clone)/Go\"");
+            c2gs_pre_transfer_shoes fly = GuildTests.Request<c2gs_pre_transfer_shoes>("c2gs_pre_transfer_shoes", from);
+            Assert.Equal(1001, fly.map_data_id);
+            Assert.Equal(40, fly.x);
+            Assert.Equal(50, fly.y);
+            Assert.Equal(2, fly.line_id);
+            Assert.Equal(6, fly.use_id);
+            Assert.False(GameSession.Active("UICampKillTip(Clone)"));
+        }
+    }
+}
