@@ -66,5 +66,43 @@ namespace Game.Tests
             Assert.Equal(6, fly.use_id);
             Assert.False(GameSession.Active("UICampKillTip(Clone)"));
         }
+
+        [Fact]
+        public void ContestFieldShowsTheScoreAndKeepsTheKiller()
+        {
+            GuildTests.Prepare(1, 0);
+            // the camp contest as the server describes it (an Activity_Type.KungFu activity on the contest field
+            // 2801), built when the server's opening time arrives
+            GameSession.Run("push {\"gs2c_activity_data\": {\"data\": [{\"id\": 2801, \"name\": 990283, \"type\": 3, \"detail_type\": 22, " +
+                "\"order\": 1, \"level\": 1, \"reward\": \"\", \"times\": \"\", \"args\": \"\", \"mapId\": 2801}]}}",
+                "push {\"gs2c_variant_data_set\": {\"variant_type\": 2, \"variant_list\": [{\"index\": 10, \"value\": 1797000000}]}}");
+            GameSession.Until(() => ActivityManager.instance.GetActivity(Activity_Type.KungFu) != null);
+
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("push {\"gs2c_pre_enter_map_activity\": {\"map_data_id\": 2801, \"x\": 10000000, \"y\": 10000000, \"z\": 0}}");
+            GameSession.Sent("c2gs_enter_map_activity", from);
+            GameSession.Run("push {\"gs2c_change_map\": {\"map_id\": 2801, \"line_id\": 1}}");
+            GameSession.Until(() => !SceneHelper.bIsChangeScene && GameSession.Active("Mission_Party/Target/KungFu"), 20);
+
+            GameSession.Run("push {\"gs2c_contest_field_info\": {\"kill_score\": 25, \"kill_num\": 3, \"kill_rank\": 2}}",
+                "push {\"gs2c_contest_killed_name\": {\"kill_name\": \"Grim\"}}");
+            GameSession.Until(() => GameSession.Text("Mission_Party/Target/KungFu/Score") == string.Format(GuildTests.Language(30111), 25));
+            Assert.Equal(string.Format(GuildTests.Language(30112), 3), GameSession.Text("Mission_Party/Target/KungFu/Kills"));
+            Assert.Equal(string.Format(GuildTests.Language(30113), 2), GameSession.Text("Mission_Party/Target/KungFu/Rank"));
+            // the killer's name is kept for the contest's revive hint
+            GameSession.Until(() => ((KungFuActivityData)ActivityManager.instance.GetActivity(Activity_Type.KungFu)).name == "Grim");
+
+            // leave the field for the start map
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"Mission_Party/Target/Leave\"");
+            Assert.Equal(GuildTests.Language(730027), GuildTests.Wait("UICommonHint(Clone)/Text"));
+            GuildTests.ClickHint("Right");
+            GameSession.Sent("c2gs_pre_leave_copy_map", from);
+            GameSession.Run("push {\"gs2c_pre_leave_copy_map\": {\"copy_id\": 1001, \"x\": 10000000, \"y\": 10000000, \"z\": 0}}");
+            GameSession.Sent("c2gs_leave_copy_map", from);
+            GameSession.Run("push {\"gs2c_change_map\": {\"map_id\": 1001, \"line_id\": 1}}");
+            GameSession.Until(() => !SceneHelper.bIsChangeScene && GameSession.Active("Mission_Party/Task"), 20);
+            Assert.False(GameSession.Active("Mission_Party/Target/KungFu"));
+        }
     }
 }
