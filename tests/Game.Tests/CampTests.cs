@@ -72,9 +72,9 @@ namespace Game.Tests
         {
             GuildTests.Prepare(1, 0);
             // the camp contest as the server describes it (an Activity_Type.KungFu activity on the contest field
-            // 2801), built when the server's opening time arrives
+            // 2801, listed after the other daily events), built when the server's opening time arrives
             GameSession.Run("push {\"gs2c_activity_data\": {\"data\": [{\"id\": 2801, \"name\": 990283, \"type\": 3, \"detail_type\": 22, " +
-                "\"order\": 1, \"level\": 1, \"reward\": \"\", \"times\": \"\", \"args\": \"\", \"mapId\": 2801}]}}",
+                "\"order\": 99, \"level\": 1, \"reward\": \"\", \"times\": \"\", \"args\": \"\", \"mapId\": 2801}]}}",
                 "push {\"gs2c_variant_data_set\": {\"variant_type\": 2, \"variant_list\": [{\"index\": 10, \"value\": 1797000000}]}}");
             GameSession.Until(() => ActivityManager.instance.GetActivity(Activity_Type.KungFu) != null);
 
