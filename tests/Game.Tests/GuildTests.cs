@@ -350,7 +350,8 @@ namespace Game.Tests
             string warehouse = "push {\"gs2c_league_warehouse\": {\"warehouse_num\": 1, \"devote_num\": 2, \"limit_lv\": 40, \"warehouse_total_num\": 50, " +
                 "\"items\": [{\"id\": 7001, \"item_id\": 10100001, \"count\": 1, \"strong_level\": 2}]}}";
             GameSession.Run(warehouse);
-            GameSession.Until(() => GameSession.Active(Guild + "Join/House/Exchange/Items/Grid/Item")); GameSession.Run("frames 1");
+            GameSession.Until(() => GameSession.Active(Guild + "Join/House/Exchange/Items/Grid/Item"));
+            GameSession.Run("frames 1");
             Assert.Equal("Wooden Sword+2", GameSession.Text(Guild + "Join/House/Exchange/Items/Grid/Item/Name"));
             Assert.Equal("20", GameSession.Text(Guild + "Join/House/Exchange/Items/Grid/Item/Use"));
             Assert.Equal("1/50", GameSession.Text(Guild + "Join/House/Exchange/Space"));
@@ -382,7 +383,8 @@ namespace Game.Tests
             GameSession.Run(warehouse);
             GameSession.Until(() => GameSession.Active(Guild + "Join/House/Exchange/Items/Grid/Item"));
             GameSession.Run("click \"" + Guild + "Join/House/Tabs/Recycle\"");
-            GameSession.Until(() => GameSession.Active(Guild + "Join/House/Recycle/Items/Grid/Item")); GameSession.Run("frames 1");
+            GameSession.Until(() => GameSession.Active(Guild + "Join/House/Recycle/Items/Grid/Item"));
+            GameSession.Run("frames 1");
             Assert.Equal("30", GameSession.Text(Guild + "Join/House/Recycle/Items/Grid/Item/Use"));
             from = GameSession.Server.Log.Count;
             GameSession.Run("click \"" + Guild + "Join/House/Recycle/Items/Grid/Item\"", "click \"" + Guild + "Join/House/Recycle/RecycleButton\"");
@@ -395,7 +397,8 @@ namespace Game.Tests
             GameSession.Run("push {\"gs2c_bag_items\": {\"type\": 1, \"items\": [{\"id\": 9001, \"item_id\": 10100001, \"count\": 1, \"index\": 0}]}}");
             GameSession.Until(() => Helpers.playerData.m_items.GetPackageTypeItem(ITEM_TYPE.EQUIP_ITEM).Count == 1);
             GameSession.Run("click \"" + Guild + "Join/House/Tabs/Donate\"");
-            GameSession.Until(() => GameSession.Active(Guild + "Join/House/Donate/Items/Grid/Item")); GameSession.Run("frames 1");
+            GameSession.Until(() => GameSession.Active(Guild + "Join/House/Donate/Items/Grid/Item"));
+            GameSession.Run("frames 1");
             GameSession.Run("click \"" + Guild + "Join/House/Donate/Items/Grid/Item\"");
             GameSession.Until(() => GameSession.Text(Guild + "Join/House/Donate/Chosen/Get") == "10");
             GameSession.Run("click \"" + Guild + "Join/House/Donate/DonateButton\"");
@@ -415,13 +418,15 @@ namespace Game.Tests
             GameSession.Sent("c2gs_open_league_auction", from);
             GameSession.Run("push {\"gs2c_open_league_auction\": {\"infos\": [{\"id\": 3001, \"item_data_id\": 10100001, \"num\": 1, " +
                 "\"boss_name\": \"Guild Boss\", \"my_price\": 0, \"price\": 50, \"last_time\": 2000000000}]}}");
-            GameSession.Until(() => GameSession.Active(Guild + "Join/Auction/Item1")); GameSession.Run("frames 1");
+            GameSession.Until(() => GameSession.Active(Guild + "Join/Auction/Item1"));
+            GameSession.Run("frames 1");
             Assert.Equal("1/1", GameSession.Text(Guild + "Join/Auction/Page"));
             Assert.Equal("Wooden Sword", GameSession.Text(Guild + "Join/Auction/Item1/Name"));
             Assert.Equal("50", GameSession.Text(Guild + "Join/Auction/Item1/Total"));
 
             GameSession.Run("click \"" + Guild + "Join/Auction/Item1/Bid\"");
-            GameSession.Until(() => GameSession.Active(Guild + "Join/Auction/Bidding")); GameSession.Run("frames 1");
+            GameSession.Until(() => GameSession.Active(Guild + "Join/Auction/Bidding"));
+            GameSession.Run("frames 1");
             Assert.Equal(string.Format(Language(950164), 51), GameSession.Text(Guild + "Join/Auction/Bidding/Title"));
             List<string> messages = Messages(() => GameSession.Run("click \"" + Guild + "Join/Auction/Bidding/Sub\"",
                 "type \"" + Guild + "Join/Auction/Bidding/Amount\" 40", "call \"" + Guild + "Join/Auction/Bidding/Amount\" Submit"));
@@ -439,7 +444,7 @@ namespace Game.Tests
             });
             Assert.Contains(Language(950103), messages);
             Assert.True(GameSession.Active(Guild + "Join/Auction/Item1/Leading"));
-            GameSession.Run("click \"" + Guild + "Join/Auction/Bidding/Close\"");
+            Assert.False(GameSession.Active(Guild + "Join/Auction/Bidding"));
             from = GameSession.Server.Log.Count;
             Close();
             GameSession.Sent("c2gs_close_league_auction", from);
@@ -453,7 +458,8 @@ namespace Game.Tests
             GameSession.Run("click \"" + Guild + "Join/Tabs/Copy\"");
             GameSession.Sent("c2gs_open_copy_league", from);
             GameSession.Run("push {\"gs2c_open_copy_league\": {\"copys\": [{\"id\": 1, \"state\": 0}]}}");
-            GameSession.Until(() => GameSession.Active(Guild + "Join/Copy/Begin")); GameSession.Run("frames 1");
+            GameSession.Until(() => GameSession.Active(Guild + "Join/Copy/Begin"));
+            GameSession.Run("frames 1");
             Assert.Equal(Language(990263), GameSession.Text(Guild + "Join/Copy/Name"));
             Assert.Equal("1000", GameSession.Text(Guild + "Join/Copy/CoinValue"));
             Assert.Equal(Language(900250), GameSession.Text(Guild + "Join/Copy/Begin/Label"));
