@@ -144,9 +144,15 @@ namespace Game.Tests
             int from = GameSession.Server.Log.Count;
             GameSession.Run("click \"" + AutoFightButton + "\"");
             c2gs_bag_sell_items sell = Sent<c2gs_bag_sell_items>("c2gs_bag_sell_items", from);
-            Assert.Single(sell.sell_infos);
-            Assert.Equal(21, sell.sell_infos[0].index);
-            Assert.Equal(1, sell.sell_infos[0].num);
+            Assert.Contains(sell.sell_infos, info => info.index == 21 && info.num == 1);
+            // Only white equipment is sold (other runs may have left more of it in the bag).
+            foreach (sell_item_info info in sell.sell_infos)
+            {
+                Item sold = SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageTypeItem(ITEM_TYPE.EQUIP_ITEM)
+                    .Find(x => x.PackagePos == info.index);
+                Assert.NotNull(sold);
+                Assert.Equal(1, sold.Quality);
+            }
             GameSession.Run("click \"" + AutoFightButton + "\"");
 
             // Back as it was: nothing sold, the item gone.
@@ -273,8 +279,19 @@ namespace Game.Tests
             GameSession.Run("click \"" + HeadInfo + "/State\"");
             Assert.True(GameSession.Active(HeadInfo + "/StateChose/Model2"));
 
+            // Not in a guild (other runs may have left the hero in one): guild mode is refused.
+            bool inGuild = SingleInstance.SingleInstance<GuildInfo>.instance.m_haveGuild;
+            SingleInstance.SingleInstance<GuildInfo>.instance.m_haveGuild = false;
             int from = GameSession.Server.Log.Count;
-            List<string> said = Messages(0.3f, "click \"" + HeadInfo + "/StateChose/Model3\"");
+            List<string> said;
+            try
+            {
+                said = Messages(0.3f, "click \"" + HeadInfo + "/StateChose/Model3\"");
+            }
+            finally
+            {
+                SingleInstance.SingleInstance<GuildInfo>.instance.m_haveGuild = inGuild;
+            }
             Assert.Contains(Helpers.Language(930131), said);
             Assert.Empty(SentAll<c2gs_change_pk_state>("c2gs_change_pk_state", from));
 

@@ -45,23 +45,23 @@ namespace Game.Tests
         {
             Ready();
             PutHero(100, 100);
-            Push("gs2c_look_info_player", "{\"id\": 77, \"name\": \"Wanderer\", \"level\": 3, \"hp\": 100, \"hpmax\": 100, \"x\": " + Server(102)
+            Push("gs2c_look_info_player", "{\"id\": 907701, \"name\": \"Wanderer\", \"level\": 3, \"hp\": 100, \"hpmax\": 100, \"x\": " + Server(102)
                 + ", \"y\": " + Server(100) + ", \"z\": 0, \"move_speed\": 500}");
-            GameSession.Until(() => SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(77) != null);
-            CharacterBase other = SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(77);
+            GameSession.Until(() => SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(907701) != null);
+            CharacterBase other = SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(907701);
             Assert.Equal("Wanderer", other.m_info.m_name);
             GameSession.Until(() => GameSession.Active(Map + "/MinMap/Flags/Player1"));
 
             long now = WinMain.instance.ServerTime;
-            Push("gs2c_player_move", "{\"player_id\": 77, \"pos_x\": " + Server(102) + ", \"pos_y\": " + Server(100) + ", \"pos_z\": 0, \"time\": " + now
+            Push("gs2c_player_move", "{\"player_id\": 907701, \"pos_x\": " + Server(102) + ", \"pos_y\": " + Server(100) + ", \"pos_z\": 0, \"time\": " + now
                 + ", \"pos_infos\": {\"x\": " + Server(104) + ", \"y\": " + Server(100) + ", \"z\": 0, \"time\": " + (now + 400) + "}}");
             GameSession.Until(() => other.transform.position.x > 102.5f);
-            Push("gs2c_player_stop_move", "{\"player_id\": 77, \"pos_x\": " + Server(104) + ", \"pos_y\": " + Server(100) + ", \"pos_z\": 0, \"time\": "
+            Push("gs2c_player_stop_move", "{\"player_id\": 907701, \"pos_x\": " + Server(104) + ", \"pos_y\": " + Server(100) + ", \"pos_z\": 0, \"time\": "
                 + (now + 400) + "}");
             GameSession.Until(() => Vector3.Distance(other.transform.position, new Vector3(104, other.transform.position.y, 100)) < 0.05f);
 
-            Push("gs2c_actor_disapearlist", "{\"id_list\": [77]}");
-            GameSession.Until(() => SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(77) == null
+            Push("gs2c_actor_disapearlist", "{\"id_list\": [907701]}");
+            GameSession.Until(() => SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(907701) == null
                 && !GameSession.Active(Map + "/MinMap/Flags/Player1"));
         }
 

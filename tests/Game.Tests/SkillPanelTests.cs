@@ -18,8 +18,9 @@ namespace Game.Tests
         {
             Ready();
             WaitHeroReady();
-            // The tasks the role has done, as the server sends them on entering: 900001 opens the skill panel.
-            Push("gs2c_init_task_list", "{\"completed_list\": [900001]}");
+            // The tasks the role has done, as the server sends them on entering (login-to-game.json): 900001 opens
+            // the skill panel.
+            Push("gs2c_init_task_list", "{\"completed_list\": [41903, 41905, 41910, 41913, 41915, 41917, 900001]}");
             GameSession.Until(() => SingleInstance.SingleInstance<UnlockFunctionManager>.instance.IsUnlockByFunctionType(CommonEnum.Function_Type.Skill_Fun));
 
             // Holding a skill button for a second opens the panel on the skill bar tab.
