@@ -126,7 +126,7 @@ namespace Game.Tests
             PutHero(100, 100);
             // A white (quality 1) and a green-quality piece of equipment in the bag.
             Push("gs2c_bag_add_item", "{\"type\": 1, \"add_item\": {\"id\": 91001, \"item_id\": 10100001, \"type\": 3, \"count\": 1, \"index\": 21}}");
-            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(10100001) == 1);
+            GameSession.Until(() => InBag(10100001, 21));
             CloseUI<UIEquipmentTips>();
 
             // Sell white equipment while fighting automatically.
@@ -162,7 +162,7 @@ namespace Game.Tests
             GameSession.Until(() => !GameSession.Active(Settings));
             Assert.Empty(LocallySaveFile.instance.m_SellList);
             Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [21]}");
-            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(10100001) == 0);
+            GameSession.Until(() => !InBag(10100001, 21));
         }
 
         [Fact]
@@ -170,14 +170,15 @@ namespace Game.Tests
         {
             Ready();
             Push("gs2c_bag_add_item", "{\"type\": 1, \"add_item\": {\"id\": 91002, \"item_id\": 50000000, \"type\": 5, \"count\": 3, \"index\": 22}}");
-            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(50000000) == 3);
+            GameSession.Until(() => InBag(50000000, 22));
 
             // The HP line moved to 50% on the potions tab goes to the server when the tab is left; its answer sets it.
             GameSession.Run("click \"Anchor(TopRight)/Map/Set\"");
             GameSession.Until(() => GameSession.Active(Settings + "/Top/AutoDrink"));
             GameSession.Run("click \"" + Settings + "/Top/AutoDrink\"", "frames 2", "slide \"" + Settings + "/AutoDrink/HpLine\" 0.5");
             Assert.StartsWith(string.Format(Helpers.Language(80054), "50%"), GameSession.Text(Settings + "/AutoDrink/HpLabel"));
-            Assert.Equal("3", GameSession.Text(Settings + "/AutoDrink/Hp/Number"));
+            Assert.Equal(SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(50000000).ToString(),
+                GameSession.Text(Settings + "/AutoDrink/Hp/Number"));
             int from = GameSession.Server.Log.Count;
             GameSession.Run("click \"" + Settings + "/Top/Base\"");
             c2gs_quick_item_change change = Sent<c2gs_quick_item_change>("c2gs_quick_item_change", from);
@@ -195,14 +196,14 @@ namespace Game.Tests
             Assert.Empty(SentAll<c2gs_use_item>("c2gs_use_item", from));
             Push("gs2c_player_single_property", "{\"type\": 6, \"value\": 40}");
             c2gs_use_item use = Sent<c2gs_use_item>("c2gs_use_item", from);
-            Assert.Equal(22, use.index);
+            Assert.True(InBag(50000000, use.index));
             Assert.Equal(1, use.num);
 
             Push("gs2c_player_single_property", "{\"type\": 6, \"value\": 100}");
             Push("gs2c_variant_data_set", "{\"variant_type\": 1, \"variant_list\": [{\"index\": 19, \"value\": 80}]}");
             Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [22]}");
             GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.HpLine == 80 && Hero.m_info.m_HP == 100
-                && SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(50000000) == 0);
+                && !InBag(50000000, 22));
         }
 
         [Fact]

@@ -112,6 +112,12 @@ namespace Game.Tests
             PutHero(100, 80);
             const string Tasks = "Anchor(Left)/Mission_Party/Task";
             const string Fly = "UIMain(Clone)/FindWay/Fly";
+            // No fly shoes in the bag to begin with (other runs may have left some).
+            foreach (Item shoes in SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItem(40000004))
+            {
+                Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [" + shoes.PackagePos + "]}");
+            }
+            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(40000004) == 0);
 
             // A side task whose target is in the Green Fields: clicked, the hero walks to the start map's portal there.
             Push("gs2c_accept_task", "{\"task_data_id\": 900002, \"ret_code\": 0}");
@@ -170,8 +176,46 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Start Town" && !SceneHelper.bIsChangeScene, 20);
             GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(100,100)");
             Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [24]}");
-            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(40000004) == 0);
+            GameSession.Until(() => !InBag(40000004, 24));
             GameSession.Run("click \"" + Tasks + "/Tabs/Main\"");
+        }
+
+        [Fact]
+        public void TheFerrymanTakesTheHeroToTheFields()
+        {
+            Ready();
+            PutHero(100, 100);
+            const string Talk = "UINPCTalk(Clone)";
+            Push("gs2c_look_info_npc", "{\"id\": 907801, \"npc_data_id\": 900501, \"x\": " + Server(101) + ", \"y\": " + Server(100) + ", \"z\": 0}");
+            GameSession.Until(() => GameSession.Find("NTYPE_NPC_907801") != null);
+            GameSession.Run("frames 2", "click \"NTYPE_NPC_907801\"");
+            GameSession.Until(() => GameSession.Active(Talk + "/Func/List/Npc_Transfer"));
+            Assert.Equal("Ferryman", GameSession.Text(Talk + "/Title"));
+
+            GameSession.Run("click \"" + Talk + "/Func/List/Npc_Transfer\"");
+            GameSession.Until(() => GameSession.Active(Talk + "/Transfer/900502"));
+            Assert.Equal("[u]Green Fields", GameSession.Text(Talk + "/Transfer/900502/Label"));
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Talk + "/Transfer/900502\"");
+            c2gs_pre_transport_by_npc ask = Sent<c2gs_pre_transport_by_npc>("c2gs_pre_transport_by_npc", from);
+            Assert.Equal(900501, ask.npc_data_id);
+            Assert.Equal(907801, ask.npc_id);
+            Assert.Equal(900502, ask.to_npc_data_id);
+            GameSession.Until(() => !GameSession.Active(Talk));
+
+            Push("gs2c_pre_transport_by_npc", "{\"ret\": 0, \"map_data_id\": 1002, \"x\": " + Server(50) + ", \"y\": " + Server(50) + ", \"z\": 0}");
+            Assert.Equal(900502, Sent<c2gs_transport_by_npc>("c2gs_transport_by_npc", from).to_npc_data_id);
+            Push("gs2c_change_map", "{\"map_id\": 1002, \"line_id\": 1}");
+            GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Green Fields" && !SceneHelper.bIsChangeScene, 20);
+            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(50,50)");
+
+            // Home again, by the server's word.
+            from = GameSession.Server.Log.Count;
+            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1001, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
+            GameSession.Sent("c2gs_transfer_shoes", from);
+            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
+            GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Start Town" && !SceneHelper.bIsChangeScene, 20);
+            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(100,100)");
         }
 
         [Fact]

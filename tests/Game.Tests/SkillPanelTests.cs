@@ -85,7 +85,7 @@ namespace Game.Tests
             GameSession.Run("click \"" + Panel + "/Close\"");
             GameSession.Until(() => !GameSession.Active(Panel));
             Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [23]}");
-            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(900202) == 0);
+            GameSession.Until(() => !InBag(900202, 23));
         }
 
         /// <summary>

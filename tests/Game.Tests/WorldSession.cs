@@ -156,6 +156,14 @@ namespace Game.Tests
             return (T)GameSession.Sent(name, from).Message;
         }
 
+        /// <summary>
+        /// Whether the bag holds that item at that place (other runs may leave the same items elsewhere in it).
+        /// </summary>
+        public static bool InBag(int itemId, int index)
+        {
+            return SingleInstance.SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItem(itemId).Exists(x => x.PackagePos == index);
+        }
+
         public static string Sprite(string path)
         {
             return GameSession.Find(path).GetComponent<UISprite>().spriteName;
