@@ -15,7 +15,12 @@
 //   frames N          play N frames
 //   seconds S         play S seconds of frames
 //   click PATH        NGUI's click: SendMessage("OnClick") to the object (UIButton, UIEventListener, UIToggle)
+//   press PATH down|up  NGUI's press: OnPress(true/false) to the object, the touch at the screen's centre
+//   drag PATH DX DY   NGUI's drag: OnDrag((DX, DY)) to the object (screen pixels moved since the last drag)
+//   drop PATH ONTO    NGUI's drag and drop: OnDragStart to the object, then OnDragEnd to what it drags,
+//                     with the object at ONTO under the touch (UICamera.hoveredObject)
 //   type PATH TEXT    sets the value of the object's UIInput
+//   slide PATH VALUE  sets the value (0 to 1) of the object's UISlider, as dragging its thumb there would
 //   call PATH METHOD  SendMessage(METHOD) to the object, as a prefab's EventDelegate would call it
 //   push {"NAME": {fields}}  with --server: the server sends that message to the client (fields as in a script)
 //   show [PATH]       prints the active hierarchy (all roots or PATH): each object's components with the
@@ -246,11 +251,20 @@ namespace Player
                     case "click":
                         Click(Unquote(rest));
                         return true;
+                    case "press":
+                    case "drag":
+                    case "drop":
+                        Touch(verb, rest);
+                        return true;
                     case "type":
                         string path;
                         string text;
                         SplitPath(rest, out path, out text);
                         TypeText(path, text);
+                        return true;
+                    case "slide":
+                        SplitPath(rest, out path, out text);
+                        Slide(path, float.Parse(text, CultureInfo.InvariantCulture));
                         return true;
                     case "call":
                         int last = rest.LastIndexOf(' ');
@@ -366,6 +380,45 @@ namespace Player
             }
         }
 
+        // press PATH down|up, drag PATH DX DY, drop PATH ONTO: the events NGUI's UICamera sends to the widget
+        // under the touch.
+        private static void Touch(string verb, string rest)
+        {
+            string path;
+            string args;
+            SplitPath(rest, out path, out args);
+            GameObject go = FindActive(verb, path);
+            if (go == null)
+            {
+                return;
+            }
+            if (verb == "drop")
+            {
+                GameObject onto = FindActive(verb, Unquote(args));
+                if (onto == null)
+                {
+                    return;
+                }
+                UICamera.currentTouch = new UICamera.MouseOrTouch();
+                UICamera.currentTouch.dragged = go;
+                go.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+                UICamera.hoveredObject = onto;
+                UICamera.currentTouch.dragged.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+                UICamera.hoveredObject = null;
+                return;
+            }
+            string[] words = args.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (verb == "press")
+            {
+                UICamera.currentTouch = new UICamera.MouseOrTouch();
+                UICamera.currentTouch.pos = new Vector2(Screen.width / 2, Screen.height / 2);
+                go.SendMessage("OnPress", words.Length > 0 && words[0] == "down", SendMessageOptions.DontRequireReceiver);
+                return;
+            }
+            Vector2 delta = new Vector2(float.Parse(words[0], CultureInfo.InvariantCulture), float.Parse(words[1], CultureInfo.InvariantCulture));
+            go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+        }
+
         private static void TypeText(string path, string text)
         {
             GameObject go = FindActive("type", path);
@@ -382,6 +435,24 @@ namespace Player
                 }
             }
             Console.WriteLine("type: " + path + " has no UIInput");
+        }
+
+        private static void Slide(string path, float value)
+        {
+            GameObject go = FindActive("slide", path);
+            if (go == null)
+            {
+                return;
+            }
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                if (IsOrDerives(c.GetType(), "UIProgressBar"))
+                {
+                    c.GetType().GetProperty("value", BindingFlags.Public | BindingFlags.Instance).SetValue(c, value, null);
+                    return;
+                }
+            }
+            Console.WriteLine("slide: " + path + " has no UISlider");
         }
 
         private static bool IsOrDerives(Type type, string name)
