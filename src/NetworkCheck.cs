@@ -112,11 +112,11 @@ public class NetworkCheck : SingleInstance.MonoSingleInstanceDontDestroy<Network
     /// </summary>
     public void OverTime(object o)
     {
+        //此状态是无线发送心跳 知道服务器返回
+        m_timetask = null;
         //尝试发送心跳
         WinMain.instance.SendHeart();
         NetworkHelper.OpenHoldOn();
-        //此状态是无线发送心跳 知道服务器返回
-        m_timetask = null;
         WinMain.instance.EndSendHearttime();
         OpenHeartbeat();
     }

@@ -110,6 +110,24 @@ namespace GameServer
             }
         }
 
+        /// <summary>
+        /// The user id that has the role with that player_id, or 0.
+        /// </summary>
+        public long Owner(long playerID)
+        {
+            lock (m_lock)
+            {
+                foreach (KeyValuePair<long, List<JsonObject>> roles in m_roles)
+                {
+                    if (roles.Value.Any(r => PlayerID(r) == playerID))
+                    {
+                        return roles.Key;
+                    }
+                }
+                return 0;
+            }
+        }
+
         private List<JsonObject> RoleList(long userID)
         {
             List<JsonObject> roles;

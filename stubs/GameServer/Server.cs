@@ -8,6 +8,7 @@
 //   c2gs_create_player  a new role of that user ($role until the next)
 //   c2gs_delete_player  the role is removed
 //   c2gs_enter_game     the chosen role becomes $role
+//   c2gs_reconnect      the new connection belongs to the user of that role (player_id), which becomes $role
 // Values a script can take ("$name"): request (the message being answered), account, user_id, roles (the
 // user's roles), role, game_ip, game_port, login_port, time_ms and time_s (the time now, since 1970).
 
@@ -219,6 +220,24 @@ namespace GameServer
         }
 
         /// <summary>
+        /// Closes every client connection on the channel, as a server that drops its clients; returns how many.
+        /// </summary>
+        public int Disconnect(Channel channel)
+        {
+            List<Session> sessions;
+            lock (m_sessions)
+            {
+                sessions = m_sessions.Where(s => s.Channel == channel).ToList();
+            }
+            foreach (Session session in sessions)
+            {
+                Note(channel, "closing the connection of a client");
+                session.Client.Close();
+            }
+            return sessions.Count;
+        }
+
+        /// <summary>
         /// Sends a message, its fields as in a script (with "$" references, filled from that client's session and
         /// no request), to every client connected on the channel; without a channel, ls2c_ messages go to the
         /// login server's clients and the others to the game server's. Returns how many clients got it.
@@ -399,6 +418,11 @@ namespace GameServer
                     State.DeleteRole(session.UserID, Number(request, "player_id"));
                     break;
                 case "c2gsentergame":
+                    session.Role = State.FindRole(session.UserID, Number(request, "player_id"));
+                    break;
+                case "c2gsreconnect":
+                    session.UserID = State.Owner(Number(request, "player_id"));
+                    session.Account = State.Account(session.UserID) ?? string.Empty;
                     session.Role = State.FindRole(session.UserID, Number(request, "player_id"));
                     break;
             }

@@ -23,6 +23,7 @@
 //   slide PATH VALUE  sets the value (0 to 1) of the object's UISlider, as dragging its thumb there would
 //   call PATH METHOD  SendMessage(METHOD) to the object, as a prefab's EventDelegate would call it
 //   push {"NAME": {fields}}  with --server: the server sends that message to the client (fields as in a script)
+//   disconnect login|game  with --server: the server closes the client's connection to that server
 //   show [PATH]       prints the active hierarchy (all roots or PATH): each object's components with the
 //                     label text, sprite name and value (toggle, input, slider) they have
 //   quit              OnApplicationQuit, then exit (also at the end of the input, or after Application.Quit)
@@ -280,6 +281,9 @@ namespace Player
                         return true;
                     case "push":
                         s_server.Push(rest);
+                        return true;
+                    case "disconnect":
+                        s_server.Disconnect(rest == "login" ? GameServer.Channel.Login : GameServer.Channel.Game);
                         return true;
                     case "quit":
                         return false;
