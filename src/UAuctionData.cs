@@ -89,8 +89,8 @@ public class UAuctionData : SingleInstance.SingleInstance<UAuctionData>
         }
     }
     /// <summary>
-    /// Removes the listing with this ID. An unknown ID is ignored, and only the first match is
-    /// removed.
+    /// Removes the listing with this ID and redraws the shelf. An unknown ID is ignored, and only
+    /// the first match is removed.
     /// </summary>
     public void ChangeRoleAuctionInfo(long _id)
     {
@@ -101,6 +101,7 @@ public class UAuctionData : SingleInstance.SingleInstance<UAuctionData>
             return;
         }
         RoleAuctionInfoList.Remove(_auction);
+        SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.Auction_ShelfGoodShow);
     }
 
     /// <summary>

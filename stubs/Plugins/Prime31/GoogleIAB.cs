@@ -3,7 +3,8 @@
 // There is no store here, so nothing is ever paid: the inventory query answers with the purchases owned
 // (none) and no product details, consuming a product that is not owned fails, and every purchase fails as
 // cancelled. Only a test's own call to GoogleIAB.SetPurchaseForTest makes the next purchase of that
-// product succeed (it is then owned until consumed). The events are raised at once, inside the call.
+// product succeed (it is then owned until consumed). As the plugin delivers the store's answers to its
+// manager object, the events are raised on the next frame, not inside the call.
 
 using System.Collections.Generic;
 using UnityEngine;
@@ -24,6 +25,22 @@ namespace Prime31
 
     public static class GoogleIABManager
     {
+        private static GoogleIABEvents s_events;
+
+        /// <summary>
+        /// Raises the event on the next frame, from the manager's object.
+        /// </summary>
+        internal static void Post(System.Action raise)
+        {
+            if (s_events == null)
+            {
+                GameObject go = new GameObject("GoogleIABManager");
+                Object.DontDestroyOnLoad(go);
+                s_events = go.AddComponent<GoogleIABEvents>();
+            }
+            s_events.m_pending.Add(raise);
+        }
+
         public static event System.Action<GooglePurchase> purchaseSucceededEvent;
         public static event System.Action<string, int> purchaseFailedEvent;
         public static event System.Action<GooglePurchase> consumePurchaseSucceededEvent;
@@ -71,6 +88,24 @@ namespace Prime31
         }
     }
 
+    /// <summary>
+    /// The manager's object: raises the store's answers posted since the last frame.
+    /// </summary>
+    internal class GoogleIABEvents : MonoBehaviour
+    {
+        internal readonly List<System.Action> m_pending = new List<System.Action>();
+
+        void Update()
+        {
+            List<System.Action> raise = new List<System.Action>(m_pending);
+            m_pending.Clear();
+            foreach (System.Action r in raise)
+            {
+                r();
+            }
+        }
+    }
+
     public static class GoogleIAB
     {
         /// <summary>
@@ -87,7 +122,8 @@ namespace Prime31
 
         public static void queryInventory(string[] skus)
         {
-            GoogleIABManager.OnQueryInventorySucceeded(new List<GooglePurchase>(s_owned), new List<GoogleSkuInfo>());
+            List<GooglePurchase> owned = new List<GooglePurchase>(s_owned);
+            GoogleIABManager.Post(() => GoogleIABManager.OnQueryInventorySucceeded(owned, new List<GoogleSkuInfo>()));
         }
 
         public static void purchaseProduct(string sku)
@@ -97,10 +133,10 @@ namespace Prime31
             {
                 s_testPurchases.Remove(sku);
                 s_owned.Add(purchase);
-                GoogleIABManager.OnPurchaseSucceeded(purchase);
+                GoogleIABManager.Post(() => GoogleIABManager.OnPurchaseSucceeded(purchase));
                 return;
             }
-            GoogleIABManager.OnPurchaseFailed("purchase cancelled: no store", c_responseUserCancelled);
+            GoogleIABManager.Post(() => GoogleIABManager.OnPurchaseFailed("purchase cancelled: no store", c_responseUserCancelled));
         }
 
         public static void consumeProduct(string sku)
@@ -108,11 +144,11 @@ namespace Prime31
             GooglePurchase purchase = s_owned.Find(p => p.productId == sku);
             if (purchase == null)
             {
-                GoogleIABManager.OnConsumePurchaseFailed("item not owned: " + sku);
+                GoogleIABManager.Post(() => GoogleIABManager.OnConsumePurchaseFailed("item not owned: " + sku));
                 return;
             }
             s_owned.Remove(purchase);
-            GoogleIABManager.OnConsumePurchaseSucceeded(purchase);
+            GoogleIABManager.Post(() => GoogleIABManager.OnConsumePurchaseSucceeded(purchase));
         }
 
         public static void consumeProducts(string[] skus)
