@@ -22,6 +22,8 @@ namespace Game.Tests
         {
             CloseIfOpen<UICommonHint>();
             CloseIfOpen<UIGoodsTips>();
+            CloseIfOpen<UIShop>();
+            CloseIfOpen<UIMainCharacter>();
             CloseIfOpen<UIMall>();
             CloseIfOpen<UIActionHouse>();
             CloseIfOpen<UIDicsount>();
@@ -218,6 +220,66 @@ namespace Game.Tests
             CloseMall();
         }
 
+        [Fact]
+        public void NpcShopOfTheBagBuysTheChosenCount()
+        {
+            GameSession.EnterGame();
+            // The bag button opens the character screen on the bag, whose Shop button opens the item shop of NPC 100105.
+            GameSession.Run("click \"UI Root/Camera/Anchor/Panel/Anchor(Right)/RightButtons/Package\"");
+            GameSession.Until(() => GameSession.Active("UIMainCharacter(Clone)/Top/Shop"));
+            GameSession.Run("frames 2", "click \"UIMainCharacter(Clone)/Top/Shop\"");
+            // The shop's rows (clones of the row template; earlier visits may have left hidden ones): the potion's.
+            UnityEngine.GameObject row = null;
+            GameSession.Until(() => (row = ShopRow(50000000)) != null);
+            GameSession.Run("frames 2");
+            row.SendMessage("OnClick");
+            Assert.Equal("Small HP Potion", GameSession.Text("UIShop(Clone)/Right/Sure/Name"));
+            GameSession.Run("click \"UIShop(Clone)/Right/Sure/Bottom/Add\"");
+
+            int from = LogCount;
+            GameSession.Run("click \"UIShop(Clone)/Right/Sure/Bottom/Buy\"");
+            c2gs_npc_buy buy = Sent<c2gs_npc_buy>("c2gs_npc_buy", from);
+            Assert.Equal(100105, buy.npc_data_id);
+            Assert.Equal(50000000, buy.item_data_id);
+            Assert.Equal(2, buy.num);
+
+            // The server puts the potions into the bag and takes the coin.
+            using (Messages messages = new Messages())
+            {
+                GameSession.Run(@"push {""gs2c_bag_add_item"": {""type"": 1, ""add_item"": {""id"": 601, ""item_id"": 50000000, ""type"": 5, ""count"": 2, ""index"": 0}}}",
+                    @"push {""gs2c_money_changed"": {""money_type"": 1, ""money_value"": 980}}");
+                GameSession.Until(() => Player.m_coin == 980);
+                Assert.Contains(Language(950156) + "[E2E2E2]Small HP Potion[-]*2", messages.List);
+            }
+
+            // Closing the shop opened from the bag goes back to the character screen.
+            GameSession.Run("click \"UIShop(Clone)/Top/Close\"");
+            GameSession.Until(() => GameSession.Active("UIMainCharacter(Clone)/Top/Close"));
+            Assert.False(GameSession.Active("UIShop(Clone)"));
+            GameSession.Run("frames 2", "click \"UIMainCharacter(Clone)/Top/Close\"", EmptyBag,
+                @"push {""gs2c_money_changed"": {""money_type"": 1, ""money_value"": 1000}}");
+            GameSession.Until(() => !GameSession.Active("UIMainCharacter(Clone)") && Player.m_coin == 1000);
+        }
+
+        private static UnityEngine.GameObject ShopRow(int itemId)
+        {
+            UnityEngine.GameObject found = GameSession.Find("UIShop(Clone)/Left/Scroll/Grid");
+            if (found == null)
+            {
+                return null;
+            }
+            UnityEngine.Transform grid = found.transform;
+            for (int i = 0; i < grid.childCount; i++)
+            {
+                ShopItemPre pre = grid.GetChild(i).GetComponent<ShopItemPre>();
+                if (pre != null && grid.GetChild(i).gameObject.activeInHierarchy && pre.m_Item != null && pre.m_Item.ItemID == itemId)
+                {
+                    return grid.GetChild(i).gameObject;
+                }
+            }
+            return null;
+        }
+
         private static void OpenAuctionHouse()
         {
             // The head opens the bottom bar (and the character screen), whose Auction button opens the house.
@@ -233,6 +295,8 @@ namespace Game.Tests
         private const string AuctionOpen = @"push {""gs2c_auction_open"": {""num"": 1,
             ""my_auctions"": [{""id"": 9001, ""owner_name"": ""Alpha"", ""price"": 50, ""total_price"": 50, ""item"": {""id"": 700, ""item_id"": 50000000, ""type"": 5, ""count"": 1}, ""expire"": 40000}],
             ""auctions"": [{""id"": 8001, ""owner_name"": ""Beta"", ""price"": 30, ""total_price"": 60, ""item"": {""id"": 701, ""item_id"": 50010001, ""type"": 5, ""count"": 2}, ""expire"": 40000}]}}";
+
+        private const string EmptyBag = @"push {""gs2c_bag_items"": {""type"": 1, ""items"": []}}";
 
         private const string BagWithSword = @"push {""gs2c_bag_items"": {""type"": 1, ""items"": [{""id"": 501, ""item_id"": 10100001, ""type"": 3, ""count"": 1, ""index"": 0, ""bind"": 0}]}}";
 
@@ -301,6 +365,7 @@ namespace Game.Tests
 
             SetGold(100);
             CloseAuctionHouse();
+            GameSession.Run(EmptyBag, "frames 2");
         }
 
         [Fact]
@@ -346,6 +411,7 @@ namespace Game.Tests
                 Assert.Equal("1000", GameSession.Text(Auction + "/Consignment/Total"));
             }
             CloseAuctionHouse();
+            GameSession.Run(EmptyBag, "frames 2");
         }
 
         private const string DiscountActivity = @"push {""gs2c_activity_data"": {""data"": [{""id"": 1038, ""type"": 0, ""detail_type"": 38}]}}";
