@@ -16,7 +16,8 @@ namespace NetWorkMessage
         {
             DebugHelper.Log(DebugTypeEnum.Activity, m_ProtoObj.GetType().Name + " : " + m_ProtoObj.ToString(), true);
             DiscountManager.instance.Init(m_ProtoObj);
-            // The shop is asked for, not opened, by its buttons; the reply opens it, or shows it again to redraw the offers.
+            // The shop is asked for, not opened, by its buttons; the reply opens it, or shows it again
+            // to redraw the offers.
             UIManager.instance.OpenUI<UIDicsount>(PanelShowStyle.Nomal);
         }
     }
