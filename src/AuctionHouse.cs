@@ -64,7 +64,9 @@ public class AuctionHouse : MonoBehaviour
 
     }
     /// <summary>
-    /// Resets to the browse tab before closing so the window reopens there.
+    /// Resets to the browse tab before closing so the window reopens there. As the other screens of
+    /// the bottom bar do, closing clears the bottom flag and raises BottomBtns with false, which
+    /// shows the main screen's anchors again.
     /// </summary>
     public void CloseBtnCallBack()
     {
@@ -73,6 +75,8 @@ public class AuctionHouse : MonoBehaviour
         m_ConsignmentPanel.Hide();
         BrowseBtnCallBack();
         SingleInstance<UIManager>.instance.CloseUI<UIActionHouse>(PanelShowStyle.Nomal);
+        SingleInstance.MonoSingleInstanceDontDestroy<UIRootInstrance>.instance.bIsBottomFlag = false;
+        SingleInstance<UIEventManager>.instance.OnEvent<bool, System.Action>(UIEventEnum.BottomBtns, false, null);
     }
 
 

@@ -225,7 +225,7 @@ namespace Game.Tests
         {
             GameSession.EnterGame();
             // The bag button opens the character screen on the bag, whose Shop button opens the item shop of NPC 100105.
-            GameSession.Run("click \"UI Root/Camera/Anchor/Panel/Anchor(Right)/RightButtons/Package\"");
+            GameSession.Run("click \"" + Package + "\"");
             GameSession.Until(() => GameSession.Active("UIMainCharacter(Clone)/Top/Shop"));
             GameSession.Run("frames 2", "click \"UIMainCharacter(Clone)/Top/Shop\"");
             // The shop's rows (clones of the row template; earlier visits may have left hidden ones): the potion's.
@@ -300,10 +300,16 @@ namespace Game.Tests
 
         private const string BagWithSword = @"push {""gs2c_bag_items"": {""type"": 1, ""items"": [{""id"": 501, ""item_id"": 10100001, ""type"": 3, ""count"": 1, ""index"": 0, ""bind"": 0}]}}";
 
+        private const string Package = "UI Root/Camera/Anchor/Panel/Anchor(Right)/RightButtons/Package";
+
+        /// <summary>
+        /// Closes the house; the main screen's anchors that the bottom bar hid come back.
+        /// </summary>
         private static void CloseAuctionHouse()
         {
             GameSession.Run("click \"" + Auction + "/Close\"", "frames 2");
             Assert.False(GameSession.Active(Auction));
+            GameSession.Until(() => GameSession.Active(Package) && !GameSession.Active("BottomBtn"));
         }
 
         [Fact]
