@@ -490,6 +490,7 @@ namespace Game.Tests
             Assert.True(GameSession.Active("UIMain(Clone)"));
             GameSession.Run("click BottomBtn/Close");
             GameSession.Until(() => !GameSession.Active("BottomBtn"));
+            DungeonSteps.LeaveToStartMap();
         }
 
         internal static string Wait(string path)
