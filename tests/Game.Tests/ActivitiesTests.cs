@@ -484,11 +484,12 @@ namespace Game.Tests
                 Activity(3951, 740004, 0, 45, 1, "3951", args: "1000"),
                 Activity(38, 736001, 0, 0, 1, "3601;3602;3603;3604;3605;3606;3607;3608", content: 0, time: 0),
                 Activity(37, 736002, 0, 0, 1, "3610", content: 0, time: 0),
+                Activity(3648, 736100, 0, 48, 1, "", content: 0, time: 0),
             };
             ActivitiesTests.Push("gs2c_activity_data", new { data = activities });
             // The server's opening time builds the activities; the shop's daily reset time is the high awards' next day.
             ActivitiesTests.Push("gs2c_variant_data_set", new { variant_type = 2, variant_list = new[] { new { index = 10, value = start }, new { index = 9, value = (int)now + 3600 } } });
-            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502, 3901, 3801, 3991, 3951 };
+            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502, 3901, 3801, 3991, 3951, 3648 };
             ActivitiesTests.Push("gs2c_active_info", new { type = 1, ids = open.Select(id => new { id, start_time = start, end_time = end }).ToArray() });
             // Two login days, 30 s online, the growth fund bought; the month card bought with 30 days left.
             ActivitiesTests.PushPlayerVariables(61, 2, 51, 30, 83, 1, 70, 1);
