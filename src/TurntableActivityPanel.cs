@@ -83,9 +83,10 @@ public class TurntableActivityPanel : ActivityPanelBase
     private void Awake()
     {
         // Subscribed in Awake rather than Start so spin results are received even before the panel
-        // is first shown; OnDestroy removes both handlers.
+        // is first shown; OnDestroy removes the handlers.
         UIEventManager.instance.AddEvent<IList<lucky_turntable_item>>(UIEventEnum.TurntableSuccess, TurntableSuccess);
         UIEventManager.instance.AddEvent(UIEventEnum.TurntableCountOrRankingChange, TurntableCountOrRankingChange);
+        UIEventManager.instance.AddEvent(UIEventEnum.TurntableFail, TurntableFail);
     }
 
     protected override void Start()
@@ -106,6 +107,7 @@ public class TurntableActivityPanel : ActivityPanelBase
     {
         UIEventManager.instance.RemoveEvent<IList<lucky_turntable_item>>(UIEventEnum.TurntableSuccess, TurntableSuccess);
         UIEventManager.instance.RemoveEvent(UIEventEnum.TurntableCountOrRankingChange, TurntableCountOrRankingChange);
+        UIEventManager.instance.RemoveEvent(UIEventEnum.TurntableFail, TurntableFail);
     }
 
     private void OnDisable()
