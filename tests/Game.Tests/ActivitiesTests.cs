@@ -490,11 +490,12 @@ namespace Game.Tests
                 Activity(3747, 737001, 0, 47, 1, "3710", content: 0, time: 737002),
                 Activity(3840, 738110, 0, 40, 1, "", content: 738101), Activity(3841, 738111, 0, 41, 1, "3811;3812", content: 738102),
                 Activity(3842, 738112, 0, 42, 1, "3821", content: 0), Activity(3813, 738110, 1, 13, 20, "", content: 738101),
+                Activity(3508, 736900, 3, 8, 9, "", content: 736902, details: 736903, time: 735003, level: 1, mapId: 3581),
             };
             ActivitiesTests.Push("gs2c_activity_data", new { data = activities });
             // The server's opening time builds the activities; the shop's daily reset time is the high awards' next day.
             ActivitiesTests.Push("gs2c_variant_data_set", new { variant_type = 2, variant_list = new[] { new { index = 10, value = start }, new { index = 9, value = (int)now + 3600 } } });
-            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502, 3901, 3801, 3991, 3951, 3648, 3747, 3840, 3841, 3842, 3813 };
+            int[] open = { 3301, 3302, 3303, 3304, 3305, 3306, 3307, 3308, 3501, 3502, 3901, 3801, 3991, 3951, 3648, 3747, 3840, 3841, 3842, 3813, 3508 };
             ActivitiesTests.Push("gs2c_active_info", new { type = 1, ids = open.Select(id => new { id, start_time = start, end_time = end }).ToArray() });
             // Two login days, 30 s online, the growth fund bought; the month card bought with 30 days left.
             ActivitiesTests.PushPlayerVariables(61, 2, 51, 30, 83, 1, 70, 1);
