@@ -443,7 +443,7 @@ namespace Game.Tests
     }
 
     /// <summary>
-    /// The activities, prizes and states the server sends for jobs 33-36 and 38-40, as the command files of the note send them.
+    /// The activities, prizes and states the server sends for jobs 33-40, as the command files of the note send them.
     /// </summary>
     internal static class ActivityData
     {
