@@ -162,7 +162,8 @@ namespace Game.Tests
             EnterWithActivities();
             OpenActivityList("LimitTime");
             string panel = "UIDailyActivity(Clone)/Activity/DailyNormal";
-            GameSession.Until(() => GameSession.Text(panel + "/Level") == "Level 1");
+            // The list selects its first event a few frames after opening (the panel keeps its last texts until then).
+            GameSession.Until(() => GameSession.Active(panel) && GameSession.Text(panel + "/Level") == "Level 1");
             Assert.Equal("Exorcise demons", GameSession.Text("UIDailyActivity(Clone)/List/Grid/Button/Label"));
             Assert.True(GameSession.Active(panel + "/Countdown/Content"));
             Assert.Equal("5", GameSession.Text(panel + "/Props/Prop/Number"));

@@ -19,7 +19,8 @@ namespace Game.Tests
             ActivitiesTests.EnterWithActivities();
             ActivitiesTests.OpenActivityList("LimitTime");
             // The list opens on its first event; then the feast is picked.
-            GameSession.Until(() => GameSession.Text("UIDailyActivity(Clone)/Activity/DailyNormal/Level") == "Level 1");
+            GameSession.Until(() => GameSession.Active("UIDailyActivity(Clone)/Activity/DailyNormal")
+                && GameSession.Text("UIDailyActivity(Clone)/Activity/DailyNormal/Level") == "Level 1");
             ActivitiesTests.ClickListButton("UIDailyActivity(Clone)/List/Grid", "Feast");
             GameSession.Until(() => GameSession.Active("UIDailyActivity(Clone)/Activity/DailyUsual/Go"));
             int from = GameSession.Server.Log.Count;
