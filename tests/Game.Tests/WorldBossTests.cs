@@ -62,9 +62,14 @@ namespace Game.Tests
             DungeonSteps.Arrived(1001);
             GameSession.Until(() => GameSession.Text("UI Root/Camera/Anchor/Panel/Anchor(TopRight)/Map/Pos") == "(150,150)");
 
+            // Back to the start place on line 1, where the other tests expect the player.
             from = GameSession.Server.Log.Count;
+            GameSession.Run("push {\"gs2c_pre_transfer_shoes\": {\"map_data_id\": 1001, \"x\": 10000000, \"y\": 10000000, \"z\": 0}}");
+            DungeonSteps.Sent<c2gs_transfer_shoes>("c2gs_transfer_shoes", from);
             GameSession.Run(EmptyBag, "push {\"gs2c_change_map\": {\"map_id\": 1001, \"line_id\": 1}}");
-            GameSession.Until(() => SingleInstance.SingleInstance<Helpers>.instance.CurrentLines == 1);
+            DungeonSteps.Arrived(1001);
+            GameSession.Until(() => SingleInstance.SingleInstance<Helpers>.instance.CurrentLines == 1
+                && GameSession.Text("UI Root/Camera/Anchor/Panel/Anchor(TopRight)/Map/Pos") == "(100,100)");
         }
     }
 }
