@@ -50,7 +50,9 @@ namespace Game.Tests
             // Closing saves: the account's saved settings hold the new values.
             GameSession.Run("click \"" + Panel + "/Close\"");
             GameSession.Until(() => !GameSession.Active(Panel));
-            string saved = PlayerPrefs.GetString(LocallySaveFile.instance.GetNameList()[0]);
+            // Saved under the selected account (other runs may have signed in with other accounts).
+            string account = LitJson.JsonMapper.ToObject<SystemData>(PlayerPrefs.GetString("SystemData")).m_seleteAcc;
+            string saved = PlayerPrefs.GetString(account);
             Assert.Contains("\"m_soundVolume\":\"0.3\"", saved);
             Assert.Contains("\"m_qualityLevel\":\"1\"", saved);
             Assert.Contains("\"m_bSeeWings\":\"" + (!seeWings) + "\"", saved);
@@ -66,7 +68,7 @@ namespace Game.Tests
             GameSession.Until(() => !GameSession.Active(Panel));
             Assert.Equal(quality, LocallySaveFile.instance.qualityLevel);
             Assert.Equal(seeWings, LocallySaveFile.instance.SeeWings);
-            Assert.Contains("\"m_soundVolume\":\"1\"", PlayerPrefs.GetString(LocallySaveFile.instance.GetNameList()[0]));
+            Assert.Contains("\"m_soundVolume\":\"1\"", PlayerPrefs.GetString(account));
         }
 
         [Fact]
