@@ -134,10 +134,9 @@ namespace Game.Tests
             Push("gs2c_all_daily_goal_info", new { goal_infos = new[] { new { goal_id = 1, done_cnt = 2 }, new { goal_id = 2, done_cnt = 1 } } });
             PushPlayerVariables(68, 20, 69, 0);
             OpenActivityList("Daily");
-            GameSession.Until(() => GameSession.Active("UIDaily(Clone)/Liveness/Boxes/Box"));
-            // Unfinished goals first.
+            // The list fills again when the pushed goals arrive (Ref_DailyList); unfinished goals first.
+            GameSession.Until(() => GameSession.Active("UIDaily(Clone)/Liveness/Boxes/Box") && GameSession.Text("UIDaily(Clone)/List/Node/Count") == "2/5");
             Assert.Equal("Kill 5 monsters", GameSession.Text("UIDaily(Clone)/List/Node/Name"));
-            Assert.Equal("2/5", GameSession.Text("UIDaily(Clone)/List/Node/Count"));
             Assert.Equal("Done", GameSession.Text("UIDaily(Clone)/List/Node(Clone)/State"));
             Assert.Equal("Liveness 20", GameSession.Text("UIDaily(Clone)/Liveness/Number"));
             Assert.True(GameSession.Active("UIDaily(Clone)/Liveness/Boxes/Box/Ready"));
