@@ -55,10 +55,12 @@ namespace Game.Tests
             long now = WinMain.instance.ServerTime;
             Push("gs2c_player_move", "{\"player_id\": 907701, \"pos_x\": " + Server(102) + ", \"pos_y\": " + Server(100) + ", \"pos_z\": 0, \"time\": " + now
                 + ", \"pos_infos\": {\"x\": " + Server(104) + ", \"y\": " + Server(100) + ", \"z\": 0, \"time\": " + (now + 400) + "}}");
-            GameSession.Until(() => other.transform.position.x > 102.5f);
+            GameSession.Until(() => Vector3.Distance(other.transform.position, new Vector3(104, other.transform.position.y, 100)) < 0.05f);
+            // The stop queues idle, which the unit takes at once where it stands.
             Push("gs2c_player_stop_move", "{\"player_id\": 907701, \"pos_x\": " + Server(104) + ", \"pos_y\": " + Server(100) + ", \"pos_z\": 0, \"time\": "
                 + (now + 400) + "}");
-            GameSession.Until(() => Vector3.Distance(other.transform.position, new Vector3(104, other.transform.position.y, 100)) < 0.05f);
+            GameSession.Until(() => ((MessageCharacterController)other).m_machine.GetState().GetType() == CharacterStateType.IDLE_STATE);
+            Assert.True(Vector3.Distance(other.transform.position, new Vector3(104, other.transform.position.y, 100)) < 0.05f);
 
             Push("gs2c_actor_disapearlist", "{\"id_list\": [907701]}");
             GameSession.Until(() => SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(907701) == null
