@@ -262,11 +262,11 @@ namespace Player
                         string path;
                         string text;
                         SplitPath(rest, out path, out text);
-                        TypeText(path, text);
+                        SetValue("type", path, "UIInput", text);
                         return true;
                     case "slide":
                         SplitPath(rest, out path, out text);
-                        Slide(path, float.Parse(text, CultureInfo.InvariantCulture));
+                        SetValue("slide", path, "UIProgressBar", float.Parse(text, CultureInfo.InvariantCulture));
                         return true;
                     case "call":
                         int last = rest.LastIndexOf(' ');
@@ -455,40 +455,23 @@ namespace Player
             go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
         }
 
-        private static void TypeText(string path, string text)
+        // type PATH TEXT (UIInput), slide PATH VALUE (UISlider, a UIProgressBar): sets the widget's value.
+        private static void SetValue(string verb, string path, string widget, object value)
         {
-            GameObject go = FindActive("type", path);
+            GameObject go = FindActive(verb, path);
             if (go == null)
             {
                 return;
             }
             foreach (Component c in go.GetComponents<Component>())
             {
-                if (IsOrDerives(c.GetType(), "UIInput"))
-                {
-                    c.GetType().GetProperty("value", BindingFlags.Public | BindingFlags.Instance).SetValue(c, text, null);
-                    return;
-                }
-            }
-            Console.WriteLine("type: " + path + " has no UIInput");
-        }
-
-        private static void Slide(string path, float value)
-        {
-            GameObject go = FindActive("slide", path);
-            if (go == null)
-            {
-                return;
-            }
-            foreach (Component c in go.GetComponents<Component>())
-            {
-                if (IsOrDerives(c.GetType(), "UIProgressBar"))
+                if (IsOrDerives(c.GetType(), widget))
                 {
                     c.GetType().GetProperty("value", BindingFlags.Public | BindingFlags.Instance).SetValue(c, value, null);
                     return;
                 }
             }
-            Console.WriteLine("slide: " + path + " has no UISlider");
+            Console.WriteLine(verb + ": " + path + " has no " + widget);
         }
 
         private static bool IsOrDerives(Type type, string name)

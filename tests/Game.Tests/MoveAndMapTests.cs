@@ -82,29 +82,28 @@ namespace Game.Tests
             PutHero(100, 100);
 
             // North: the portal to Green Fields asks the server, which says where the hero comes out.
-            from = GameSession.Server.Log.Count;
-            GameSession.Run("press \"" + Stick + "\" down", "drag \"" + Stick + "\" 50 50");
-            Assert.Equal(1001, Sent<c2gs_pre_changemap_at_transport>("c2gs_pre_changemap_at_transport", from).map_data_id);
-            GameSession.Run("press \"" + Stick + "\" up");
-            Push("gs2c_pre_changemap_at_transport", "{\"ret\": 0, \"map_data_id\": 1002, \"x\": " + Server(50) + ", \"y\": " + Server(43) + ", \"z\": 0}");
-            Assert.Equal(1002, Sent<c2gs_changemap_at_transport>("c2gs_changemap_at_transport", from).map_data_id);
-            Push("gs2c_change_map", "{\"map_id\": 1002, \"line_id\": 1}");
-            GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Green Fields" && GameSession.Active("UIMain(Clone)")
-                && !SceneHelper.bIsChangeScene, 20);
-            Assert.Equal(1002, SingleInstance.SingleInstance<GameGlobalData>.instance.mapData.m_mapID);
-            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(50,43)");
-
+            TakePortal("50 50", 1001, 1002, "Green Fields", 50, 43);
             // South of the fields: back to the start map.
-            from = GameSession.Server.Log.Count;
-            GameSession.Run("press \"" + Stick + "\" down", "drag \"" + Stick + "\" -50 -50");
-            Assert.Equal(1002, Sent<c2gs_pre_changemap_at_transport>("c2gs_pre_changemap_at_transport", from).map_data_id);
+            TakePortal("-50 -50", 1002, 1001, "Start Town", 100, 100);
+        }
+
+        /// <summary>
+        /// The stick walks the hero from map `from` into a portal; the server answers it with map `to` and where the
+        /// hero comes out.
+        /// </summary>
+        private static void TakePortal(string drag, int from, int to, string mapName, int x, int z)
+        {
+            int logFrom = GameSession.Server.Log.Count;
+            GameSession.Run("press \"" + Stick + "\" down", "drag \"" + Stick + "\" " + drag);
+            Assert.Equal(from, Sent<c2gs_pre_changemap_at_transport>("c2gs_pre_changemap_at_transport", logFrom).map_data_id);
             GameSession.Run("press \"" + Stick + "\" up");
-            Push("gs2c_pre_changemap_at_transport", "{\"ret\": 0, \"map_data_id\": 1001, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
-            Assert.Equal(1001, Sent<c2gs_changemap_at_transport>("c2gs_changemap_at_transport", from).map_data_id);
-            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
-            GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Start Town" && GameSession.Active("UIMain(Clone)")
+            Push("gs2c_pre_changemap_at_transport", "{\"ret\": 0, \"map_data_id\": " + to + ", \"x\": " + Server(x) + ", \"y\": " + Server(z) + ", \"z\": 0}");
+            Assert.Equal(to, Sent<c2gs_changemap_at_transport>("c2gs_changemap_at_transport", logFrom).map_data_id);
+            Push("gs2c_change_map", "{\"map_id\": " + to + ", \"line_id\": 1}");
+            GameSession.Until(() => GameSession.Text(Map + "/MapName") == mapName && GameSession.Active("UIMain(Clone)")
                 && !SceneHelper.bIsChangeScene, 20);
-            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(100,100)");
+            Assert.Equal(to, SingleInstance.SingleInstance<GameGlobalData>.instance.mapData.m_mapID);
+            GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(" + x + "," + z + ")");
         }
 
         [Fact]
