@@ -340,6 +340,8 @@ namespace Game.Tests
             GameSession.Run("click \"" + redeem + "/Item(Clone)/Exchange\"");
             Assert.Equal(7, ((c2gs_treasure_exchange)GameSession.Sent("c2gs_treasure_exchange", from).Message).exchange_id);
             Assert.Equal(1, GameSession.Server.Log.Skip(from).Count(e => e.Name == "c2gs_treasure_exchange"));
+            Push("gs2c_treasure_exchange", new { ret_code = 1, score = 10 });
+            GameSession.Until(() => MessageShown("Exchange done."));
             GameSession.Run("click \"UITreasureHunt(Clone)/Close\"");
             GameSession.Until(() => !GameSession.Active("UITreasureHunt(Clone)"));
         }

@@ -37,6 +37,7 @@ namespace Game.Tests
             Assert.Equal("20", GameSession.Text(Feast + "/Speed/Cost"));
             // Each second of feasting adds to the experience the server started from.
             GameSession.Until(() => int.Parse(GameSession.Text(Feast + "/Exp")) > 150);
+            Assert.Matches(@"^Ends in \d+:\d\d$", GameSession.Text(Feast + "/Countdown"));
 
             from = GameSession.Server.Log.Count;
             GameSession.Run("click \"" + Feast + "/Speed\"");
