@@ -185,6 +185,8 @@ public class characterWHousePanel : MonoBehaviour
 
     void UnlockBox()
     {
+        CurGrid = GameGlobalData.instance.playerData.m_items.CurBoxNum;
+        RefPackageByTable();
     }
 
     #region Function

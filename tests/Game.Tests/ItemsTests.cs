@@ -86,7 +86,7 @@ namespace Game.Tests
                 Push("{\"gs2c_item_change\": {\"temp\": 1, \"index\": 3, \"changes\": [{\"type\": 1, \"value\": 4}]}}");
                 Push("{\"gs2c_money_changed\": {\"money_type\": 2, \"money_value\": 250}}");
                 GameSession.Until(() => GameSession.Text(Bag + "PackageItem_0/Num") == "4" && GameSession.Text("UIMainCharacter(Clone)/Top/Gold") == "250");
-                Assert.Equal("1/30", GameSession.Text("UIMainCharacter(Clone)/Top/BagNum"));
+                Assert.Equal("1/50", GameSession.Text("UIMainCharacter(Clone)/Top/BagNum"));
 
                 from = GameSession.Server.Log.Count;
                 Click("UIMainCharacter(Clone)/Top/Sort");
@@ -159,13 +159,11 @@ namespace Game.Tests
         public void LockedBagSlotsOnALaterPageOpenForGold()
         {
             GameSession.EnterGame();
-            PlayerData data = GameGlobalData.instance.playerData;
-            int grid = data.m_items.CurGridNum;
+            ItemManager items = GameGlobalData.instance.playerData.m_items;
+            int grid = items.CurGridNum, boxes = items.CurBoxNum;
             try
             {
                 PushBag();
-                data.m_items.CurGridNum = 50;
-                UIEventManager.instance.OnEvent<int>(UIEventEnum.UnlockPackage, 20);
                 OpenBag();
                 GameObject box = GameSession.Find("UIMainCharacter(Clone)/Right/Equip/Grid/Box_1");
                 // Two leftward swipes turn to page 3 (slots 40-59); slot 50, the first one past the 50 open slots, is view 10.
@@ -185,11 +183,17 @@ namespace Game.Tests
                 Assert.Equal(string.Format(Language(902301), 10, 10), GameSession.Text(Hint + "Text"));
                 Click(Hint + "Right");
                 GameSession.Sent("c2gs_open_bag", from);
+
+                // The reply opens slots 50-54 of the bag (and five of the warehouse); slot 55 stays locked.
+                Push("{\"gs2c_open_bag\": {\"add_grids\": 5}}");
+                GameSession.Until(() => Sprite(Bag + "PackageItem_14/Icon") == string.Empty && GameSession.Text("UIMainCharacter(Clone)/Top/BagNum") == "0/55");
+                Assert.Equal("fra_gezisuo", Sprite(Bag + "PackageItem_15/Icon"));
+                Assert.Equal(boxes + 5, items.CurBoxNum);
             }
             finally
             {
-                data.m_items.CurGridNum = grid;
-                UIEventManager.instance.OnEvent<int>(UIEventEnum.UnlockPackage, 0);
+                items.CurGridNum = grid;
+                items.CurBoxNum = boxes;
                 CloseAll();
             }
         }
