@@ -9,6 +9,15 @@ namespace ProtoNetWorkMessage
     {
         public gs2c_army_add() { }
 
+        private army_info _army = null;
+        [ProtoMember(1, IsRequired = false, Name = @"army", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public army_info army
+        {
+            get { return _army; }
+            set { _army = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

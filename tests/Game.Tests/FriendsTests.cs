@@ -70,7 +70,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RequestsAreAnsweredAndRevengeNeedsATokenAndAnOnlineEnemy()
+        public void RequestsAreAnsweredEnemiesComeAndGoAndRevengeNeedsATokenAndAnOnlineEnemy()
         {
             OpenFriends();
             Click(Friend + "/Options/Recent");
@@ -88,6 +88,19 @@ namespace Game.Tests
             Click(Friend + "/Options/Enemies");
             GameSession.Until(() => RowText(Grid, "Name", "Mallory", "Level") == "15");
             Assert.Equal(string.Format(Language(80008), 2, 20), GameSession.Text(Friend + "/Control2/Number/Value"));
+
+            // An enemy comes with gs2c_army_add; its removal from the menu goes with gs2c_del_army.
+            Push("{\"gs2c_army_add\": {\"army\": {\"player_id\": 68, \"name\": \"Oscar\", \"level\": 11, \"career\": 3, \"fight\": 400, \"online\": 1}}}");
+            GameSession.Until(() => RowText(Grid, "Name", "Oscar", "Level") == "11");
+            Assert.Equal(string.Format(Language(80008), 3, 20), GameSession.Text(Friend + "/Control2/Number/Value"));
+            Click(RowPath(Grid, "Oscar") + "/Operation");
+            Click(Friend + "/Menu/Grid/Item#3");
+            WaitActive("UICommonHint(Clone)/Right");
+            from = LogCount;
+            Click("UICommonHint(Clone)/Right");
+            Assert.Equal(68L, Sent<c2gs_del_army>(from).player_id);
+            Push("{\"gs2c_del_army\": {\"player_id\": 68}}");
+            GameSession.Until(() => RowPath(Grid, "Oscar") == null && FriendManager.instance.enemydata.Count == 2);
 
             // No revenge token in the bag: the hint offers the mall instead, and nothing is sent.
             int tokens = GameGlobalData.instance.playerData.m_items.GetPackageIDItemNum(40000013);
