@@ -14,12 +14,9 @@ namespace NetWorkMessage
         {
             DebugHelper.Log(DebugTypeEnum.ZentaDor, m_ProtoObj.GetType().Name + " : " + m_ProtoObj.ToString());
 
-            // The refresh event fires before m_fairyTime is set, so a listener reading it during
-            // the event sees the previous value.
-            SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.CopyMap_Refresh  );
-
+            // The time is set before the refresh event, so the countdown (UIFairyland) reads the new value.
             SingleInstance<GameGlobalData>.instance.copyData.m_fairyTime = m_ProtoObj.time;
-            
+            SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.CopyMap_RefreshTime);
         }
     }
 }

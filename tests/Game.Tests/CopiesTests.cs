@@ -224,11 +224,12 @@ namespace Game.Tests
             GameSession.Until(() => !GameSession.Active("UIDreamland(Clone)"));
 
             from = GameSession.Server.Log.Count;
-            GameSession.Run("push {\"gs2c_copy_left_time\": {\"time\": 600}}",
-                "push {\"gs2c_pre_enter_copy_map\": {\"ret\": 0, \"copy_id\": 41051, \"x\": 5000000, \"y\": 5000000, \"z\": 0}}");
+            GameSession.Run("push {\"gs2c_pre_enter_copy_map\": {\"ret\": 0, \"copy_id\": 41051, \"x\": 5000000, \"y\": 5000000, \"z\": 0}}");
             DungeonSteps.EnterMap("c2gs_enter_copy_map", 4102, from);
-            GameSession.Until(() => GameSession.Active("UIFairyland(Clone)/Fairyland/CountDown"));
-            Assert.Equal(string.Format(DungeonSteps.Lang(30053), 10), GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown"));
+            // The time comes after entering; the countdown ticks once a minute and shows it on its next tick.
+            GameSession.Until(() => GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown") == string.Format(DungeonSteps.Lang(30053), 0));
+            GameSession.Run("push {\"gs2c_copy_left_time\": {\"time\": 600}}");
+            GameSession.Until(() => GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown") == string.Format(DungeonSteps.Lang(30053), 10), 65);
 
             from = GameSession.Server.Log.Count;
             GameSession.Run("click \"UIFairyland(Clone)/Fairyland/Leave\"");
