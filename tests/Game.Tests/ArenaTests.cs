@@ -63,6 +63,9 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Active("CopyMapInfo/Info/Goals/Goal1"));
             Assert.Equal(string.Format(DungeonSteps.Lang(950175), "Hana"), GameSession.Text("CopyMapInfo/Info/Goals/Goal1"));
             Assert.False(GameSession.Active("CopyMapInfo/Leave"));
+            // The start reply gives the fight's time in seconds; the panel counts it down.
+            GameSession.Run("push {\"gs2c_start_arena\": {\"time\": 300}}");
+            GameSession.Until(() => GameSession.Text("CopyMapInfo/Info/Goals/Goal2") == DungeonSteps.Lang(902331) + string.Format(DungeonSteps.Lang(730005), 0, 0, 4, 59));
 
             GameSession.Run("push {\"gs2c_end_arena\": {\"msg\": {\"name\": \"me\", \"mirror_name\": \"Hana\", \"win\": 1, \"rank\": 5}}}", "push {\"gs2c_copy_complete\": {}}");
             GameSession.Until(() => GameSession.Active("UICopyInterFace(Clone)/Finish"));
