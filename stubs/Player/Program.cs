@@ -28,7 +28,8 @@
 //   show [PATH]       prints the active hierarchy (all roots or PATH): each object's components with the
 //                     label text, sprite name and value (toggle, input, slider) they have
 //   quit              OnApplicationQuit, then exit (also at the end of the input, or after Application.Quit)
-// Lines that are empty or start with # are skipped.
+// click, press, drag and drop reach no object whose collider is disabled (UIButton.isEnabled false), as
+// NGUI's touches do not; they say so. Lines that are empty or start with # are skipped.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -407,9 +408,23 @@ namespace Player
             return go;
         }
 
+        // The active object at PATH that NGUI's touch reaches: none whose collider is disabled
+        // (UIButton.isEnabled false).
+        private static GameObject FindTouchable(string command, string path)
+        {
+            GameObject go = FindActive(command, path);
+            Collider col = go == null ? null : go.GetComponent<Collider>();
+            if (col != null && !col.enabled)
+            {
+                Console.WriteLine(command + ": " + path + " has its collider disabled");
+                return null;
+            }
+            return go;
+        }
+
         private static void Click(string path)
         {
-            GameObject go = FindActive("click", path);
+            GameObject go = FindTouchable("click", path);
             if (go != null)
             {
                 go.SendMessage("OnClick");
@@ -423,14 +438,14 @@ namespace Player
             string path;
             string args;
             SplitPath(rest, out path, out args);
-            GameObject go = FindActive(verb, path);
+            GameObject go = FindTouchable(verb, path);
             if (go == null)
             {
                 return;
             }
             if (verb == "drop")
             {
-                GameObject onto = FindActive(verb, Unquote(args));
+                GameObject onto = FindTouchable(verb, Unquote(args));
                 if (onto == null)
                 {
                     return;

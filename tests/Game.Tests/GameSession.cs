@@ -22,8 +22,8 @@ namespace Game.Tests
         private static bool s_inGame;
 
         /// <summary>
-        /// What the start path showed on the way: the hint for an empty role name, the roles before and after a
-        /// deletion.
+        /// What the start path showed on the way: the consent after Confirm with one box ticked, the hint for an
+        /// empty role name, the roles before and after a deletion.
         /// </summary>
         public static readonly Dictionary<string, string> StartPath = new Dictionary<string, string>();
 
@@ -46,8 +46,8 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// Plays the start path: consent, sign-in, the recent server, an empty role name, two roles made and the second
-        /// deleted, then the first one into the game, up to the main screen.
+        /// Plays the start path: consent (Confirm with one box ticked, then both), sign-in, the recent server, an empty
+        /// role name, two roles made and the second deleted, then the first one into the game, up to the main screen.
         /// </summary>
         public static void EnterGame()
         {
@@ -58,7 +58,10 @@ namespace Game.Tests
             }
             s_inGame = true;
             Until(() => Active("UIBangziProtocol(Clone)/Confirm"));
-            Run("click \"UIBangziProtocol(Clone)/LeftBox\"", "click \"UIBangziProtocol(Clone)/RightBox\"",
+            // BangziProtocol starts (and hears Confirm) on the frame after the panel shows.
+            Run("frames 1", "click \"UIBangziProtocol(Clone)/LeftBox\"", "click \"UIBangziProtocol(Clone)/Confirm\"", "frames 2");
+            StartPath["consent with one box"] = Active("UIBangziProtocol(Clone)") ? "open" : "closed";
+            Run("click \"UIBangziProtocol(Clone)/RightBox\"",
                 "click \"UIBangziProtocol(Clone)/Confirm\"", "frames 2", "click \"UILogin(Clone)/MineLogin/GoogleLogin\"");
             Until(() => Active("UIRecentServer(Clone)/EnterGame"));
             Run("click \"UIRecentServer(Clone)/EnterGame\"");

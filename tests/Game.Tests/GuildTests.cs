@@ -252,11 +252,11 @@ namespace Game.Tests
             Assert.Contains(Language(80000021), messages);
             Assert.True(NotSent("c2gs_level_up_league", from));
 
-            // a plain member cannot upgrade buildings
+            // a plain member cannot upgrade buildings: their buttons' colliders are off, so a touch does nothing
             GameSession.Run("push {\"gs2c_get_league_info\": {\"league\": " + Info(0, 50000, 3) + "}}");
             GameSession.Until(() => GuildInfo.instance.m_role == 0);
             messages = Messages(() => GameSession.Run("click \"" + Guild + "Join/Info/Shop/Up\"", "frames 2"));
-            Assert.Contains(Language(950072), messages);
+            Assert.Empty(messages);
             Assert.False(GameSession.Active("UICommonHint(Clone)"));
 
             // only the leader may dissolve; the leader may not leave

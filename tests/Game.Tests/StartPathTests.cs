@@ -29,6 +29,7 @@ namespace Game.Tests
         {
             GameSession.EnterGame();
 
+            Assert.Equal("open", GameSession.StartPath["consent with one box"]);
             Assert.Equal(SingleInstance.SingleInstance<Helpers>.instance.GetLanguageString(10119), GameSession.StartPath["empty name hint"]);
             Assert.Equal("Alpha,Beta", GameSession.StartPath["roles"]);
             Assert.Equal("Alpha", GameSession.StartPath["roles after delete"]);
