@@ -16,7 +16,8 @@
 //   frames N          play N frames
 //   seconds S         play S seconds of frames
 //   click PATH        NGUI's click: SendMessage("OnClick") to the object (UIButton, UIEventListener, UIToggle)
-//   press PATH down|up  NGUI's press: OnPress(true/false) to the object, the touch at the screen's centre
+//   press PATH down|up  NGUI's press: OnPress(true/false) to the object, the touch at the screen's centre;
+//                     from down to up Input holds that touch (Began, at the release Ended, then none)
 //   drag PATH DX DY   NGUI's drag: OnDrag((DX, DY)) to the object (screen pixels moved since the last drag)
 //   drop PATH ONTO    NGUI's drag and drop: OnDragStart to the object, then OnDragEnd to what it drags,
 //                     with the object at ONTO under the touch (UICamera.hoveredObject)
@@ -461,9 +462,15 @@ namespace Player
             string[] words = args.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (verb == "press")
             {
+                bool down = words.Length > 0 && words[0] == "down";
                 UICamera.currentTouch = new UICamera.MouseOrTouch();
                 UICamera.currentTouch.pos = new Vector2(Screen.width / 2, Screen.height / 2);
-                go.SendMessage("OnPress", words.Length > 0 && words[0] == "down", SendMessageOptions.DontRequireReceiver);
+                EngineHost.SetTouches(new Touch { position = UICamera.currentTouch.pos, phase = down ? TouchPhase.Began : TouchPhase.Ended });
+                go.SendMessage("OnPress", down, SendMessageOptions.DontRequireReceiver);
+                if (!down)
+                {
+                    EngineHost.SetTouches();
+                }
                 return;
             }
             Vector2 delta = new Vector2(float.Parse(words[0], CultureInfo.InvariantCulture), float.Parse(words[1], CultureInfo.InvariantCulture));

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ProtoNetWorkMessage;
-using UnityEngine;
 using Xunit;
 using static Game.Tests.SocialSteps;
 
@@ -14,6 +13,7 @@ namespace Game.Tests
     public class ChatTests
     {
         private const string Chat = "UISocial(Clone)/Friend/Control3/Chat";
+        private const string Voice = "VoiceButtons/TeamVoiceMessage";
 
         [Fact]
         public void TheMainScreenChatSendsAndShowsTheChannelsAndTheHorn()
@@ -99,7 +99,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void BannedWordsAreMaskedAndVoiceIsRefusedWithoutATeam()
+        public void BannedWordsAreMaskedAndVoiceRecordsOnlyInATeam()
         {
             GameSession.EnterGame();
             int from = LogCount;
@@ -114,14 +114,24 @@ namespace Game.Tests
             GameSession.Until(() => News().Contains("Welcome back."));
             Assert.Equal(before, GameSession.Text("MinChat/Text"));
 
-            // Team voice without a team: refused with a notice at the press, before anything is recorded. The press
-            // goes to the button's listener as NGUI delivers it; the button itself may be hidden already, since any
-            // panel opened from the main screen hides it (below).
-            GameObject voice = GameSession.Find("VoiceButtons/TeamVoiceMessage");
-            UIEventListener.Get(voice).onPress(voice, true);
+            // Team voice without a team: refused with a notice at the press, before anything is recorded. Any panel
+            // opened from the main screen hides the button for good (below), so it is shown as on a fresh main screen.
+            GameSession.Find(Voice).SetActive(true);
+            GameSession.Run("press \"" + Voice + "\" down");
             Assert.Contains(Language(760015), News());
-            UIEventListener.Get(voice).onPress(voice, false);
-            Assert.False(GameSession.Find("VoiceButtons/TeamVoiceMessage/VoIP").activeSelf);
+            GameSession.Run("press \"" + Voice + "\" up");
+            Assert.False(GameSession.Active(Voice + "/VoIP"));
+
+            // In a team the hold records; the release, not over the button (the stand-in's raycasts find nothing),
+            // cancels it.
+            Push("{\"gs2c_team_info\": {\"team_id\": 900, \"leader_id\": \"$role.player_id\", \"member_list\": [{\"id\": \"$role.player_id\", \"name\": \"$role.name\"}]}}");
+            GameSession.Until(() => TeamManager.instance.HaveTeam());
+            GameSession.Run("press \"" + Voice + "\" down", "seconds 1.2");
+            Assert.True(GameSession.Active(Voice + "/VoIP"));
+            GameSession.Run("press \"" + Voice + "\" up");
+            Assert.False(GameSession.Active(Voice + "/VoIP"));
+            Push("{\"gs2c_exit_team\": {\"ret_code\": 0}}");
+            GameSession.Until(() => !TeamManager.instance.HaveTeam());
 
             // The bottom bar's event (a panel opened from the main screen) hides the two voice message buttons for
             // good: VoiceQuickButtons.EnableButtons always takes the hiding branch.
