@@ -16,7 +16,8 @@
 //   frames N          play N frames
 //   seconds S         play S seconds of frames
 //   click PATH        NGUI's click: SendMessage("OnClick") to the object (UIButton, UIEventListener, UIToggle)
-//   press PATH down|up  NGUI's press: OnPress(true/false) to the object, the touch at the screen's centre
+//   press PATH down|up  NGUI's press: OnPress(true/false) to the object, the touch at the screen's centre;
+//                     from down to up Input holds that touch (Began, at the release Ended, then none)
 //   drag PATH DX DY   NGUI's drag: OnDrag((DX, DY)) to the object (screen pixels moved since the last drag)
 //   drop PATH ONTO    NGUI's drag and drop: OnDragStart to the object, then OnDragEnd to what it drags,
 //                     with the object at ONTO under the touch (UICamera.hoveredObject)
@@ -28,7 +29,8 @@
 //   show [PATH]       prints the active hierarchy (all roots or PATH): each object's components with the
 //                     label text, sprite name and value (toggle, input, slider) they have
 //   quit              OnApplicationQuit, then exit (also at the end of the input, or after Application.Quit)
-// Lines that are empty or start with # are skipped.
+// click, press, drag and drop reach no object whose collider is disabled (UIButton.isEnabled false), as
+// NGUI's touches do not; they say so. Lines that are empty or start with # are skipped.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -407,9 +409,23 @@ namespace Player
             return go;
         }
 
+        // The active object at PATH that NGUI's touch reaches: none whose collider is disabled
+        // (UIButton.isEnabled false).
+        private static GameObject FindTouchable(string command, string path)
+        {
+            GameObject go = FindActive(command, path);
+            Collider col = go == null ? null : go.GetComponent<Collider>();
+            if (col != null && !col.enabled)
+            {
+                Console.WriteLine(command + ": " + path + " has its collider disabled");
+                return null;
+            }
+            return go;
+        }
+
         private static void Click(string path)
         {
-            GameObject go = FindActive("click", path);
+            GameObject go = FindTouchable("click", path);
             if (go != null)
             {
                 go.SendMessage("OnClick");
@@ -423,14 +439,14 @@ namespace Player
             string path;
             string args;
             SplitPath(rest, out path, out args);
-            GameObject go = FindActive(verb, path);
+            GameObject go = FindTouchable(verb, path);
             if (go == null)
             {
                 return;
             }
             if (verb == "drop")
             {
-                GameObject onto = FindActive(verb, Unquote(args));
+                GameObject onto = FindTouchable(verb, Unquote(args));
                 if (onto == null)
                 {
                     return;
@@ -446,9 +462,15 @@ namespace Player
             string[] words = args.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (verb == "press")
             {
+                bool down = words.Length > 0 && words[0] == "down";
                 UICamera.currentTouch = new UICamera.MouseOrTouch();
                 UICamera.currentTouch.pos = new Vector2(Screen.width / 2, Screen.height / 2);
-                go.SendMessage("OnPress", words.Length > 0 && words[0] == "down", SendMessageOptions.DontRequireReceiver);
+                EngineHost.SetTouches(new Touch { position = UICamera.currentTouch.pos, phase = down ? TouchPhase.Began : TouchPhase.Ended });
+                go.SendMessage("OnPress", down, SendMessageOptions.DontRequireReceiver);
+                if (!down)
+                {
+                    EngineHost.SetTouches();
+                }
                 return;
             }
             Vector2 delta = new Vector2(float.Parse(words[0], CultureInfo.InvariantCulture), float.Parse(words[1], CultureInfo.InvariantCulture));
