@@ -2,8 +2,9 @@ using SingleInstance;
 using UnityCommon.DebugTools;
 
 /// <summary>
-/// Google account sign-in on Android (GoogleSignInSDK). A sign-in sends the login request through the SDK
-/// adapter's GetLoginReturn with the Google platform number.
+/// Google account sign-in on Android (GoogleSignInSDK). A sign-in keeps the account in LoginData (the settings
+/// are saved under it) and sends the login request through the SDK adapter's GetLoginReturn with the Google
+/// platform number.
 /// </summary>
 public class GoogleManager : SingleInstance<GoogleManager>
 {
@@ -18,6 +19,7 @@ public class GoogleManager : SingleInstance<GoogleManager>
         string token;
         if (GoogleSignInSDK.SignIn(out uid, out token))
         {
+            LoginData.instance.account = uid;
             AllSDKManager.instance.sdkInterface.GetLoginReturn(c_platformID, uid, token);
         }
         else

@@ -221,8 +221,8 @@ public class Login : MonoBehaviour {
 	{
 		if(!bQuickLogin)
 		{
-			AccountData acc = LocallySaveFile.instance.GetAcc(m_account.value);
-			LocallySaveFile.instance.account = m_account.value;
+			AccountData acc = LocallySaveFile.instance.GetAcc(LoginData.instance.account);
+			LocallySaveFile.instance.account = LoginData.instance.account;
 			LocallySaveFile.instance.password = m_password.value;
 			LocallySaveFile.instance.Save();
 		}

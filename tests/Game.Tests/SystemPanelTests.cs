@@ -18,7 +18,10 @@ namespace Game.Tests
         [Fact]
         public void SettingsChangeAndAreSavedWhenThePanelCloses()
         {
-            Ready();
+            // Signed in with the Google button (GAME_GOOGLE_ACCOUNT of the session).
+            AccountSteps.LogOut();
+            AccountSteps.GoogleLogIn();
+            AccountSteps.EnterGame();
             int quality = LocallySaveFile.instance.qualityLevel;
             bool seeWings = LocallySaveFile.instance.SeeWings;
 
@@ -50,12 +53,17 @@ namespace Game.Tests
             // Closing saves: the account's saved settings hold the new values.
             GameSession.Run("click \"" + Panel + "/Close\"");
             GameSession.Until(() => !GameSession.Active(Panel));
-            // Saved under the selected account (other runs may have signed in with other accounts).
+            // Saved under the account signed in, where a restart (the saved settings loaded anew) finds them.
             string account = LitJson.JsonMapper.ToObject<SystemData>(PlayerPrefs.GetString("SystemData")).m_seleteAcc;
+            Assert.Equal("tester", account);
             string saved = PlayerPrefs.GetString(account);
             Assert.Contains("\"m_soundVolume\":\"0.3\"", saved);
             Assert.Contains("\"m_qualityLevel\":\"1\"", saved);
             Assert.Contains("\"m_bSeeWings\":\"" + (!seeWings) + "\"", saved);
+            LocallySaveFile restarted = new LocallySaveFile();
+            restarted.Load();
+            Assert.Equal(0.3f, restarted.soundVolume, 3);
+            Assert.Equal(1, restarted.qualityLevel);
 
             // Opened again, the panel shows them; then everything goes back.
             GameSession.Run("click \"" + Map + "/Set\"");
