@@ -121,7 +121,7 @@ public class BottomBtn : MonoBehaviour {
     /// <summary>
     /// 登录服务器连接成功回调(登录服)
     /// </summary>
-    private void LoginServerConnectSuccess()
+    public static void LoginServerConnectSuccess()
     {
         c2ls_login_test msg = new c2ls_login_test();
         msg.account = SingleInstance.SingleInstance<LoginData>.instance.account;

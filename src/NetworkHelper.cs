@@ -227,6 +227,7 @@ public class NetworkHelper
         //重新回到登录界面                                          
         if (SingleInstance<GameStateMachine>.instance.GetState().KindOf(GameStateEnum.Game_Play) && Game.m_autoLoginState)
         {
+            SingleInstance<ActionList>.instance.SetLoginServer(BottomBtn.LoginServerConnectSuccess);
             LoginServiceConnection();
         }
         else

@@ -11,9 +11,9 @@ namespace Game.Tests
     /// <summary>
     /// Job 6: the system panel's bottom bar (BottomBtn) switches the role (c2gs_return_select_role, answered with
     /// the role list) or returns to the login screen (its "change server" button: c2gs_leave_game); a lost game
-    /// connection offers to reconnect with the key the game server gave (gs2c_reconnect_key, c2gs_reconnect); the
-    /// heartbeat (WinMain, NetworkCheck) keeps the server time and notices missing replies. Each test ends on the
-    /// main screen with the existing role.
+    /// connection offers to reconnect with the key the game server gave (gs2c_reconnect_key, c2gs_reconnect), and
+    /// without a key logs in again by itself; the heartbeat (WinMain, NetworkCheck) keeps the server time and
+    /// notices missing replies. Each test ends on the main screen with the existing role.
     /// </summary>
     public class SwitchAndReconnectTests
     {
@@ -104,6 +104,18 @@ namespace Game.Tests
             GameSession.Sent("c2gs_heart_beat", from);
             Assert.True(GameSession.Active("UIMain(Clone)"));
             Assert.Equal("Alpha", GameSession.Text("UI Root/Camera/Anchor/Panel/Anchor(TopLeft)/HeadInfo/Name"));
+
+            // the key serves once: the next lost connection logs in again by itself, back into the game with the role
+            GameSession.Server.Disconnect(Channel.Game);
+            WaitHint(Language(404023), 20);
+            from = GameSession.Server.Log.Count;
+            Click(HintPanel + "Center");
+            Assert.Equal("tester", Request<c2ls_login_test>("c2ls_login_test", from).account);
+            // during the game the login connection's worker may tick every two seconds: each answer waits for it
+            GameSession.Until(() => SentSince("c2gs_enter_game", from), 30);
+            Assert.Equal(playerId, Request<c2gs_enter_game>("c2gs_enter_game", from).player_id);
+            GameSession.Until(() => !SceneHelper.bIsChangeScene && GameSession.Active("UIMain(Clone)")
+                && GameSession.Text("UI Root/Camera/Anchor/Panel/Anchor(TopLeft)/HeadInfo/Name") == "Alpha", 20);
         }
 
         [Fact]
