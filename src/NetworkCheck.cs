@@ -71,6 +71,9 @@ public class NetworkCheck : SingleInstance.MonoSingleInstanceDontDestroy<Network
             if (m_currentCount > m_targetHeartbeatCount)
             {
                 // 网络卡 可能会有几秒延迟
+                // Giving up ends the resends, and the next game counts from zero.
+                Clear();
+                m_currentCount = 0;
                 NetworkHelper.OpenTimeout();
             }
         }
@@ -107,8 +110,8 @@ public class NetworkCheck : SingleInstance.MonoSingleInstanceDontDestroy<Network
     }
 
     /// <summary>
-    /// When a reply is missing the spinner is shown and counting restarts from zero via
-    /// OpenHeartbeat.
+    /// When a reply is missing the heartbeat is sent again, the spinner is shown and the check is
+    /// turned on; the count of sends without a reply goes on, so the target count opens the timeout.
     /// </summary>
     public void OverTime(object o)
     {
@@ -118,6 +121,6 @@ public class NetworkCheck : SingleInstance.MonoSingleInstanceDontDestroy<Network
         WinMain.instance.SendHeart();
         NetworkHelper.OpenHoldOn();
         WinMain.instance.EndSendHearttime();
-        OpenHeartbeat();
+        m_isOpenHeartbeat = true;
     }
 }

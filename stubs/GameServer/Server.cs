@@ -107,6 +107,15 @@ namespace GameServer
 
         public MessageCatalog Catalog { get; private set; }
 
+        /// <summary>
+        /// The script it answers from; another one may be set while it runs.
+        /// </summary>
+        public Script Script
+        {
+            get { return m_script; }
+            set { m_script = value; }
+        }
+
         public LoginState State { get; private set; }
 
         public int LoginPort

@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
+using System.Text.Json.Nodes;
 using GameServer;
 using ProtoNetWorkMessage;
 using Xunit;
@@ -177,23 +180,33 @@ namespace Game.Tests
                 UIEventManager.instance.RemoveEvent<long>(UIEventEnum.PingValue, listener);
             }
 
-            // with the check on, the fifth heartbeat in a row without a reply gives up: the timeout hint, whose
-            // button logs in again
-            NetworkCheck.instance.OpenHeartbeat();
-            for (int i = 1; i <= 4; i++)
+            // a server that stops answering (the default script without the heartbeat's answer): the check, on since a
+            // reply was missed, gives up on the fifth heartbeat in a row without a reply (the next beat, then a resend
+            // every three seconds): the timeout hint, whose button logs in again. The frames run unpaced.
+            Action<int> unpaced = seconds =>
             {
-                NetworkCheck.instance.SendHeartbeat();
-                NetworkCheck.instance.Clear();
+                for (int i = 0; i < seconds * 30; i++)
+                {
+                    UnityEngine.EngineHost.Frame(1f / 30f);
+                }
+            };
+            JsonObject script = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "login-to-game.json")),
+                null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
+            script.Remove("c2gs_heart_beat");
+            Script answering = GameSession.Server.Script;
+            GameSession.Server.Script = Script.Parse(script.ToJsonString());
+            try
+            {
+                unpaced(12);
+                Assert.False(GameSession.Active(HintPanel + "Text"));
+                unpaced(6);
+                WaitHint(Language(902411));
+                Assert.Equal(Language(902413), GameSession.Text(HintPanel + "Center/Label"));
             }
-            GameSession.Run("frames 2");
-            Assert.False(GameSession.Active(HintPanel + "Text"));
-            NetworkCheck.instance.SendHeartbeat();
-            NetworkCheck.instance.Clear();
-            WaitHint(Language(902411));
-            Assert.Equal(Language(902413), GameSession.Text(HintPanel + "Center/Label"));
-            // the count of missed replies is not cleared on leaving the game: cleared here, or the first heartbeat
-            // of the next game would give up at once
-            NetworkCheck.instance.OpenHeartbeat();
+            finally
+            {
+                GameSession.Server.Script = answering;
+            }
             int leaving = GameSession.Server.Log.Count;
             Click(HintPanel + "Center");
             GameSession.Sent("c2gs_leave_game", leaving);
@@ -202,6 +215,10 @@ namespace Game.Tests
             GameSession.Run("frames 2");
             GoogleLogIn();
             EnterGame();
+            // the resends ended with the hint, and the next game counts afresh: its first heartbeat does not give up
+            GameSession.Sent("c2gs_heart_beat", GameSession.Server.Log.Count);
+            GameSession.Run("frames 2");
+            Assert.False(GameSession.Active(HintPanel + "Text"));
         }
 
         private static LogEntry Reply(int from)
