@@ -15,7 +15,7 @@ public class EventDelegate
     [SerializeField]
     private string m_methodName;
     [SerializeField]
-    private UnityEngine.Object[] m_arguments;
+    private object[] m_arguments;
     [NonSerialized]
     private Callback m_callback;
 
@@ -37,9 +37,9 @@ public class EventDelegate
     }
 
     /// <summary>
-    /// A bound method with the objects to pass it, as NGUI's inspector sets a delegate's parameters.
+    /// A bound method with the objects or literal ints to pass it, as NGUI's inspector sets a delegate's parameters.
     /// </summary>
-    public EventDelegate(MonoBehaviour target, string methodName, UnityEngine.Object[] arguments)
+    public EventDelegate(MonoBehaviour target, string methodName, object[] arguments)
     {
         m_target = target;
         m_methodName = methodName;
@@ -50,7 +50,7 @@ public class EventDelegate
     /// Calls the method. A delegate made in code is called as it is; a bound target (or a clone
     /// that points at another target) is called by name, private methods included. Parameters of
     /// a bound method get the bound objects (a GameObject or one of its components, by the
-    /// parameter's type), else their default values. False if there is nothing to call.
+    /// parameter's type) or the bound int, else their default values. False if there is nothing to call.
     /// </summary>
     public bool Execute()
     {
@@ -77,10 +77,15 @@ public class EventDelegate
             {
                 Type type = parameters[i].ParameterType;
                 args[i] = type.IsValueType ? Activator.CreateInstance(type) : null;
-                GameObject bound = m_arguments != null && i < m_arguments.Length ? m_arguments[i] as GameObject : null;
+                object argument = m_arguments != null && i < m_arguments.Length ? m_arguments[i] : null;
+                GameObject bound = argument as GameObject;
                 if (bound != null)
                 {
                     args[i] = typeof(Component).IsAssignableFrom(type) ? (object)bound.GetComponent(type) : bound;
+                }
+                else if (argument is int)
+                {
+                    args[i] = argument;
                 }
             }
             method.Invoke(m_target, args);

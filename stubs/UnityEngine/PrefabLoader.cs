@@ -10,8 +10,8 @@
 // @ alone the root; a GameObject, Transform or component by the field's type), res:Path for Resources.Load,
 // [v1, v2] for an array or List<T>, null. A list entry "@path Component.Method" in a list of a non-engine class
 // (NGUI's EventDelegate) becomes new T(component, "Method"); "@path Component.Method(@a, @b)" passes the objects
-// of the prefab at those paths as the method's arguments: new T(component, "Method", Object[]). Lines starting
-// with # are comments. Errors are
+// of the prefab at those paths as the method's arguments, and "(3)" the literal int: new T(component, "Method",
+// object[]). Lines starting with # are comments. Errors are
 // logged with the file and line, and the rest is still read.
 using System;
 using System.Collections;
@@ -425,15 +425,15 @@ namespace UnityEngine
                 int space = text.IndexOf(' ');
                 GameObject target = FindObject(text.Substring(1, space - 1), ctx);
                 string call = text.Substring(space + 1).Trim();
-                Object[] arguments = null;
+                object[] arguments = null;
                 int open = call.IndexOf('(');
                 if (open > 0 && call.EndsWith(")"))
                 {
                     List<string> parts = SplitTopLevel(call.Substring(open + 1, call.Length - open - 2));
-                    arguments = new Object[parts.Count];
+                    arguments = new object[parts.Count];
                     for (int i = 0; i < parts.Count; i++)
                     {
-                        arguments[i] = (Object)ParseValue(parts[i].Trim(), typeof(GameObject), ctx);
+                        arguments[i] = ParseValue(parts[i].Trim(), parts[i].Trim().StartsWith("@") ? typeof(GameObject) : typeof(int), ctx);
                     }
                     call = call.Substring(0, open);
                 }

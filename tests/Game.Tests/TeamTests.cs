@@ -61,6 +61,8 @@ namespace Game.Tests
             Assert.Equal(77L, Sent<c2gs_invite_team>(from).invitee_id);
             Push(TeamInfo(900, "\"$role.player_id\"", Me + ", " + Bob));
             GameSession.Until(() => TeamManager.instance.Count() == 2);
+            Click("UITeam(Clone)/Tabs/MyTeam");
+            WaitText("UITeam(Clone)/Panels/MyTeam/Slot2/Info/Name", "Bob");
             Click("UITeam(Clone)/Close");
 
             Click("Mission_Party/Tabs/TeamTab");
