@@ -53,8 +53,7 @@ public class UIFindorCreateFace : MonoBehaviour
 	}
 	public void Find()
 	{
-		// Subscribes Ref again on every call, so Guild_Ref_Join invokes it once more per call.
-		SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent(UIEventEnum.Guild_Ref_Join, Ref);
+		SingleInstance.SingleInstance<GuildFindInfoManager>.instance.m_findName = m_findKey.text;
 	}
 	public void Join()
 	{

@@ -135,11 +135,20 @@ namespace Game.Tests
             Assert.Equal("Iron Wolves", GameSession.Text(Guild + "FindOrCreate/List/Node/Name"));
             Assert.Equal("3/20", GameSession.Text(Guild + "FindOrCreate/List/Node(Clone)/Number"));
 
+            // The search refuses an empty name; a typed one goes out in the list request, whose answer replaces the list.
+            Assert.Contains(Language(70138), Messages(() => GameSession.Run("click \"" + Guild + "FindOrCreate/Find\"")));
             from = GameSession.Server.Log.Count;
-            GameSession.Run("click \"" + Guild + "FindOrCreate/List/Node(Clone)\"", "click \"" + Guild + "FindOrCreate/Join\"");
+            GameSession.Run("type \"" + Guild + "FindOrCreate/Key\" Owls", "click \"" + Guild + "FindOrCreate/Find\"");
+            Assert.Equal("Owls", Request<c2gs_get_league_list>("c2gs_get_league_list", from).name);
+            GameSession.Run("push {\"gs2c_get_league_list\": {\"league_list\": [" +
+                "{\"id\": 502, \"name\": \"Night Owls\", \"level\": 1, \"leader\": \"Sela\", \"camp\": 1, \"limit\": 5, \"count\": 3, \"max_count\": 20}]}}");
+            GameSession.Until(() => GameSession.Text(Guild + "FindOrCreate/List/Node/Name") == "Night Owls");
+
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Guild + "FindOrCreate/List/Node\"", "click \"" + Guild + "FindOrCreate/Join\"");
             Assert.Equal(502, Request<c2gs_apply_league>("c2gs_apply_league", from).league_id);
             GameSession.Run("push {\"gs2c_apply_league\": {\"league_id\": 502}}");
-            GameSession.Until(() => GameSession.Text(Guild + "FindOrCreate/List/Node(Clone)/Limit") == Language(600055));
+            GameSession.Until(() => GameSession.Text(Guild + "FindOrCreate/List/Node/Limit") == Language(600055));
 
             from = GameSession.Server.Log.Count;
             GameSession.Run("click \"" + Guild + "FindOrCreate/Create\"", "type \"" + Guild + "FindOrCreate/CreateFace/Name\" Stormguard",
