@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One entry in the discount list; it draws its item again whenever a DiscountBuy event carries an
-/// item.
+/// One entry in the discount list; it draws its item again on every DiscountBuy event.
 /// </summary>
 public class UIDiscountNode : MonoBehaviour
 {
@@ -35,12 +34,12 @@ public class UIDiscountNode : MonoBehaviour
 
     void Start()
     {
-        SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent<DiscountDatas>(UIEventEnum.DiscountBuy, SetData);
+        SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent(UIEventEnum.DiscountBuy, Ref);
     }
 
     private void OnDestroy()
     {
-        SingleInstance.SingleInstance<UIEventManager>.instance.RemoveEvent<DiscountDatas>(UIEventEnum.DiscountBuy, SetData);
+        SingleInstance.SingleInstance<UIEventManager>.instance.RemoveEvent(UIEventEnum.DiscountBuy, Ref);
     }
 
     #region 显示方法
@@ -51,8 +50,7 @@ public class UIDiscountNode : MonoBehaviour
     }
 
     /// <summary>
-    /// Every node listens to DiscountBuy and takes the item it carries, so a node is not limited to
-    /// one item; data must not be null.
+    /// Draws the offer; data must not be null.
     /// </summary>
     public void SetData(DiscountDatas data)
     {

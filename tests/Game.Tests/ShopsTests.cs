@@ -423,10 +423,10 @@ namespace Game.Tests
         private const string DiscountActivity = @"push {""gs2c_activity_data"": {""data"": [{""id"": 1038, ""type"": 0, ""detail_type"": 38}]}}";
         private const string OpenServer = @"push {""gs2c_variant_data_set"": {""variant_type"": 2, ""variant_list"": [{""index"": 10, ""value"": 1797000000}]}}";
 
-        private static string DiscountOffers(int firstState)
+        private static string DiscountOffers()
         {
             return @"push {""gs2c_discount_shop_op"": {""refresh_time"": 1900000000, ""items"": [
-                {""item_data_id"": 50000000, ""index"": 1, ""num"": 5, ""binded"": 0, ""price"": 50, ""new_price"": 30, ""discount"": 6, ""state"": " + firstState + @"},
+                {""item_data_id"": 50000000, ""index"": 1, ""num"": 5, ""binded"": 0, ""price"": 50, ""new_price"": 30, ""discount"": 6, ""state"": 0},
                 {""item_data_id"": 50010001, ""index"": 2, ""num"": 5, ""binded"": 0, ""price"": 500, ""new_price"": 300, ""discount"": 6, ""state"": 0}]}}";
         }
 
@@ -439,7 +439,7 @@ namespace Game.Tests
             GameSession.Run("click \"TopRightButtons/Back/Grid/Discount\"");
             c2gs_discount_shop_op op = Sent<c2gs_discount_shop_op>("c2gs_discount_shop_op", from);
             Assert.Equal(1, op.type);
-            GameSession.Run(DiscountOffers(0));
+            GameSession.Run(DiscountOffers());
             GameSession.Until(() => GameSession.Active(Discount + "/Nodes/Node2"));
             GameSession.Run("frames 2");
         }
@@ -465,11 +465,12 @@ namespace Game.Tests
             GameSession.Run("click \"" + Discount + "/BuyPanel/Buy\"");
             Assert.Equal(1, Sent<c2gs_discount_shop_buy>("c2gs_discount_shop_buy", from).index);
 
-            // The server's answer: the gold taken and the offers again, the first one bought.
-            GameSession.Run(@"push {""gs2c_discount_shop_buy"": {}}");
+            // The server's answer: the gold taken and the first offer bought; the other keeps its offer and mark.
+            GameSession.Run(@"push {""gs2c_discount_shop_buy"": {""index"": 1, ""bought_num"": 1}}");
             SetGold(70);
-            GameSession.Run(DiscountOffers(1));
             GameSession.Until(() => GameSession.Active(Discount + "/Nodes/Node1/Bought"));
+            Assert.False(GameSession.Active(Discount + "/Nodes/Node2/Bought"));
+            Assert.Equal("300", GameSession.Text(Discount + "/Nodes/Node2/SellPrice"));
             Assert.Equal("70", GameSession.Text(Discount + "/Gold"));
             using (Messages messages = new Messages())
             {
