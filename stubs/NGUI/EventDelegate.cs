@@ -37,7 +37,7 @@ public class EventDelegate
     }
 
     /// <summary>
-    /// A bound method with the objects or literal ints to pass it, as NGUI's inspector sets a delegate's parameters.
+    /// A bound method with the objects or ints to pass it, as NGUI's inspector sets a delegate's parameters.
     /// </summary>
     public EventDelegate(MonoBehaviour target, string methodName, object[] arguments)
     {
@@ -50,7 +50,7 @@ public class EventDelegate
     /// Calls the method. A delegate made in code is called as it is; a bound target (or a clone
     /// that points at another target) is called by name, private methods included. Parameters of
     /// a bound method get the bound objects (a GameObject or one of its components, by the
-    /// parameter's type) or the bound int, else their default values. False if there is nothing to call.
+    /// parameter's type) or ints, else their default values. False if there is nothing to call.
     /// </summary>
     public bool Execute()
     {
