@@ -321,6 +321,7 @@ namespace Game.Tests
                 Click(Hint + "Left");
                 Assert.DoesNotContain(GameSession.Server.Log.Skip(from), e => e.Name == "c2gs_equip_xilian");
                 Push("{\"gs2c_money_changed\": {\"money_type\": 3, \"money_value\": 2000}}");
+                GameSession.Until(() => GameGlobalData.instance.playerData.m_bindCoin == 2000);
                 Click("UIForge(Clone)/Baptize/Left/Baptize");
                 c2gs_equip_xilian xilian = (c2gs_equip_xilian)GameSession.Sent("c2gs_equip_xilian", from).Message;
                 Assert.Equal(601, xilian.equip_id);
