@@ -423,12 +423,9 @@ namespace Game.Tests
         private const string DiscountActivity = @"push {""gs2c_activity_data"": {""data"": [{""id"": 1038, ""type"": 0, ""detail_type"": 38}]}}";
         private const string OpenServer = @"push {""gs2c_variant_data_set"": {""variant_type"": 2, ""variant_list"": [{""index"": 10, ""value"": 1797000000}]}}";
 
-        private static string DiscountOffers()
-        {
-            return @"push {""gs2c_discount_shop_op"": {""refresh_time"": 1900000000, ""items"": [
+        private const string DiscountOffers = @"push {""gs2c_discount_shop_op"": {""refresh_time"": 1900000000, ""items"": [
                 {""item_data_id"": 50000000, ""index"": 1, ""num"": 5, ""binded"": 0, ""price"": 50, ""new_price"": 30, ""discount"": 6, ""state"": 0},
                 {""item_data_id"": 50010001, ""index"": 2, ""num"": 5, ""binded"": 0, ""price"": 500, ""new_price"": 300, ""discount"": 6, ""state"": 0}]}}";
-        }
 
         private static void OpenDiscountShop()
         {
@@ -439,7 +436,7 @@ namespace Game.Tests
             GameSession.Run("click \"TopRightButtons/Back/Grid/Discount\"");
             c2gs_discount_shop_op op = Sent<c2gs_discount_shop_op>("c2gs_discount_shop_op", from);
             Assert.Equal(1, op.type);
-            GameSession.Run(DiscountOffers());
+            GameSession.Run(DiscountOffers);
             GameSession.Until(() => GameSession.Active(Discount + "/Nodes/Node2"));
             GameSession.Run("frames 2");
         }
