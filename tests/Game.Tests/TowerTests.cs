@@ -85,6 +85,12 @@ namespace Game.Tests
             from = GameSession.Server.Log.Count;
             GameSession.Run("push {\"gs2c_pre_enter_copy_map\": {\"ret\": 0, \"copy_id\": 42001, \"x\": 5000000, \"y\": 5000000, \"z\": 0}}");
             DungeonSteps.EnterMap("c2gs_enter_copy_map", 4201, from);
+            // The floor's goal panel: the boss to kill and the kills the server counts, beside the Leave button.
+            Assert.Equal("Kill Hell Warden", GameSession.Text("Mission_Party/Target/Purgatory/Monster1"));
+            Assert.Equal("0/1", GameSession.Text("Mission_Party/Target/Purgatory/Number1"));
+            Assert.True(GameSession.Active("Mission_Party/Target/Leave"));
+            GameSession.Run("push {\"gs2c_copy_monster_count\": {\"type\": 0, \"count\": 1}}");
+            GameSession.Until(() => GameSession.Text("Mission_Party/Target/Purgatory/Number1") == "1/1");
             GameSession.Run("push {\"gs2c_tower_fail\": {\"type\": 0}}");
             GameSession.Until(() => GameSession.Active("UIPurgatoryFail(Clone)/Leave"));
             Assert.Equal(2, SingleInstance.SingleInstance<EndlessPurgatoryManager>.instance.surplus);
