@@ -159,6 +159,8 @@ namespace Game.Tests
         public void DailyEventChecksTheLevelThenAsksToEnterTheEventMap()
         {
             EnterWithActivities();
+            // The main screen's event button tells that an event is open.
+            GameSession.Until(() => GameSession.Active("TopRightButtons/Times/ActivityTime") && GameSession.Text("TopRightButtons/Times/ActivityTime/Time") == Helpers.Language(10066));
             OpenActivityList("LimitTime");
             string panel = "UIDailyActivity(Clone)/Activity/DailyNormal";
             // The list selects its first event a few frames after opening (the panel keeps its last texts until then).
@@ -181,6 +183,18 @@ namespace Game.Tests
 
             GameSession.Run("click \"UIDailyActivity(Clone)/Exit\"");
             GameSession.Until(() => !GameSession.Active("UIDailyActivity(Clone)"));
+
+            // The event map (type 12) shows the event's goal panel with the server's count; its Leave asks first.
+            from = GameSession.Server.Log.Count;
+            Push("gs2c_pre_enter_map_activity", new { map_data_id = 3511, x = 5000000, y = 5000000, z = 0 });
+            DungeonSteps.EnterMap("c2gs_enter_map_activity", 3511, from);
+            Push("gs2c_exp_coin_map", new { type = 1, value = 4 });
+            GameSession.Until(() => GameSession.Text("Mission_Party/Target/ExorciseDemons/Prop/Number") == "4");
+            GameSession.Run("click \"Mission_Party/Target/Leave\"");
+            GameSession.Until(() => GameSession.Text("UICommonHint(Clone)/Text") == "Leave the exorcism event?");
+            GameSession.Run("click \"UICommonHint(Clone)/Right\"");
+            GameSession.Sent("c2gs_pre_leave_copy_map", from);
+            DungeonSteps.LeaveToStartMap();
         }
 
         [Fact]
