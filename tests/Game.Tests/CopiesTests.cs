@@ -142,6 +142,8 @@ namespace Game.Tests
             Assert.Equal(41001, DungeonSteps.Sent<c2gs_enter_copy_map>("c2gs_enter_copy_map", from).copy_id);
             DungeonSteps.EnterMap("c2gs_enter_copy_map", 4101, from);
             Assert.False(GameSession.Active("UICopy(Clone)"));
+            // The copy's own panel takes the place of the task and team panel.
+            Assert.False(GameSession.Active("Mission_Party"));
             GameSession.Until(() => GameSession.Active("CopyMapInfo/Info/Goals/Goal1"));
             Assert.Equal("Goblin Cave", GameSession.Text("CopyMapInfo/Info/Name"));
             Assert.Equal("Goblin King [ff0000]0/1", GameSession.Text("CopyMapInfo/Info/Goals/Goal1"));
@@ -165,6 +167,7 @@ namespace Game.Tests
             GameSession.Sent("c2gs_pre_leave_copy_map", from);
             DungeonSteps.LeaveToStartMap();
             Assert.Null(GameSession.Find("CopyMapInfo"));
+            Assert.True(GameSession.Active("Mission_Party"));
         }
 
         [Fact]
@@ -226,6 +229,11 @@ namespace Game.Tests
             from = GameSession.Server.Log.Count;
             GameSession.Run("push {\"gs2c_pre_enter_copy_map\": {\"ret\": 0, \"copy_id\": 41051, \"x\": 5000000, \"y\": 5000000, \"z\": 0}}");
             DungeonSteps.EnterMap("c2gs_enter_copy_map", 4102, from);
+            // The Info tab names the map's monsters once each; the Team tab takes its place.
+            GameSession.Until(() => GameSession.Text("UIFairyland(Clone)/Fairyland/Info/Label") == "Training Dummy\nGoblin King\n");
+            GameSession.Run("click \"UIFairyland(Clone)/Fairyland/TeamTab\"");
+            Assert.True(GameSession.Active("UIFairyland(Clone)/Fairyland/Team"));
+            Assert.False(GameSession.Active("UIFairyland(Clone)/Fairyland/Info"));
             // The time comes after entering; the countdown ticks once a minute and shows it on its next tick.
             GameSession.Until(() => GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown") == string.Format(DungeonSteps.Lang(30053), 0));
             GameSession.Run("push {\"gs2c_copy_left_time\": {\"time\": 600}}");
