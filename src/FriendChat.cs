@@ -377,8 +377,7 @@ public class FriendChat : UIControl
         }
         else
         {
-            // Unlike InsertItem, this raises the event with a language id as int rather than text.
-            SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent<int>(UIEventEnum.NewMessage, 952401);
+            SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent<string>(UIEventEnum.NewMessage, Helpers.Language(952401));
         }
     }
 

@@ -89,6 +89,12 @@ namespace Game.Tests
             GameSession.Until(() => News().Contains(Language(906513)));
             Assert.Equal(2, SMSManager.instance.privateData["Cora"].data.Count);
 
+            // The position button puts the map and place into the input once; a second one is refused with a notice.
+            Click(Chat + "/Position");
+            Assert.StartsWith("[", GameSession.Find(Chat + "/Input").GetComponent<UIInput>().value);
+            Click(Chat + "/Position");
+            Assert.Contains(Language(952401), News());
+
             if (GameSession.Active("UISocialSystem(Clone)"))
             {
                 Click("UISocialSystem(Clone)/Exit");
