@@ -117,6 +117,15 @@ namespace Game.Tests
             GameSession.Until(() => !TeamManager.instance.m_autoTeam);
             Push("{\"gs2c_change_team_set\": {\"team_set\": 1}}");
             GameSession.Until(() => TeamManager.instance.m_autoTeam);
+
+            // The Nearby players and Friends tabs ask the server; the friends it sends fill the Friends page.
+            from = LogCount;
+            Click("UITeam(Clone)/Tabs/NearPlayers");
+            Sent<c2gs_same_map_playerlist>(from);
+            Click("UITeam(Clone)/Tabs/Friends");
+            Sent<c2gs_only_friend_list>(from);
+            Push("{\"gs2c_only_friend_list\": {\"friend_list\": [{\"player_id\": 79, \"name\": \"Dora\", \"level\": 15, \"career\": 2}]}}");
+            WaitText("UITeam(Clone)/Panels/Friends/List/Row/Name", "Dora");
             Click("UITeam(Clone)/Close");
 
             // In Carol's team the player is no leader: Dave's entry has no menu, a failed exit keeps the team.
