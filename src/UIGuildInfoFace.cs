@@ -219,9 +219,8 @@ public class UIGuildInfoFace : MonoBehaviour
         {
             m_shopBtn.transform.FindChild("ui_qiandao_shengji").gameObject.SetActive(true);
         }
-        // Type 2 is checked against m_collecBouns, but its badge is set on m_personBtn. The
-        // button-to-type pairing here matches the handlers below, where m_personBtn's handler
-        // upgrades type 2.
+        // Type 2 is checked against m_collecBouns and its badge is set on m_personBtn, whose
+        // handler below upgrades type 2: the view puts m_personBtn beside the collection level.
         if (GuildInfo.instance.GetBuildDef(2, GuildInfo.instance.m_collecBouns) != null && GuildInfo.instance.GetBuildDef(2, GuildInfo.instance.m_collecBouns).m_up_needs <= GuildInfo.instance.m_fund && GuildInfo.instance.m_collecBouns < GuildInfo.instance.m_level)
         {
             m_personBtn.transform.FindChild("ui_qiandao_shengji").gameObject.SetActive(true);
@@ -289,7 +288,7 @@ public class UIGuildInfoFace : MonoBehaviour
     }
 
     /// <summary>
-    /// This is the handler wired to m_personBtn, yet it upgrades type 2, capped by m_collecBouns.
+    /// This is the handler wired to m_personBtn (the view's Collect/Up): it upgrades type 2, capped by m_collecBouns.
     /// The flow is the same as the shop handler.
     /// </summary>
     private void PersonUpBtnCallBack(GameObject sender)
@@ -328,7 +327,7 @@ public class UIGuildInfoFace : MonoBehaviour
     }
 
     /// <summary>
-    /// This is the handler wired to m_collecBtn, yet it upgrades type 3, capped by m_personBouns.
+    /// This is the handler wired to m_collecBtn (the view's Person/Up): it upgrades type 3, capped by m_personBouns.
     /// The flow is the same as the shop handler.
     /// </summary>
     private void CollecUpBtnCallBack(GameObject sender)

@@ -220,14 +220,16 @@ namespace Game.Tests
             Assert.Contains(Language(920102), messages);
             Assert.True(NotSent("c2gs_level_up_leaguebuilding", from));
 
-            // building 2 (the person button) 0 -> 1 costs 20000
+            // building 3 (the personal bonus beside the person button) 0 -> 1 costs 20000; then only the collection's badge stays
             GameSession.Run("click \"" + Guild + "Join/Info/Person/Up\"");
             ClickHint("Right");
-            Assert.Equal(2, Request<c2gs_level_up_leaguebuilding>("c2gs_level_up_leaguebuilding", from).buildingtype);
-            GameSession.Run("push {\"gs2c_level_up_leaguebuilding\": {\"buildingtype\": 2, \"buildinglevel\": 1, \"fund\": 2000}}");
-            GameSession.Until(() => GameSession.Text(Guild + "Join/Info/Collect/Level") == "1");
+            Assert.Equal(3, Request<c2gs_level_up_leaguebuilding>("c2gs_level_up_leaguebuilding", from).buildingtype);
+            GameSession.Run("push {\"gs2c_level_up_leaguebuilding\": {\"buildingtype\": 3, \"buildinglevel\": 1, \"fund\": 20000}}");
+            GameSession.Until(() => GameSession.Text(Guild + "Join/Info/Person/Level") == "1");
             Assert.False(GameSession.Active("UICommonHint(Clone)"));
-            Assert.Equal("2000/20000", GameSession.Text(Guild + "Join/Info/Fund"));
+            Assert.Equal("20000/20000", GameSession.Text(Guild + "Join/Info/Fund"));
+            Assert.False(GameSession.Active(Guild + "Join/Info/Person/Up/ui_qiandao_shengji"));
+            Assert.True(GameSession.Active(Guild + "Join/Info/Collect/Up/ui_qiandao_shengji"));
             Close();
         }
 
