@@ -136,10 +136,12 @@ namespace Game.Tests
             Assert.Equal("3/20", GameSession.Text(Guild + "FindOrCreate/List/Node(Clone)/Number"));
 
             // The search refuses an empty name; a typed one goes out in the list request, whose answer replaces the list.
+            // The camp button has it search all camps' guilds.
             Assert.Contains(Language(70138), Messages(() => GameSession.Run("click \"" + Guild + "FindOrCreate/Find\"")));
             from = GameSession.Server.Log.Count;
-            GameSession.Run("type \"" + Guild + "FindOrCreate/Key\" Owls", "click \"" + Guild + "FindOrCreate/Find\"");
+            GameSession.Run("type \"" + Guild + "FindOrCreate/Key\" Owls", "click \"" + Guild + "FindOrCreate/Camp\"", "click \"" + Guild + "FindOrCreate/Find\"");
             Assert.Equal("Owls", Request<c2gs_get_league_list>("c2gs_get_league_list", from).name);
+            Assert.Equal(0, Request<c2gs_get_league_list>("c2gs_get_league_list", from).camp);
             GameSession.Run("push {\"gs2c_get_league_list\": {\"league_list\": [" +
                 "{\"id\": 502, \"name\": \"Night Owls\", \"level\": 1, \"leader\": \"Sela\", \"camp\": 1, \"limit\": 5, \"count\": 3, \"max_count\": 20}]}}");
             GameSession.Until(() => GameSession.Text(Guild + "FindOrCreate/List/Node/Name") == "Night Owls");
@@ -311,6 +313,12 @@ namespace Game.Tests
             Assert.Equal(7, op.role_id);
             GameSession.Run("push {\"gs2c_op_role_league\": {\"role_id\": 7, \"type\": 1}}");
             GameSession.Sent("c2gs_get_league_member", from);
+
+            // an applicant's profile is asked for as a member's is
+            GameSession.Run("click \"" + Guild + "Join/Member/Switch\"", "push {\"gs2c_open_apply_league\": {\"applys\": [{\"id\": 9002, \"name\": \"Elia\", \"level\": 22, \"career\": 1}]}}");
+            GameSession.Until(() => GameSession.Text(Guild + "Join/Member/Apply/List/Node/Name") == "Elia");
+            GameSession.Run("click \"" + Guild + "Join/Member/Apply/List/Node/Look\"");
+            Assert.Equal(9002, Request<c2gs_rank_look>("c2gs_rank_look", from).player_id);
             Close();
         }
 
