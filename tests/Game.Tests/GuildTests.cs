@@ -136,10 +136,12 @@ namespace Game.Tests
             Assert.Equal("3/20", GameSession.Text(Guild + "FindOrCreate/List/Node(Clone)/Number"));
 
             // The search refuses an empty name; a typed one goes out in the list request, whose answer replaces the list.
+            // The camp button has it search all camps' guilds.
             Assert.Contains(Language(70138), Messages(() => GameSession.Run("click \"" + Guild + "FindOrCreate/Find\"")));
             from = GameSession.Server.Log.Count;
-            GameSession.Run("type \"" + Guild + "FindOrCreate/Key\" Owls", "click \"" + Guild + "FindOrCreate/Find\"");
+            GameSession.Run("type \"" + Guild + "FindOrCreate/Key\" Owls", "click \"" + Guild + "FindOrCreate/Camp\"", "click \"" + Guild + "FindOrCreate/Find\"");
             Assert.Equal("Owls", Request<c2gs_get_league_list>("c2gs_get_league_list", from).name);
+            Assert.Equal(0, Request<c2gs_get_league_list>("c2gs_get_league_list", from).camp);
             GameSession.Run("push {\"gs2c_get_league_list\": {\"league_list\": [" +
                 "{\"id\": 502, \"name\": \"Night Owls\", \"level\": 1, \"leader\": \"Sela\", \"camp\": 1, \"limit\": 5, \"count\": 3, \"max_count\": 20}]}}");
             GameSession.Until(() => GameSession.Text(Guild + "FindOrCreate/List/Node/Name") == "Night Owls");
@@ -220,14 +222,16 @@ namespace Game.Tests
             Assert.Contains(Language(920102), messages);
             Assert.True(NotSent("c2gs_level_up_leaguebuilding", from));
 
-            // building 2 (the person button) 0 -> 1 costs 20000
+            // building 3 (the personal bonus beside the person button) 0 -> 1 costs 20000; then only the collection's badge stays
             GameSession.Run("click \"" + Guild + "Join/Info/Person/Up\"");
             ClickHint("Right");
-            Assert.Equal(2, Request<c2gs_level_up_leaguebuilding>("c2gs_level_up_leaguebuilding", from).buildingtype);
-            GameSession.Run("push {\"gs2c_level_up_leaguebuilding\": {\"buildingtype\": 2, \"buildinglevel\": 1, \"fund\": 2000}}");
-            GameSession.Until(() => GameSession.Text(Guild + "Join/Info/Collect/Level") == "1");
+            Assert.Equal(3, Request<c2gs_level_up_leaguebuilding>("c2gs_level_up_leaguebuilding", from).buildingtype);
+            GameSession.Run("push {\"gs2c_level_up_leaguebuilding\": {\"buildingtype\": 3, \"buildinglevel\": 1, \"fund\": 20000}}");
+            GameSession.Until(() => GameSession.Text(Guild + "Join/Info/Person/Level") == "1");
             Assert.False(GameSession.Active("UICommonHint(Clone)"));
-            Assert.Equal("2000/20000", GameSession.Text(Guild + "Join/Info/Fund"));
+            Assert.Equal("20000/20000", GameSession.Text(Guild + "Join/Info/Fund"));
+            Assert.False(GameSession.Active(Guild + "Join/Info/Person/Up/ui_qiandao_shengji"));
+            Assert.True(GameSession.Active(Guild + "Join/Info/Collect/Up/ui_qiandao_shengji"));
             Close();
         }
 
@@ -309,6 +313,12 @@ namespace Game.Tests
             Assert.Equal(7, op.role_id);
             GameSession.Run("push {\"gs2c_op_role_league\": {\"role_id\": 7, \"type\": 1}}");
             GameSession.Sent("c2gs_get_league_member", from);
+
+            // an applicant's profile is asked for as a member's is
+            GameSession.Run("click \"" + Guild + "Join/Member/Switch\"", "push {\"gs2c_open_apply_league\": {\"applys\": [{\"id\": 9002, \"name\": \"Elia\", \"level\": 22, \"career\": 1}]}}");
+            GameSession.Until(() => GameSession.Text(Guild + "Join/Member/Apply/List/Node/Name") == "Elia");
+            GameSession.Run("click \"" + Guild + "Join/Member/Apply/List/Node/Look\"");
+            Assert.Equal(9002, Request<c2gs_rank_look>("c2gs_rank_look", from).player_id);
             Close();
         }
 
