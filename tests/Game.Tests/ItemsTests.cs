@@ -318,7 +318,15 @@ namespace Game.Tests
                 Click("UIForge(Clone)/Baptize/Left/Baptize");
                 GameSession.Until(() => GameSession.Active(Hint + "Right"));
                 Assert.Equal(Language(90046), GameSession.Text(Hint + "Text"));
-                Click(Hint + "Left");
+                // Get it lists where bound coin is got; a row goes there.
+                Click(Hint + "Right");
+                GameSession.Until(() => GameSession.Active("UIGetPath(Clone)/Grid/Item#2"));
+                Assert.Equal("Bound Coin", GameSession.Text("UIGetPath(Clone)/Title"));
+                Assert.Equal("Green Fields", GameSession.Text("UIGetPath(Clone)/Grid/Item#2/Name"));
+                Click("UIGetPath(Clone)/Grid/Item#1");
+                GameSession.Until(() => GameSession.Active("UICopy(Clone)/Close"));
+                Assert.False(GameSession.Active("UIGetPath(Clone)"));
+                Click("UICopy(Clone)/Close");
                 Assert.DoesNotContain(GameSession.Server.Log.Skip(from), e => e.Name == "c2gs_equip_xilian");
                 Push("{\"gs2c_money_changed\": {\"money_type\": 3, \"money_value\": 2000}}");
                 GameSession.Until(() => GameGlobalData.instance.playerData.m_bindCoin == 2000);

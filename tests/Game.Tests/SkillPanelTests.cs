@@ -39,6 +39,11 @@ namespace Game.Tests
             Assert.Equal("Whirlwind", GameSession.Text(Panel + "/Info/Selected/Name"));
             Assert.Equal("[FF0000]Whirlwind Manual *1", GameSession.Text(Panel + "/Info/Need1"));
             Assert.False(GameSession.Active(Panel + "/Info/Learn"));
+            // Get lists where skill books are got.
+            GameSession.Run("click \"" + Panel + "/Info/Get\"");
+            GameSession.Until(() => GameSession.Text("UIGetPath(Clone)/Grid/Item/Name") == "Dungeons");
+            GameSession.Run("click \"UIGetPath(Clone)/Close\"");
+            GameSession.Until(() => !GameSession.Active("UIGetPath(Clone)"));
             GameSession.Run("click \"" + Panel + "/Close\"");
             GameSession.Until(() => !GameSession.Active(Panel));
 
