@@ -83,6 +83,11 @@ namespace Game.Tests
 
             // North: the portal to Green Fields asks the server, which says where the hero comes out.
             TakePortal("50 50", 1001, 1002, "Green Fields", 50, 43);
+            // The mini map opens the map screen, which names the map and shields the UI until closed.
+            GameSession.Run("click \"" + Map + "/MinMap\"");
+            GameSession.Until(() => GameSession.Text("UIMap(Clone)/Name") == "Green Fields" && !GameSession.Active(Map));
+            GameSession.Run("click \"UIMap(Clone)/Close\"");
+            GameSession.Until(() => !GameSession.Active("UIMap(Clone)") && GameSession.Active(Map));
             // South of the fields: back to the start map.
             TakePortal("-50 -50", 1002, 1001, "Start Town", 100, 100);
         }
