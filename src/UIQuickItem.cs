@@ -105,6 +105,7 @@ public class QuickItemPanel : MonoBehaviour
     {
         
 
+        m_select = null;
         m_quickType = quickType;
         List<Item> items = SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageQuickItem();
 
@@ -178,8 +179,6 @@ public class QuickItemPanel : MonoBehaviour
                 break;
         }
 
-        // m_select is not reset per Init, so a row selected in an earlier Init may be highlighted
-        // again.
         if (m_select != null)
         {
             m_select.Select();

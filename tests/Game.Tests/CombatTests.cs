@@ -204,6 +204,29 @@ namespace Game.Tests
             Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [22]}");
             GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.HpLine == 80 && Hero.m_info.m_HP == 100
                 && !InBag(50000000, 22));
+
+            // With none of slot 1's potion, Quick1 opens the picker, whose row binds the slot; the next picker marks
+            // no row the slot does not hold. Slot 2 is emptied so that its potion is listed.
+            const string Row = "UIQuickItem(Clone)/View/Grid/Item";
+            Push("gs2c_variant_data_set", "{\"variant_type\": 1, \"variant_list\": [{\"index\": 2, \"value\": 0}]}");
+            Push("gs2c_bag_add_item", "{\"type\": 1, \"add_item\": {\"id\": 91003, \"item_id\": 50010001, \"type\": 5, \"count\": 2, \"index\": 22}}");
+            GameSession.Until(() => InBag(50010001, 22));
+            GameSession.Run("click \"Anchor(Right)/RightButtons/Quick1\"");
+            GameSession.Until(() => GameSession.Active(Row) && GameSession.Text(Row + "/Name") == "Small MP Potion");
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Row + "\"");
+            Assert.Equal(50010001, Sent<c2gs_quick_item_change>("c2gs_quick_item_change", from).value);
+            Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [22]}");
+            Push("gs2c_bag_add_item", "{\"type\": 1, \"add_item\": {\"id\": 91004, \"item_id\": 50000000, \"type\": 5, \"count\": 3, \"index\": 22}}");
+            GameSession.Until(() => InBag(50000000, 22));
+            GameSession.Run("click \"Anchor(Right)/RightButtons/Quick1\"");
+            GameSession.Until(() => GameSession.Active(Row) && GameSession.Text(Row + "/Name") == "Small HP Potion");
+            Assert.Equal("quickitem_unselect", Sprite(Row));
+            GameSession.Run("click \"" + Row + "\"");
+            Push("gs2c_variant_data_set", "{\"variant_type\": 1, \"variant_list\": [{\"index\": 2, \"value\": 50010001}]}");
+            Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [22]}");
+            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.QuickKeyOne == 50000000
+                && SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.QuickKeyTwo == 50010001 && !InBag(50000000, 22));
         }
 
         [Fact]
