@@ -532,10 +532,18 @@ namespace Game.Tests
                 GameSession.Until(() => GameSession.Text("UITitle(Clone)/CurrentTitle/Mine/Icon/Label") == "Novice");
                 Assert.True(GameSession.Active("UITitle(Clone)/CurrentTitle/Mine/TakeOff"));
 
+                // The new fighting properties: the power pop-up counts up to the new power, the changed defence floats up.
+                Push("{\"gs2c_player_fight_property\": {\"fight\": 150, \"phy_defence\": 20}}");
+                GameSession.Until(() => GameSession.Text("FightingChange(Clone)/Fight") == "150");
+                Assert.Equal("+150", GameSession.Text("FightingChange(Clone)/Add"));
+                GameSession.Until(() => GameSession.Active("UIPropertiesChange(Clone)/News") && Array.Exists(GameSession.Find("UIPropertiesChange(Clone)/News")
+                    .GetComponentsInChildren<NewsTipsItem>(), tip => tip.text == "[32CD32]" + Language(30003) + "  20[-]"));
+
                 from = GameSession.Server.Log.Count;
                 Click("UITitle(Clone)/CurrentTitle/Mine/TakeOff");
                 Assert.Equal(0, ((c2gs_change_title)GameSession.Sent("c2gs_change_title", from).Message).title_id);
                 Push("{\"gs2c_player_single_property\": {\"type\": 21, \"value\": 0}}");
+                Push("{\"gs2c_player_fight_property\": {\"fight\": 0, \"phy_defence\": 0}}");
                 GameSession.Until(() => GameSession.Active("UITitle(Clone)/CurrentTitle/Mine/None"));
             }
             finally
