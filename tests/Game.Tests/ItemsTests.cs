@@ -70,7 +70,8 @@ namespace Game.Tests
             GameSession.EnterGame();
             try
             {
-                PushBag("{\"id\": 502, \"item_id\": 50000000, \"type\": 5, \"count\": 5, \"index\": 3}");
+                PushBag("{\"id\": 502, \"item_id\": 50000000, \"type\": 5, \"count\": 5, \"index\": 3}",
+                    "{\"id\": 503, \"item_id\": 48000001, \"type\": 1, \"count\": 1, \"index\": 4}");
                 OpenBag();
                 Assert.Equal("5", GameSession.Text(Bag + "PackageItem_0/Num"));
 
@@ -86,7 +87,17 @@ namespace Game.Tests
                 Push("{\"gs2c_item_change\": {\"temp\": 1, \"index\": 3, \"changes\": [{\"type\": 1, \"value\": 4}]}}");
                 Push("{\"gs2c_money_changed\": {\"money_type\": 2, \"money_value\": 250}}");
                 GameSession.Until(() => GameSession.Text(Bag + "PackageItem_0/Num") == "4" && GameSession.Text("UIMainCharacter(Clone)/Top/Gold") == "250");
-                Assert.Equal("1/50", GameSession.Text("UIMainCharacter(Clone)/Top/BagNum"));
+                Assert.Equal("2/50", GameSession.Text("UIMainCharacter(Clone)/Top/BagNum"));
+
+                // An item of type 1, detail type 1 is used once the 2.5 s progress bar has filled.
+                from = GameSession.Server.Log.Count;
+                Click(Bag + "PackageItem_1/Icon");
+                GameSession.Until(() => GameSession.Active("UIGoodsTips(Clone)/OtherGoodsTips/Buttons/Use"));
+                Click("UIGoodsTips(Clone)/OtherGoodsTips/Buttons/Use");
+                GameSession.Until(() => GameSession.Text("UICommonProgress(Clone)/Title") == string.Format(Language(800014), "Old Treasure Map"));
+                Assert.DoesNotContain(GameSession.Server.Log.Skip(from), e => e.Name == "c2gs_use_item");
+                Assert.Equal(4, ((c2gs_use_item)GameSession.Sent("c2gs_use_item", from).Message).index);
+                GameSession.Until(() => !GameSession.Active("UICommonProgress(Clone)"));
 
                 from = GameSession.Server.Log.Count;
                 Click("UIMainCharacter(Clone)/Top/Sort");
