@@ -89,6 +89,18 @@ namespace Game.Tests
             GameSession.Until(() => News().Contains(Language(906513)));
             Assert.Equal(2, SMSManager.instance.privateData["Cora"].data.Count);
 
+            // Insert opens the bag beside the chat; the item clicked there goes into the input and is sent as a link.
+            Push("{\"gs2c_bag_items\": {\"type\": 1, \"items\": [{\"id\": 502, \"item_id\": 50000000, \"type\": 5, \"count\": 5, \"index\": 0}]}}");
+            Click(Chat + "/Insert");
+            WaitActive("UIPackage(Clone)/PackagePanel/Grid/Box_1/PackageItem_0/Icon");
+            Click("UIPackage(Clone)/PackagePanel/Grid/Box_1/PackageItem_0/Icon");
+            WaitHidden("UIPackage(Clone)");
+            Assert.Equal("[Small HP Potion]", GameSession.Find(Chat + "/Input").GetComponent<UIInput>().value);
+            from = LogCount;
+            Click(Chat + "/Send");
+            Assert.Equal(502L, Sent<c2gs_chat_private_by_name>(from).item_id);
+            Push("{\"gs2c_bag_items\": {\"type\": 1, \"items\": []}}");
+
             if (GameSession.Active("UISocialSystem(Clone)"))
             {
                 Click("UISocialSystem(Clone)/Exit");

@@ -60,6 +60,24 @@ namespace Game.Tests
 
             Click(Talk);
             WaitHidden(Talk);
+
+            // A turn-in task: its claim opens the bag beside the talk, and the item picked there is the one to hand in.
+            Push("{\"gs2c_bag_items\": {\"type\": 1, \"items\": [{\"id\": 802, \"item_id\": 41000001, \"type\": 5, \"count\": 3, \"index\": 1}]}}");
+            InitTasks("{\"task_data_id\": 1004, \"progress_list\": {\"cur_count\": 0}}", "1101");
+            GameSession.Until(() => TaskManager.instance.GetTaskListByNpc(100001).Exists(t => t.taskId == 1004));
+            Click("NTYPE_NPC_5001");
+            WaitText(Talk + "/Tasks/Item1/Name", "Coins for the Elder");
+            Click(Talk + "/Tasks/Item1");
+            Click(Talk + "/Task/Award");
+            WaitActive("UIPackage(Clone)/PackagePanel/Grid/Box_1/PackageItem_0/Icon");
+            Click("UIPackage(Clone)/PackagePanel/Grid/Box_1/PackageItem_0/Icon");
+            WaitText(Talk + "/TurnItemIn/Item/Name", "Goblin Coin");
+            Assert.Equal("3", GameSession.Text(Talk + "/TurnItemIn/Item/Number"));
+            Click("UIPackage(Clone)");
+            WaitHidden(Talk + "/TurnItemIn");
+            Push("{\"gs2c_bag_items\": {\"type\": 1, \"items\": []}}");
+            Click(Talk);
+            WaitHidden(Talk);
         }
 
         [Fact]
