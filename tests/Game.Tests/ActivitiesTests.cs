@@ -244,6 +244,27 @@ namespace Game.Tests
             Assert.Equal(1, award.order);
             GameSession.Run("click \"UIOnePay(Clone)/Close\"");
             GameSession.Until(() => !GameSession.Active("UIOnePay(Clone)"));
+
+            // Variable 76 (the service account's gift) shows the follow button; its dialog shows GiftDef row 5's rewards.
+            PushPlayerVariables(76, 1);
+            GameSession.Until(() => GameSession.Active("TopRightButtons/Back/Grid/WeChat"));
+            GameSession.Run("click \"TopRightButtons/Back/Grid/WeChat\"");
+            GameSession.Until(() => GameSession.Text("UIFollowWeChat(Clone)/Rewards/Prop/Number") == "5");
+            GameSession.Run("click \"UIFollowWeChat(Clone)/Exit\"");
+            GameSession.Until(() => !GameSession.Active("UIFollowWeChat(Clone)"));
+            PushPlayerVariables(76, 0);
+
+            // The rating button shows once the server answers its query with result 0 (not rated); rating sends type 2,
+            // and once the reward is taken (result 2) the dialog and the button go.
+            Push("gs2c_return_comment_link", new { result = 0, linkStr = "http://localhost/rate" });
+            GameSession.Until(() => GameSession.Active("TopRightButtons/Times/Comment"));
+            GameSession.Run("click \"TopRightButtons/Times/Comment\"");
+            GameSession.Until(() => GameSession.Text("UIComment(Clone)/Button/Label") == Helpers.Language(920531));
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UIComment(Clone)/Button\"");
+            Assert.Equal(2, ((c2gs_query_or_set_comment)GameSession.Sent("c2gs_query_or_set_comment", from).Message).type);
+            Push("gs2c_return_comment_link", new { result = 2 });
+            GameSession.Until(() => !GameSession.Active("UIComment(Clone)") && !GameSession.Active("TopRightButtons/Times/Comment"));
         }
 
         [Fact]
