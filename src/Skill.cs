@@ -238,12 +238,11 @@ public class SkillUseCheckManager : SingleInstance<SkillUseCheckManager>
             {
                 info.m_timeTask = TimeTaskManager.instance.AddTask(ReCheck, 3, info);
                 // Death reactions (OnDead) happen inside Effect at once, even before the cast is
-                // shown. When Check also finishes, the timer is cancelled and every pending cast
-                // of this caster is dropped.
+                // shown. When Check also finishes, the timer is cancelled and this cast is dropped.
                 if(info.Effect(effect, casterID))
                 {
                     TimeTaskManager.instance.RemoveTask(info.m_timeTask);
-                    m_dic.Remove(casterID);
+                    calll.Remove(time);
                 }
             }
         }
@@ -252,8 +251,7 @@ public class SkillUseCheckManager : SingleInstance<SkillUseCheckManager>
 
     /// <summary>
     /// Called when the cast is displayed. If the effect results are already buffered, Check plays
-    /// them. The whole caster entry is then removed, along with any other casts it still holds for
-    /// that caster.
+    /// them. Only that cast is then removed.
     /// </summary>
     public void Show(long casterID, int skillID, long time)
     {
@@ -266,7 +264,7 @@ public class SkillUseCheckManager : SingleInstance<SkillUseCheckManager>
                 if(info.OnShow())
                 {
                     TimeTaskManager.instance.RemoveTask(info.m_timeTask);
-                    m_dic.Remove(casterID);
+                    calll.Remove(time);
                 }
             }
         }

@@ -25,14 +25,13 @@ namespace NetWorkMessage
                     // Type 6 is treated as HP, as in the main-character handler.
                     if (m_ProtoObj.type.Equals(6))
                     {
-                        // This compares against the old HP before ChangeStates, yet the event
-                        // sends m_HP before the update, so the selected target's bar receives the
-                        // old value.
+                        // This compares against the old HP before ChangeStates; the event sends
+                        // the new value.
                         if (character.m_info.m_HP < (int)m_ProtoObj.value)
                         {
                             if (SingleInstance<GameGlobalData>.instance.m_seleteChatacter != null && SingleInstance<GameGlobalData>.instance.m_seleteChatacter.m_info.m_ID == character.m_info.m_ID)
                             {
-                                SingleInstance<UIEventManager>.instance.OnEvent<int, int>(UIEventEnum.OtherHeadHpInfoChange, character.m_info.m_HP, character.m_info.m_maxHP);
+                                SingleInstance<UIEventManager>.instance.OnEvent<int, int>(UIEventEnum.OtherHeadHpInfoChange, (int)m_ProtoObj.value, character.m_info.m_maxHP);
                             }
                         }
                     }

@@ -33,12 +33,21 @@ namespace Game.Tests
             Assert.Equal(5101, use.targetid);
             GameSession.Until(() => GameSession.Active(Target) && GameSession.Text(Target + "/Name") == "Training Dummy");
             Assert.Equal("100/100", GameSession.Text(Target + "/HpLabel"));
+            // A second cast before the server answers the first.
+            WaitHeroReady();
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Skill1 + "\"");
+            c2gs_use_skill second = Sent<c2gs_use_skill>("c2gs_use_skill", from);
 
-            // The server's answer to that cast: the monster's HP and the damage of the cast.
+            // The server's answers to the casts: the monster's HP and the damage of each cast.
             Push("gs2c_player_single_property_sync", "{\"player_id\": 5101, \"type\": 6, \"value\": 70}");
             Push("gs2c_skill_effect", "{\"casterid\": " + HeroId + ", \"time\": " + use.time + ", \"skillid\": 100021, \"effectList\": [{\"targetid\": 5101, "
                 + "\"effects\": [{\"effect_type\": 2, \"data\": 30}]}]}");
             GameSession.Until(() => GameSession.Text(Target + "/HpLabel") == "70/100");
+            Push("gs2c_player_single_property_sync", "{\"player_id\": 5101, \"type\": 6, \"value\": 40}");
+            Push("gs2c_skill_effect", "{\"casterid\": " + HeroId + ", \"time\": " + second.time + ", \"skillid\": 100021, \"effectList\": [{\"targetid\": 5101, "
+                + "\"effects\": [{\"effect_type\": 2, \"data\": 30}]}]}");
+            GameSession.Until(() => GameSession.Text(Target + "/HpLabel") == "40/100");
 
             // A buff on the hero shows in its buff list until the server takes it off.
             Push("gs2c_buffer_attach", "{\"buff_id\": 900301, \"duration\": 30000, \"total_time\": 30000, \"power_percent\": 10}");
@@ -302,6 +311,22 @@ namespace Game.Tests
             Push("gs2c_player_single_property", "{\"type\": 15, \"value\": 2}");
             GameSession.Until(() => Sprite(HeadInfo + "/State/Value") == "button_duiwuzi");
             Assert.Equal(MainCharacterPkPattern.PkPattern_Team, Helpers.instance.MainPkModel);
+
+            // Another player is then a target: the target frame shows the HP the server sends.
+            PutHero(100, 100);
+            Push("gs2c_look_info_player", "{\"id\": 907901, \"name\": \"Rival\", \"level\": 3, \"hp\": 40, \"hpmax\": 100, \"x\": " + Server(102) + ", \"y\": "
+                + Server(100) + ", \"z\": 0, \"move_speed\": 500, \"posinfos\": [{\"x\": " + Server(102) + ", \"y\": " + Server(100) + ", \"z\": 0}]}");
+            GameSession.Until(() =>
+            {
+                GameSession.Run("click \"" + ChangeTarget + "\"", "seconds 0.3");
+                return GameSession.Active(Target) && GameSession.Text(Target + "/Name") == "Rival";
+            });
+            Assert.Equal("40/100", GameSession.Text(Target + "/HpLabel"));
+            Push("gs2c_player_single_property_sync", "{\"player_id\": 907901, \"type\": 6, \"value\": 90}");
+            GameSession.Until(() => GameSession.Text(Target + "/HpLabel") == "90/100");
+            // Gone from sight, and from the target list (refreshed every three seconds) before the next target change.
+            Push("gs2c_actor_disapearlist", "{\"id_list\": [907901]}");
+            GameSession.Until(() => !GameSession.Active(Target) && !FocusManager.instance.focusList.Exists(c => c == null));
 
             from = GameSession.Server.Log.Count;
             GameSession.Run("click \"" + HeadInfo + "/State\"", "click \"" + HeadInfo + "/StateChose/Model1\"");
