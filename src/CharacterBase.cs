@@ -410,9 +410,7 @@ public abstract class CharacterBase : GameUnitBase<PlayerMeshControl, GamePlayer
                     // example, with attackSpeed 100 at level 10: 100/((100+100)*3+1000) = 100/1600
                     // = 0.0625, so the multiplier is 1/1.0625 ≈ 0.941.
                     m_info.m_attackSpeedPer = 1 / (1 + m_info.m_attackSpeed * 1f / (((float)m_info.m_attackSpeed + m_info.m_level * m_info.m_level) * 3 + 1000));
-                    // This multiplies the stored animation speed on every level change instead of
-                    // recomputing it from a base, so each level-up shrinks it again.
-                    m_info.m_animationSpeed = m_info.m_animationSpeed * m_info.m_attackSpeedPer;
+                    m_info.m_animationSpeed = 1 / m_info.m_attackSpeedPer;
                 }
                 if (isMainCharacter)
                 {
