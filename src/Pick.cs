@@ -68,11 +68,12 @@ public class Pick : TaskTarget
     }
 
     /// <summary>
-    /// Clears only the count and leaves m_isComplete unchanged.
+    /// Clears the count and the completion flag.
     /// </summary>
     public override void Reset()
     {
         m_alreadyCompleteNumber = 0;
+        m_isComplete = false;
     }
 
     public override void ImplementTaskTarget(Task task)

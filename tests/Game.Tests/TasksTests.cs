@@ -106,17 +106,17 @@ namespace Game.Tests
         [Fact]
         public void AGivenUpSideTaskCanBeTakenAgainAndTheHerbIsGatheredNearby()
         {
-            InitTasks("{\"task_data_id\": 1002, \"progress_list\": {\"cur_count\": 3}}, {\"task_data_id\": 1003, \"progress_list\": {\"cur_count\": 0}}", "1001");
+            InitTasks("{\"task_data_id\": 1002, \"progress_list\": {\"cur_count\": 5}}, {\"task_data_id\": 1003, \"progress_list\": {\"cur_count\": 0}}", "1001");
             // The list redraws when a tab is chosen (gs2c_init_task_list itself redraws nothing).
             Click("Mission_Party/Task/Tabs/Main");
             Click("Mission_Party/Task/Tabs/Branch");
-            WaitText(Rows + "/Item1/Number", "3/5");
+            WaitText(Rows + "/Item1/Number", "5/5");
 
-            // The task panel's side tab: a side task in progress can be given up, after a confirmation.
+            // The task panel's side tab: a side task ready to hand in can still be given up, after a confirmation.
             Click("Mission_Party/TaskPanel");
             WaitActive("UITask(Clone)/Types/Side");
             Click("UITask(Clone)/Types/Side");
-            GameSession.Until(() => RowText("UITask(Clone)/Illustrate/Type1/Show/List/Grid", "Name", "Wolves at the Gate", "State") == Language(11103));
+            GameSession.Until(() => RowText("UITask(Clone)/Illustrate/Type1/Show/List/Grid", "Name", "Wolves at the Gate", "State") == Language(11105));
             Assert.True(GameSession.Active("UITask(Clone)/Illustrate/Type1/Show/GiveUp"));
             Click("UITask(Clone)/Illustrate/Type1/Show/GiveUp");
             WaitText("UICommonHint(Clone)/Text", string.Format(Language(10111), "Wolves at the Gate"));
@@ -136,6 +136,12 @@ namespace Game.Tests
             WaitHidden("UIMain(Clone)/Progress");
             Push("{\"gs2c_player_task_progress_changed\": {\"task_data_id\": 1003, \"progress_list\": {\"cur_count\": 1}}}");
             WaitText(Rows + "/Item1/Number", "1/3");
+
+            // Taken again, the given-up task counts from nothing.
+            Push("{\"gs2c_accept_task\": {\"task_data_id\": 1002, \"ret_code\": 0}}");
+            Push("{\"gs2c_player_task_progress_changed\": {\"task_data_id\": 1002, \"progress_list\": {\"cur_count\": 1}}}");
+            GameSession.Until(() => RowText(Rows, "Name", "Wolves at the Gate", "Number") == "1/5");
+            Assert.Equal(Language(11101), RowText(Rows, "Name", "Wolves at the Gate", "Sign"));
             Click("Mission_Party/Task/Tabs/Main");
         }
     }
