@@ -116,11 +116,7 @@ public class PlayerInfo : MonoBehaviour
 	{
 		if(g_playerInfo != null)
 		{
-			// An empty league name leaves the previous text in place rather than clearing it.
-			if(!string.IsNullOrEmpty(g_playerInfo.league_name))
-			{
-				m_honor.text = g_playerInfo.league_name;
-			}
+			m_honor.text = g_playerInfo.league_name;
 			m_name.text = g_playerInfo.name;
 			m_level.text = g_playerInfo.level.ToString();
 			

@@ -45,6 +45,15 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Text("UIPlayerInfo(Clone)/Name") == "Bravo");
             Assert.Equal("30", GameSession.Text("UIPlayerInfo(Clone)/Level"));
             Assert.Equal("900/900", GameSession.Text("UIPlayerInfo(Clone)/HpLabel"));
+            Assert.Equal("Wolves", GameSession.Text("UIPlayerInfo(Clone)/Honor"));
+            GameSession.Run("click \"UIPlayerInfo(Clone)/Exit\"");
+            GameSession.Until(() => !GameSession.Active("UIPlayerInfo(Clone)"));
+
+            // The server's answer to a look at Charlie, in no guild: no guild shows (not Bravo's).
+            ActivitiesTests.Push("gs2c_rank_look", new { player_id = 9002L, name = "Charlie", level = 28, league_name = "", pk = 0, fight = 4100,
+                attr = new { career = 2, vip = 0, hp = 800, mp = 300, phy_defence = 40 } });
+            GameSession.Until(() => GameSession.Text("UIPlayerInfo(Clone)/Name") == "Charlie");
+            Assert.Equal("", GameSession.Text("UIPlayerInfo(Clone)/Honor"));
             GameSession.Run("click \"UIPlayerInfo(Clone)/Exit\"");
             GameSession.Until(() => !GameSession.Active("UIPlayerInfo(Clone)"));
             CloseRankings();
