@@ -375,8 +375,7 @@ public partial class PlayerManager : SingleInstance<PlayerManager>
         }
     }
     /// <summary>
-    /// Must stay in step with the caps in ShowPlayerTypeChange. Low returns 1 here but 4 there, so
-    /// the two paths cap differently.
+    /// Must stay in step with the caps in ShowPlayerTypeChange.
     /// </summary>
     int NeedShowNumber() 
     {
@@ -389,7 +388,7 @@ public partial class PlayerManager : SingleInstance<PlayerManager>
                 case SettingTogType.Mid:
                     return 10;
                 case SettingTogType.Low:
-                    return 1;
+                    return 4;
                 default:
                     return 1;
             }

@@ -24,6 +24,7 @@ namespace Game.Tests
             AccountSteps.EnterGame();
             int quality = LocallySaveFile.instance.qualityLevel;
             bool seeWings = LocallySaveFile.instance.SeeWings;
+            int players = LocallySaveFile.instance.screenNumLevel;
 
             GameSession.Run("click \"" + Map + "/Set\"");
             GameSession.Until(() => GameSession.Active(Panel + "/Base"));
@@ -32,7 +33,7 @@ namespace Game.Tests
             Assert.False(GameSession.Active(Panel + "/Push"));
             Assert.Equal("1button_mingcheng1", Sprite(Panel + "/Top/Base"));
 
-            GameSession.Run("slide \"" + Panel + "/Base/Music\" 0.3", "click \"" + Panel + "/Base/Quality/Low\"");
+            GameSession.Run("slide \"" + Panel + "/Base/Music\" 0.3", "click \"" + Panel + "/Base/Quality/Low\"", "click \"" + Panel + "/Base/Players/Low\"");
             Assert.Equal(0.3f, LocallySaveFile.instance.soundVolume, 3);
             Assert.Equal(1, LocallySaveFile.instance.qualityLevel);
             Assert.True(Toggle(Panel + "/Base/Quality/Low"));
@@ -65,6 +66,17 @@ namespace Game.Tests
             Assert.Equal(0.3f, restarted.soundVolume, 3);
             Assert.Equal(1, restarted.qualityLevel);
 
+            // Players at Low shows up to four: three players coming into sight (warriors, value_flags 1) all show.
+            long[] ids = { 907801, 907802, 907803 };
+            foreach (long id in ids)
+            {
+                Push("gs2c_look_info_player", "{\"id\": " + id + ", \"name\": \"P" + id + "\", \"level\": 3, \"hp\": 100, \"hpmax\": 100, \"x\": " + Server(102)
+                    + ", \"y\": " + Server(100) + ", \"z\": 0, \"move_speed\": 500, \"value_flags\": 1}");
+            }
+            GameSession.Until(() => System.Array.TrueForAll(ids, id => PlayerManager.instance.Find(id)?.m_meshController?.gameObject.activeSelf == true));
+            Push("gs2c_actor_disapearlist", "{\"id_list\": [907801, 907802, 907803]}");
+            GameSession.Until(() => System.Array.TrueForAll(ids, id => PlayerManager.instance.Find(id) == null));
+
             // Opened again, the panel shows them; then everything goes back.
             GameSession.Run("click \"" + Map + "/Set\"");
             GameSession.Until(() => GameSession.Active(Panel + "/Base"));
@@ -72,6 +84,7 @@ namespace Game.Tests
             Assert.Equal(0.3f, GameSession.Find(Panel + "/Base/Music").GetComponent<UISlider>().value, 3);
             Assert.True(Toggle(Panel + "/Base/Quality/Low"));
             GameSession.Run("slide \"" + Panel + "/Base/Music\" 1", "click \"" + Panel + "/Base/Quality/" + (quality == 4 ? "High" : quality == 2 ? "Mid" : "Low") + "\"",
+                "click \"" + Panel + "/Base/Players/" + (players == 4 ? "High" : players == 2 ? "Mid" : "Low") + "\"",
                 "click \"" + Panel + "/Top/Push\"", "frames 2", "click \"" + Panel + "/Push/CampKill\"", "click \"" + Panel + "/Close\"");
             GameSession.Until(() => !GameSession.Active(Panel));
             Assert.Equal(quality, LocallySaveFile.instance.qualityLevel);
