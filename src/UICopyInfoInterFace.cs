@@ -115,11 +115,13 @@ public class UICopyInfoInterFace : MonoBehaviour
         if (SceneHelper.s_currentMapType == CommonEnum.Map_Type.FightLand)
         {
             m_LevelBtn.SetActive(false);
-            // When m_currentValue is true, the match is already decided: no countdown is shown and
-            // label 2 is cleared.
+            // When m_currentValue is true, the match is already decided: the countdown task ends,
+            // its time is spent (the next fight waits for gs2c_start_arena) and label 2 is cleared.
             if (SingleInstance.SingleInstance<UArenaData>.instance.m_currentValue == true)
             {
                 m_numberLabel1.text = string.Format(SingleInstance.SingleInstance<Helpers>.instance.GetLanguageString(950174), SingleInstance.SingleInstance<UArenaData>.instance.m_currentplayername);
+                SingleInstance.SingleInstance<TimeTaskManager>.instance.RemoveTask(SingleInstance.SingleInstance<UArenaData>.instance.m_tiemEvent);
+                SingleInstance.SingleInstance<UArenaData>.instance.m_time = 0;
                 m_numberLabel2.text = string.Empty;
             }
             else

@@ -73,6 +73,9 @@ namespace Game.Tests
             Assert.True(GameSession.Active("UICopyInterFace(Clone)/Finish/Win"));
             Assert.False(GameSession.Active("UICopyInterFace(Clone)/Finish/Lose"));
             Assert.False(GameSession.Active("UICopyInterFace(Clone)/Finish/Leave"));
+            // The decided match shows no countdown, and none comes back.
+            GameSession.Run("seconds 1.5");
+            Assert.Equal(string.Empty, GameSession.Text("CopyMapInfo/Info/Goals/Goal2"));
 
             // In the arena the result's OK asks to leave.
             from = GameSession.Server.Log.Count;
