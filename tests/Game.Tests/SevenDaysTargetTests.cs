@@ -32,6 +32,14 @@ namespace Game.Tests
             Assert.True(claimed.Find("Received").gameObject.activeSelf);
             Assert.False(claimed.Find("Receive").gameObject.activeSelf);
             Assert.Equal("Done: 1/3", GameSession.Text(Panel + "/ActiveButton/Label"));
+            // Four boxes: the first is ready; a tap on the third shows its rewards, not reached yet.
+            GameSession.Run("click \"" + Panel + "/ActiveButton\"");
+            GameSession.Until(() => GameSession.Active(Panel + "/Active/Box1/Effect"));
+            Assert.Equal("5", GameSession.Text(Panel + "/Active/Box4/Value"));
+            GameSession.Run("click \"" + Panel + "/Active/Box3\"");
+            Assert.Equal("3", GameSession.Text(Panel + "/Active/Props/Prop/Number"));
+            Assert.Equal(Helpers.Language(730010), GameSession.Text(Panel + "/Active/Receive/Label"));
+            GameSession.Run("click \"" + Panel + "/Active/Close\"");
 
             // The day's last tab is its shop: a tap on an item's icon asks how many, the count is bought.
             ClickChild(Panel + "/Tabs", 1);
