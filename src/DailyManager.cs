@@ -70,13 +70,13 @@ public class DailyManager : SingleInstance<DailyManager> {
 		}
 	}
 	/// <summary>
-	/// Looks the liveness id up in the goal table and writes the return code as a done count.
+	/// A granted claim (ret_code 0) marks the liveness box; the goals keep their counts.
 	/// </summary>
 	public void InitNetMsg(ProtoNetWorkMessage.gs2c_get_liveness_award msg)
 	{
-		if (m_dic.ContainsKey(msg.liveness_id))
+		if (msg.ret_code == 0 && m_livenessList.ContainsKey(msg.liveness_id))
 		{
-            m_dic[msg.liveness_id].m_doneCount = msg.ret_code;
+            m_livenessList[msg.liveness_id].m_bDone = true;
 		}
 	}
 }

@@ -97,6 +97,11 @@ namespace Game.Tests
             PushPlayerVariables(70, 3);
             GameSession.Until(() => GameSession.Text(left + "/Button/Label") == Helpers.Language(70131));
             Assert.False(GameSession.Find(left + "/Button").GetComponent<UIButton>().isEnabled);
+            // The card's help button tells what it gives.
+            GameSession.Run("click \"UIRewardActivity(Clone)/Activity/PointCard/MonthCard/BuyTips\"");
+            GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Text") && GameSession.Text("UICommonHint(Clone)/Text") == Helpers.Language(902121));
+            GameSession.Run("click \"UICommonHint(Clone)/Center\"");
+            GameSession.Until(() => !GameSession.Active("UICommonHint(Clone)"));
             CloseRewardHall();
         }
 
@@ -149,6 +154,9 @@ namespace Game.Tests
             Push("gs2c_get_liveness_award", new { liveness_id = 1, ret_code = 0 });
             GameSession.Until(() => GameSession.Active("UIDaily(Clone)/Liveness/Boxes/Box/Got"));
             Assert.False(GameSession.Active("UIDaily(Clone)/Liveness/Boxes/Box/Ready"));
+            // The reply marks the box; the goals keep their counts.
+            GameSession.Until(() => DailyManager.instance.m_livenessList[1].m_bDone);
+            Assert.Equal("2/5", GameSession.Text("UIDaily(Clone)/List/Node/Count"));
             // The box also shows its item's tip.
             SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UIGoodsTips>(PanelShowStyle.Nomal);
             GameSession.Run("click \"UIDaily(Clone)/Close\"");
@@ -319,6 +327,16 @@ namespace Game.Tests
             GameSession.Run("click \"" + treasure + "/Once\"");
             Assert.Equal(1, ((c2gs_treasure_hunt_start)GameSession.Sent("c2gs_treasure_hunt_start", from).Message).type);
 
+            // The depot shows the hunted items by their slots; a tap takes one to the bag, Take all the rest.
+            Push("gs2c_treasure_hunt_depot_init", new { items = new[] { new { item_id = 50010001, item_num = 2, item_binding = 0, item_index = 1 } } });
+            GameSession.Run("click \"" + treasure + "/Depot\"");
+            GameSession.Until(() => GameSession.Text("UITreasureHunt(Clone)/Bag/Table/Cell2/Number") == "2");
+            GameSession.Run("click \"UITreasureHunt(Clone)/Bag/Table/Cell2\"");
+            Assert.Equal(1, ((c2gs_treasurehunthouse_to_bag)GameSession.Sent("c2gs_treasurehunthouse_to_bag", from).Message).index);
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UITreasureHunt(Clone)/Bag/TakeAll\"", "click \"UITreasureHunt(Clone)/Bag/Back\"");
+            Assert.Equal(1, ((c2gs_treasurehunthouse_to_bag)GameSession.Sent("c2gs_treasurehunthouse_to_bag", from).Message).type);
+
             GameSession.Run("click \"" + treasure + "/Redeem\"");
             Assert.Equal(1, ((c2gs_treasure_exchange_init)GameSession.Sent("c2gs_treasure_exchange_init", from).Message).type);
             Push("gs2c_treasure_exchange_init", new { exchange_infos = new[]
@@ -332,6 +350,11 @@ namespace Game.Tests
             Assert.Equal("50 score", GameSession.Text(redeem + "/Item/Costs"));
             Assert.Equal("20 score", GameSession.Text(redeem + "/Item(Clone)/Costs"));
 
+            // The row's icon shows the item's tips.
+            GameSession.Run("click \"" + redeem + "/Item/Icon\"");
+            GameSession.Until(() => GameSession.Active("UIGoodsTips(Clone)"));
+            SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UIGoodsTips>(PanelShowStyle.Nomal);
+
             // Not enough score: a hint, nothing sent.
             GameSession.Run("click \"" + redeem + "/Item/Exchange\"");
             GameSession.Until(() => GameSession.Text("UICommonHint(Clone)/Text") == "Not enough score. Hunt for more?");
@@ -342,7 +365,10 @@ namespace Game.Tests
             Assert.Equal(1, GameSession.Server.Log.Skip(from).Count(e => e.Name == "c2gs_treasure_exchange"));
             Push("gs2c_treasure_exchange", new { ret_code = 1, score = 10 });
             GameSession.Until(() => MessageShown("Exchange done."));
-            GameSession.Run("click \"UITreasureHunt(Clone)/Close\"");
+            // The quick recharge closes the window and asks for the recharge offers.
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UITreasureHunt(Clone)/Redeem/Back\"", "click \"" + treasure + "/Recharge\"");
+            GameSession.Sent("c2gs_get_pay_list", from);
             GameSession.Until(() => !GameSession.Active("UITreasureHunt(Clone)"));
         }
 
