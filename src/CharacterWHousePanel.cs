@@ -187,6 +187,7 @@ public class characterWHousePanel : MonoBehaviour
     {
         CurGrid = GameGlobalData.instance.playerData.m_items.CurBoxNum;
         RefPackageByTable();
+        m_Num.text = GameGlobalData.instance.playerData.m_items.WarehouseItems.Count + "/" + GameGlobalData.instance.playerData.m_items.CurBoxNum;
     }
 
     #region Function
@@ -312,9 +313,8 @@ public class characterWHousePanel : MonoBehaviour
         else
         {
             m_OldPage = m_CurrentTable;
-            // Page count is CurBoxNum / MaxEquipItem with integer division, so 45 unlocked slots
-            // give 2 pages.
-            SetPps(ref m_CurrentTable, GameGlobalData.instance.playerData.m_items.CurBoxNum / MaxEquipItem);
+            // Page count is CurBoxNum / MaxEquipItem rounded up, so 45 unlocked slots give 3 pages.
+            SetPps(ref m_CurrentTable, (GameGlobalData.instance.playerData.m_items.CurBoxNum + MaxEquipItem - 1) / MaxEquipItem);
             if (m_OldPage != m_CurrentTable)
             {
                 AudioPlayHelper.PlaySFX("bg_fanye");

@@ -502,10 +502,11 @@ public class ShopRight : MonoBehaviour {
     public void NumChangeValue()
     {
 
-        // TryParse writes 0 into numPicker when the text is not a number. The field is then only
-        // put right by the next UpdateNumPicker call, which this failed branch skips.
-        if (int.TryParse(m_numpicker.text, out numPicker))
+        // A text that is not a number leaves numPicker as it was.
+        int num;
+        if (int.TryParse(m_numpicker.text, out num))
         {
+            numPicker = num;
             if (UIShopData.m_CurrentType == 2 || UIShopData.m_CurrentType == 3)
             {
                 // Sell and recycle counts are capped at the owned stack here, before

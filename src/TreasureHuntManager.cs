@@ -126,11 +126,12 @@ public class TreasureHuntManager : SingleInstance.SingleInstance<TreasureHuntMan
     }
 
     /// <summary>
-    /// Appends without clearing, so a second call adds the counts and prices again; the two lists
-    /// stay aligned by index.
+    /// Replaces the counts and prices with the latest ones; the two lists stay aligned by index.
     /// </summary>
     public void InitBtnTypeAndCost(IList<hunt_cfg> costNum)
     {
+        m_BtnType.Clear();
+        m_BtnCostGold.Clear();
         foreach (var item in costNum)
         {
             m_BtnType.Add(item.hunt_num);

@@ -222,12 +222,8 @@ public class UIEquipmentTipsControl : UIPanelControl
                 else if (tmp < 0)
                 {
                    
-                    // A worse item is skipped by showing the next tip at once; the label writes
-                    // after this call overwrite whatever that next tip set.
+                    // A worse item is skipped by showing the next tip at once.
                     Next();
-                    
-                    m_text.text = (-tmp).ToString();
-                    m_text.color = new Color(0.8784314f, 0.3529412f, 0.03529412f);
                 }
                 else
                 {

@@ -409,8 +409,7 @@ public class UIMedal : MonoBehaviour
         }
         NeedLevel.text = string.Empty;
         NowCoin.text = SingleInstance<GameGlobalData>.instance.playerData.m_bindCoin.ToString();
-        // Reads m_honor from playerData, while SetData reads playerData.m_info.m_honor.
-        NowHonor.text = SingleInstance<GameGlobalData>.instance.playerData.m_honor.ToString();
+        NowHonor.text = SingleInstance<GameGlobalData>.instance.playerData.m_info.m_honor.ToString();
         NowBlood.text = SingleInstance<GameGlobalData>.instance.playerData.m_items.GetPackageIDItemNum(bloodID).ToString();
 
         order.text = string.Empty;

@@ -367,7 +367,7 @@ public class characterEquipItem : MonoBehaviour
 				// The request is blocked only when both level and gold are short; the server has
 				// the final say.
 				if(GameGlobalData.instance.playerData.m_info.m_level<Helpers.instance.openBagLv[bagnum / 5]
-                    && GameGlobalData.instance.playerData.m_gold < Helpers.globalVariable.m_openGridGold[bagnum / 5])
+                    && GameGlobalData.instance.playerData.m_gold < Helpers.instance.openBagGold[bagnum / 5])
 				{
                     UIHelper.ShowNoGold();
 					return;

@@ -213,6 +213,7 @@ public class characterLeft : MonoBehaviour
                 m_effectInit = false;
             }
         }
+        ModelSpwin();
     }
     #endregion
     #endregion

@@ -284,7 +284,7 @@ public class characterWHouseItem : MonoBehaviour
                 //检查是否有这么多钱
                 //检查是否钻石足够
                 if (GameGlobalData.instance.playerData.m_info.m_level < Helpers.instance.openBagLv[bagnum / 5] &&
-                    GameGlobalData.instance.playerData.m_gold < Helpers.globalVariable.m_openGridGold[bagnum / 5])
+                    GameGlobalData.instance.playerData.m_gold < Helpers.instance.openBagGold[bagnum / 5])
                 {
                     UIHelper.ShowNoGold();
                     return;

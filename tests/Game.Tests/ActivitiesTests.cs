@@ -344,6 +344,23 @@ namespace Game.Tests
             GameSession.Until(() => MessageShown("Exchange done."));
             GameSession.Run("click \"UITreasureHunt(Clone)/Close\"");
             GameSession.Until(() => !GameSession.Active("UITreasureHunt(Clone)"));
+
+            // A later init's counts and prices replace the first ones.
+            GameSession.Run("click \"TopRightButtons/Back/Grid/TreasureHunt\"");
+            Push("gs2c_treasure_hunt_init", new
+            {
+                player_score = 10,
+                items = new[] { new { item_data_id = 50000000, cnt = 2 } },
+                pay_item = new { hunt_pay_item_id = 50010001, hunt_pay_item_num = 1 },
+                hunt_type = new[] { new { hunt_num = 1, hunt_cost = 20 }, new { hunt_num = 5, hunt_cost = 95 }, new { hunt_num = 20, hunt_cost = 380 } },
+            });
+            GameSession.Until(() => GameSession.Text(treasure + "/Ten/Label") == "Hunt 5 times");
+            Assert.Equal("95 gold", GameSession.Text(treasure + "/Ten/Cost"));
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + treasure + "/Ten\"");
+            Assert.Equal(5, ((c2gs_treasure_hunt_start)GameSession.Sent("c2gs_treasure_hunt_start", from).Message).type);
+            GameSession.Run("click \"UITreasureHunt(Clone)/Close\"");
+            GameSession.Until(() => !GameSession.Active("UITreasureHunt(Clone)"));
         }
 
         [Fact]

@@ -47,6 +47,12 @@ namespace Game.Tests
                 Assert.True(GameSession.Active("UIMainCharacter(Clone)/Left/Character/Equips/Weapon/lock"));
                 Assert.Equal(string.Empty, Sprite(Bag + "PackageItem_0/Icon"));
 
+                // The model turns while ModelLeft is held.
+                Transform model = GameSession.Find("UIMainCharacter(Clone)/Left/Character/Model").transform;
+                Quaternion facing = model.localRotation;
+                GameSession.Run("press \"UIMainCharacter(Clone)/Left/Character/ModelLeft\" down", "frames 3", "press \"UIMainCharacter(Clone)/Left/Character/ModelLeft\" up");
+                Assert.True(model.localRotation != facing);
+
                 from = GameSession.Server.Log.Count;
                 Click("UIMainCharacter(Clone)/Left/Character/Equips/Weapon");
                 GameSession.Until(() => GameSession.Active("UIGoodsTips(Clone)/EquipGoodsTips/Buttons/Use"));
@@ -104,6 +110,8 @@ namespace Game.Tests
         public void WarehouseTakesAndGivesBackItemsAndRefusesWhenFull()
         {
             GameSession.EnterGame();
+            ItemManager items = GameGlobalData.instance.playerData.m_items;
+            int boxes = items.CurBoxNum;
             List<string> messages = new List<string>();
             Action<string> onMessage = messages.Add;
             UIEventManager.instance.AddEvent<string>(UIEventEnum.NewMessage, onMessage);
@@ -146,9 +154,20 @@ namespace Game.Tests
                 GameSession.Run("frames 5");
                 Assert.Contains(Language(70382), messages);
                 Assert.DoesNotContain(GameSession.Server.Log.Skip(from), e => e.Name == "c2gs_bag_to_warehouse");
+
+                // Five more slots show in the count at once, and a swipe reaches page 2 (slots 20-39: 30-34 open).
+                Push("{\"gs2c_open_bag\": {\"add_grids\": 5}}");
+                GameSession.Until(() => items.CurBoxNum == boxes + 5);
+                Assert.Equal("30/35", GameSession.Text("UIMainCharacter(Clone)/Left/WHouse/Num"));
+                string page = "\"UIMainCharacter(Clone)/Left/WHouse/Grid/Box_1\"";
+                GameSession.Run("press " + page + " down", "drag " + page + " -80 0", "press " + page + " up", "frames 2");
+                Assert.Equal(string.Empty, Sprite("UIMainCharacter(Clone)/Left/WHouse/Grid/Box_1/PackageItem_14/Icon"));
+                Assert.Equal("fra_gezisuo", Sprite("UIMainCharacter(Clone)/Left/WHouse/Grid/Box_1/PackageItem_15/Icon"));
             }
             finally
             {
+                Push("{\"gs2c_open_bag\": {\"add_grids\": " + (boxes - items.CurBoxNum) + "}}");
+                GameSession.Until(() => items.CurBoxNum == boxes);
                 UIEventManager.instance.RemoveEvent<string>(UIEventEnum.NewMessage, onMessage);
                 Push("{\"gs2c_bag_items\": {\"type\": 2, \"items\": []}}");
                 CloseAll();
@@ -160,7 +179,7 @@ namespace Game.Tests
         {
             GameSession.EnterGame();
             ItemManager items = GameGlobalData.instance.playerData.m_items;
-            int grid = items.CurGridNum, boxes = items.CurBoxNum;
+            int boxes = items.CurBoxNum;
             try
             {
                 PushBag();
@@ -181,6 +200,8 @@ namespace Game.Tests
                 Click(Bag + "PackageItem_10");
                 GameSession.Until(() => GameSession.Active(Hint + "Right"));
                 Assert.Equal(string.Format(Language(902301), 10, 10), GameSession.Text(Hint + "Text"));
+                // Below level 10, 30 gold is enough for the 10-gold opening.
+                Push("{\"gs2c_money_changed\": {\"money_type\": 2, \"money_value\": 30}}");
                 Click(Hint + "Right");
                 GameSession.Sent("c2gs_open_bag", from);
 
@@ -189,11 +210,22 @@ namespace Game.Tests
                 GameSession.Until(() => Sprite(Bag + "PackageItem_14/Icon") == string.Empty && GameSession.Text("UIMainCharacter(Clone)/Top/BagNum") == "0/55");
                 Assert.Equal("fra_gezisuo", Sprite(Bag + "PackageItem_15/Icon"));
                 Assert.Equal(boxes + 5, items.CurBoxNum);
+
+                // After five openings (75 slots) the sixth has its price and level too: slot 75 is view 15 of page 4.
+                Push("{\"gs2c_open_bag\": {\"add_grids\": 20}}");
+                GameSession.Until(() => items.CurBoxNum == boxes + 25);
+                string page = "\"UIMainCharacter(Clone)/Right/Equip/Grid/Box_1\"";
+                GameSession.Run("press " + page + " down", "drag " + page + " -80 0", "press " + page + " up", "frames 2");
+                Click(Bag + "PackageItem_15");
+                GameSession.Until(() => GameSession.Active(Hint + "Right"));
+                Assert.Equal(string.Format(Language(902301), 60, 60), GameSession.Text(Hint + "Text"));
             }
             finally
             {
-                items.CurGridNum = grid;
-                items.CurBoxNum = boxes;
+                // The bag and warehouse panels hear the slots taken back, as they heard them opened.
+                Push("{\"gs2c_open_bag\": {\"add_grids\": " + (boxes - items.CurBoxNum) + "}}");
+                GameSession.Until(() => items.CurBoxNum == boxes);
+                Push("{\"gs2c_money_changed\": {\"money_type\": 2, \"money_value\": 100}}");
                 CloseAll();
             }
         }
@@ -231,6 +263,8 @@ namespace Game.Tests
                 Click("UIShop(Clone)/Right/Sure/Bottom/Add");
                 Click("UIShop(Clone)/Right/Sure/Bottom/Add");
                 Assert.Equal("3", GameSession.Text("UIShop(Clone)/Right/Sure/Bottom/Total/Value"));
+                // A count that is not a number keeps the count chosen.
+                GameSession.Run("type \"UIShop(Clone)/Right/Sure/Bottom/Number\" x");
                 from = GameSession.Server.Log.Count;
                 Click("UIShop(Clone)/Right/Sure/Bottom/Normal");
                 GameSession.Until(() => GameSession.Active(Hint + "Right"));
@@ -453,6 +487,12 @@ namespace Game.Tests
                 Assert.Equal(1, up.pos);
                 Push("{\"gs2c_medal_level_up\": {\"new_item_data_id\": 46000002}}");
                 GameSession.Until(() => GameSession.Text("UIForge(Clone)/Medal/Name").Contains("Silver Medal"));
+
+                // With no medal the panel still shows the honour the server last sent.
+                PushBag();
+                Push("{\"gs2c_player_single_property\": {\"type\": 25, \"value\": 350}}");
+                Click("UIForge(Clone)/Tabs/Medal");
+                Assert.Equal("350", GameSession.Text("UIForge(Clone)/Medal/Own/Honor"));
             }
             finally
             {
