@@ -151,6 +151,14 @@ namespace Game.Tests
             GameSession.Run("push {\"gs2c_copy_monster_count\": {\"type\": 0, \"count\": 1}}");
             GameSession.Until(() => GameSession.Text("CopyMapInfo/Info/Goals/Goal1") == "Goblin King [00ff00]1/1");
 
+            // In a team the Team tab shows a card for each member.
+            GameSession.Run("push {\"gs2c_team_info\": {\"team_id\": 900, \"leader_id\": \"$role.player_id\", \"member_list\": [{\"id\": \"$role.player_id\", \"name\": \"$role.name\"}]}}");
+            GameSession.Until(() => TeamManager.instance.HaveTeam());
+            GameSession.Run("click \"CopyMapInfo/TeamTab\"");
+            Assert.Equal(GameGlobalData.instance.playerData.m_info.m_name, GameSession.Text("CopyMapInfo/Team/List/Grid/Member0/Name"));
+            GameSession.Run("push {\"gs2c_exit_team\": {\"ret_code\": 0}}", "click \"CopyMapInfo/InfoTab\"");
+            GameSession.Until(() => !TeamManager.instance.HaveTeam());
+
             GameSession.Run("push {\"gs2c_copy_complete\": {}}");
             GameSession.Until(() => GameSession.Active("UICopyInterFace(Clone)/Finish"));
             Assert.Equal(DungeonSteps.Lang(70313), GameSession.Text("UICopyInterFace(Clone)/Finish/Title1"));
