@@ -228,6 +228,32 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Text(Guild + "Join/Info/Collect/Level") == "1");
             Assert.False(GameSession.Active("UICommonHint(Clone)"));
             Assert.Equal("2000/20000", GameSession.Text(Guild + "Join/Info/Fund"));
+
+            // the skill hall (building 3) built: its face shows the two bonuses of the reply and upgrades the first
+            GameSession.Run("push {\"gs2c_level_up_leaguebuilding\": {\"buildingtype\": 3, \"buildinglevel\": 1, \"fund\": 2000}}",
+                "push {\"gs2c_money_changed\": {\"money_type\": 3, \"money_value\": 500}}");
+            GameSession.Until(() => GameSession.Text(Guild + "Join/Info/Person/Level") == "1" && Helpers.playerData.m_bindCoin == 500);
+            GameSession.Run("click \"" + Guild + "Join/Info/Person/Open\"");
+            GameSession.Sent("c2gs_league_open_building_skill", from);
+            string face = Guild + "Join/Info/PersonFace/";
+            GameSession.Run("push {\"gs2c_league_open_building_skill\": {\"skill_ids\": [201, 101]}}");
+            GameSession.Until(() => GameSession.Text(face + "Node2/Name") == "Attack" && GameSession.Text(face + "Node1/Name") == "HP");
+            GameSession.Run("click \"" + face + "Node1/Up\"");
+            ClickHint("Right");
+            Assert.Equal(101, Request<c2gs_league_lv_building_skill>("c2gs_league_lv_building_skill", from).skill_id);
+            GameSession.Run("push {\"gs2c_league_lv_building_skill\": {\"old_id\": 101, \"new_id\": 102, \"devote\": 130}}");
+            GameSession.Until(() => GameSession.Text(face + "Node1/Level") == "1" && !GameSession.Active(face + "Node1/Up"));
+            Assert.Equal("0%+50", GameSession.Text(face + "Node1/Attr"));
+            Assert.Equal("130", GameSession.Text(face + "Contribution"));
+            GameSession.Run("click \"" + face + "Back\"");
+            Assert.False(GameSession.Active(Guild + "Join/Info/PersonFace"));
+            GameSession.Run("push {\"gs2c_money_changed\": {\"money_type\": 3, \"money_value\": 0}}",
+                "push {\"gs2c_level_up_leaguebuilding\": {\"buildingtype\": 3, \"buildinglevel\": 0, \"fund\": 2000}}");
+
+            // the typed announcement is cut to 30 characters and sent
+            GameSession.Run("type \"" + Guild + "Join/Info/AnnouncementEdit/Input\" Welcome all, the boss opens every evening at eight",
+                "click \"" + Guild + "Join/Info/AnnouncementEdit/Submit\"");
+            Assert.Equal("Welcome all, the boss opens ev", Request<c2gs_announcement_league>("c2gs_announcement_league", from).announcement);
             Close();
         }
 
