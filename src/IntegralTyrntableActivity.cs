@@ -7,11 +7,13 @@ public class IntegralTyrntableActivity : RewardUsualActivityDataBase
     public IntegralTyrntableActivity(ActivityDef def) : base(def) { }
 
     /// <summary>
-    /// The open flag is set before the events fire so listeners read the new state.
+    /// The open flag and the manager's activity (the one now open) are set before the events fire
+    /// so listeners read the new state.
     /// </summary>
     public override void Open()
     {
         SingleInstance<IntegralDataMgr>.instance.BScoreIsOpen = true;
+        SingleInstance<IntegralDataMgr>.instance.activity = this;
         base.Open();
         SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.ScoreRemind);
         SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.ScoreOpenClose,true);

@@ -9,9 +9,9 @@ public class SmartTimer : MonoSingleInstanceDontDestroy<SmartTimer>
     private List<TimeEvent> m_events = new List<TimeEvent>();
 
     /// <summary>
-    /// A countdown of time seconds; it starts with Start.
+    /// A countdown of time seconds (for RealServerTime: until that server time); it starts with Start.
     /// </summary>
-    public TimeEvent Subscribe(float time, bool flag, TimeEventType type = TimeEventType.Time)
+    public TimeEvent Subscribe(double time, bool flag, TimeEventType type = TimeEventType.Time)
     {
         return new TimeEvent(time, flag, type);
     }

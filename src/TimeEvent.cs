@@ -7,7 +7,8 @@ using UnityEngine;
 /// them once at once too. When the time is up they are called a last time (0 left), then the
 /// complete callbacks, and the event ends. Reset stops it; it is not called again.
 /// Time of the kind Time follows Time.deltaTime; IngoreTimeScale and RealServerTime follow the
-/// real time (Time.realtimeSinceStartup).
+/// real time (Time.realtimeSinceStartup). For RealServerTime the time given is the server time
+/// (Helpers.serverTime, in seconds) that the countdown ends at.
 /// </summary>
 public class TimeEvent
 {
@@ -38,9 +39,9 @@ public class TimeEvent
     /// <summary>
     /// The second argument is kept as given; it changes nothing here (each event counts down once).
     /// </summary>
-    public TimeEvent(float time, bool flag, TimeEventType type)
+    public TimeEvent(double time, bool flag, TimeEventType type)
     {
-        m_time = time;
+        m_time = (float)(type == TimeEventType.RealServerTime ? time - Helpers.serverTime : time);
         m_type = type;
     }
 

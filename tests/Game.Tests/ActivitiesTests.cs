@@ -49,11 +49,17 @@ namespace Game.Tests
             LoginGiftActivityData gift = (LoginGiftActivityData)ActivityManager.instance.GetActivity(3301);
             Assert.Equal(ActivityPrizeState_Type.Can, gift.GetActivityPrizeData(1).prizeState);
             Assert.Equal(ActivityPrizeState_Type.Not, gift.GetActivityPrizeData(2).prizeState);
+            Assert.True(GameSession.Active("TopRightButtons/Times/LoginGift"));
 
             // Login days reach the second prize; the claimed bits (bit N for prize N) mark the first one claimed.
             PushPlayerVariables(61, 3, 62, 2);
             GameSession.Until(() => gift.GetActivityPrizeData(1).prizeState == ActivityPrizeState_Type.Yet);
             Assert.Equal(ActivityPrizeState_Type.Can, gift.GetActivityPrizeData(2).prizeState);
+            Assert.False(GameSession.Active("TopRightButtons/Times/LoginGift"));
+            // A minute on line makes the online prize claimable, which the main screen's button tells.
+            PushPlayerVariables(51, 60, 52, 0);
+            GameSession.Until(() => GameSession.Text("TopRightButtons/Times/Online/Time") == Helpers.Language(80036));
+            Assert.True(GameSession.Active("TopRightButtons/Times/Online/State"));
 
             // A failed claim leaves the prize as it was and gives the button back.
             OpenRewardHall();
@@ -244,6 +250,9 @@ namespace Game.Tests
             Assert.Equal(1, award.order);
             GameSession.Run("click \"UIOnePay(Clone)/Close\"");
             GameSession.Until(() => !GameSession.Active("UIOnePay(Clone)"));
+            // Claimed: the button goes.
+            PushPlayerVariables(77, 2);
+            GameSession.Until(() => !GameSession.Active("TopRightButtons/Back/Grid/OnePay"));
         }
 
         [Fact]
@@ -277,6 +286,8 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Text(vip + "/Button/Label") == "Free spin");
             Assert.Equal("20 gold a spin", GameSession.Text("UIIntegral_turntable(Clone)/Turntable/Pay/Button/Label"));
             Assert.Equal("5", GameSession.Text(vip + "/Wheel/Score5"));
+            // Unspun wheels put the red dot on the main screen's button.
+            Assert.True(GameSession.Find("TopRightButtons/Back/Grid/Score/Reminder").activeSelf);
 
             // A wheel already spun today asks before spending gold; cancelling sends nothing.
             from = GameSession.Server.Log.Count;

@@ -513,6 +513,8 @@ namespace Game.Tests
             Assert.Equal(1, Request<c2gs_copy_league>("c2gs_copy_league", from).id);
             GameSession.Run("push {\"gs2c_copy_league\": {\"copy\": {\"id\": 1, \"state\": 1}, \"fund\": 31000, \"end_time\": 2000000000}}");
             GameSession.Until(() => GameSession.Text(Guild + "Join/Copy/Begin/Label") == Language(900228));
+            Assert.True(GameSession.Find("TopRightButtons/Times/BossPush").activeSelf);
+            Assert.Equal(Language(10066), GameSession.Text("TopRightButtons/Times/BossPush/Label"));
 
             GameSession.Run("click \"" + Guild + "Join/Copy/Begin\"");
             Assert.Equal(1, Request<c2gs_pre_enter_league>("c2gs_pre_enter_league", from).id);

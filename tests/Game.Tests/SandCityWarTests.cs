@@ -42,6 +42,9 @@ namespace Game.Tests
             Assert.Equal("Iron Wolves", GameSession.Text(Castle + "Main/Guild"));
             Assert.Equal(string.Format(DungeonSteps.Lang(930241), "Kale"), GameSession.Text(Castle + "Main/Models/Model1/nowguild_label"));
             Assert.Equal(DungeonSteps.Lang(930232), GameSession.Text(Castle + "TimeOut"));
+            // An hour to the hand-in deadline: the main screen counts down to it.
+            GameSession.Run(Host.Replace("\"devote_num\": 4", "\"devote_num\": 4, \"end_apply_time\": " + (Helpers.serverTime + 3630)));
+            GameSession.Until(() => (GameSession.Text("TopRightButtons/Times/SandPush/Label") ?? "").StartsWith(DungeonSteps.Lang(930101) + "\n01:00:"));
 
             GameSession.Run("click \"" + Castle + "ToApply\"", "frames 2");
             Assert.Equal("5", GameSession.Text(Castle + "Apply/ItemNum"));
