@@ -57,6 +57,9 @@ namespace Game.Tests
             Push("{\"gs2c_complete_task\": {\"task_data_id\": 1001, \"ret_code\": 0}}");
             GameSession.Until(() => TaskManager.instance.IsCompleteTask(1001));
             Assert.False(GameSession.Active(Rows + "/Item1"));
+            // A finished task that opens a function shows it.
+            Push("{\"gs2c_complete_task\": {\"task_data_id\": 41903, \"ret_code\": 0}}");
+            WaitText("UIMain(Clone)/UnlockFunctionShow/Show/Function/Label", Language(941203));
 
             Click(Talk);
             WaitHidden(Talk);
