@@ -711,6 +711,8 @@ namespace Game.Tests
         {
             Click(Package);
             GameSession.Until(() => GameSession.Active(Bag + "PackageItem_19") && GameSession.Active("BottomBtn/Forge"));
+            // On the first opening the slots are built a frame before the list fills them (and turns to page 1).
+            GameSession.Run("frames 1");
         }
 
         private static void OpenForge()
