@@ -142,14 +142,13 @@ namespace Game.Tests
 
             // In a team the hold records; the release, not over the button (the stand-in's raycasts find nothing),
             // cancels it.
-            Push("{\"gs2c_team_info\": {\"team_id\": 900, \"leader_id\": \"$role.player_id\", \"member_list\": [{\"id\": \"$role.player_id\", \"name\": \"$role.name\"}]}}");
+            Push(TeamTests.TeamInfo(900, "\"$role.player_id\"", TeamTests.Me));
             GameSession.Until(() => TeamManager.instance.HaveTeam());
             GameSession.Run("press \"" + Voice + "\" down", "seconds 1.2");
             Assert.True(GameSession.Active(Voice + "/VoIP"));
             GameSession.Run("press \"" + Voice + "\" up");
             Assert.False(GameSession.Active(Voice + "/VoIP"));
-            Push("{\"gs2c_exit_team\": {\"ret_code\": 0}}");
-            GameSession.Until(() => !TeamManager.instance.HaveTeam());
+            TeamTests.LeaveTeam();
 
             // The bottom bar's event (a panel opened from the main screen) hides the two voice message buttons for
             // good: VoiceQuickButtons.EnableButtons always takes the hiding branch.

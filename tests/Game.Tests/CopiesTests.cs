@@ -152,12 +152,12 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Text("CopyMapInfo/Info/Goals/Goal1") == "Goblin King [00ff00]1/1");
 
             // In a team the Team tab shows a card for each member.
-            GameSession.Run("push {\"gs2c_team_info\": {\"team_id\": 900, \"leader_id\": \"$role.player_id\", \"member_list\": [{\"id\": \"$role.player_id\", \"name\": \"$role.name\"}]}}");
+            GameSession.Run("push " + TeamTests.TeamInfo(900, "\"$role.player_id\"", TeamTests.Me));
             GameSession.Until(() => TeamManager.instance.HaveTeam());
             GameSession.Run("click \"CopyMapInfo/TeamTab\"");
             Assert.Equal(GameGlobalData.instance.playerData.m_info.m_name, GameSession.Text("CopyMapInfo/Team/List/Grid/Member0/Name"));
-            GameSession.Run("push {\"gs2c_exit_team\": {\"ret_code\": 0}}", "click \"CopyMapInfo/InfoTab\"");
-            GameSession.Until(() => !TeamManager.instance.HaveTeam());
+            GameSession.Run("click \"CopyMapInfo/InfoTab\"");
+            TeamTests.LeaveTeam();
 
             GameSession.Run("push {\"gs2c_copy_complete\": {}}");
             GameSession.Until(() => GameSession.Active("UICopyInterFace(Clone)/Finish"));

@@ -13,15 +13,15 @@ namespace Game.Tests
         private const string Team = "Mission_Party/Team";
         private const string Members = Team + "/List/Grid";
 
-        private static string TeamInfo(long teamId, string leader, string members)
+        internal static string TeamInfo(long teamId, string leader, string members)
         {
             return "{\"gs2c_team_info\": {\"team_id\": " + teamId + ", \"leader_id\": " + leader + ", \"member_list\": [" + members + "]}}";
         }
 
-        private const string Me = "{\"id\": \"$role.player_id\", \"name\": \"$role.name\", \"career\": 1, \"level\": 1, \"hp\": 100, \"max_hp\": 100}";
+        internal const string Me = "{\"id\": \"$role.player_id\", \"name\": \"$role.name\", \"career\": 1, \"level\": 1, \"hp\": 100, \"max_hp\": 100}";
         private const string Bob = "{\"id\": 77, \"name\": \"Bob\", \"career\": 2, \"level\": 12, \"hp\": 80, \"max_hp\": 120, \"fight\": 300}";
 
-        private static void LeaveTeam()
+        internal static void LeaveTeam()
         {
             if (TeamManager.instance.HaveTeam())
             {
