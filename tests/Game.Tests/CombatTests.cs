@@ -347,9 +347,15 @@ namespace Game.Tests
             Assert.Equal("40/100", GameSession.Text(Target + "/HpLabel"));
             Push("gs2c_player_single_property_sync", "{\"player_id\": 907901, \"type\": 6, \"value\": 90}");
             GameSession.Until(() => GameSession.Text(Target + "/HpLabel") == "90/100");
-            // Gone from sight, and from the target list (refreshed every three seconds) before the next target change.
+            // Gone from sight just after the target list (refreshed every three seconds) was built: a target change
+            // before it is built again skips it and, with no target left, says so.
+            List<MessageCharacterController> built = FocusManager.instance.focusList;
+            GameSession.Until(() => FocusManager.instance.focusList != built);
             Push("gs2c_actor_disapearlist", "{\"id_list\": [907901]}");
-            GameSession.Until(() => !GameSession.Active(Target) && !FocusManager.instance.focusList.Exists(c => c == null));
+            GameSession.Until(() => !GameSession.Active(Target));
+            Assert.True(FocusManager.instance.focusList.Exists(c => c == null));
+            Assert.Contains(Helpers.Language(950082), Messages(0.3f, "click \"" + ChangeTarget + "\""));
+            Assert.False(GameSession.Active(Target));
 
             from = GameSession.Server.Log.Count;
             GameSession.Run("click \"" + HeadInfo + "/State\"", "click \"" + HeadInfo + "/StateChose/Model1\"");
