@@ -70,11 +70,11 @@ public class DailyManager : SingleInstance<DailyManager> {
 		}
 	}
 	/// <summary>
-	/// A granted claim (ret_code 0) marks the liveness box; the goals keep their counts.
+	/// The reply marks the liveness box whatever its ret_code; the goals keep their counts.
 	/// </summary>
 	public void InitNetMsg(ProtoNetWorkMessage.gs2c_get_liveness_award msg)
 	{
-		if (msg.ret_code == 0 && m_livenessList.ContainsKey(msg.liveness_id))
+		if (m_livenessList.ContainsKey(msg.liveness_id))
 		{
             m_livenessList[msg.liveness_id].m_bDone = true;
 		}

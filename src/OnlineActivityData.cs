@@ -21,6 +21,11 @@ public class OnlineActivityData : RewardUsualActivityDataBase {
 		}
 	}
 
+	public override void Open() {
+		base.Open();
+		UIEventManager.instance.OnEvent(UIEventEnum.OnlineStateChange);
+	}
+
 	/// <summary>
 	/// Makes every prize whose time is reached claimable and waits for the next one.
 	/// </summary>

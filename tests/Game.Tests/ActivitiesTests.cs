@@ -56,6 +56,10 @@ namespace Game.Tests
             GameSession.Until(() => gift.GetActivityPrizeData(1).prizeState == ActivityPrizeState_Type.Yet);
             Assert.Equal(ActivityPrizeState_Type.Can, gift.GetActivityPrizeData(2).prizeState);
             Assert.False(GameSession.Active("TopRightButtons/Times/LoginGift"));
+            // From the start (30 s on line) the online button counts down to its first prize at 60 s.
+            Assert.True(GameSession.Active("TopRightButtons/Times/Online"));
+            Assert.Matches("^0m (2[0-9]|30)s left$", GameSession.Text("TopRightButtons/Times/Online/Time"));
+            Assert.False(GameSession.Active("TopRightButtons/Times/Online/State"));
             // A minute on line makes the online prize claimable, which the main screen's button tells.
             PushPlayerVariables(51, 60, 52, 0);
             GameSession.Until(() => GameSession.Text("TopRightButtons/Times/Online/Time") == Helpers.Language(80036));
@@ -291,6 +295,9 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Active("TopRightButtons/Times/Comment"));
             GameSession.Run("click \"TopRightButtons/Times/Comment\"");
             GameSession.Until(() => GameSession.Text("UIComment(Clone)/Button/Label") == Helpers.Language(920531));
+            // Its reward is GlobalVariableDef's m_commentAward: five small HP potions.
+            GameSession.Until(() => GameSession.Text("UIComment(Clone)/Rewards/Prop/Number") == "5");
+            Assert.Equal("icon_hp_potion", GameSession.Find("UIComment(Clone)/Rewards/Prop/Icon").GetComponent<UISprite>().spriteName);
             from = GameSession.Server.Log.Count;
             GameSession.Run("click \"UIComment(Clone)/Button\"");
             Assert.Equal(2, ((c2gs_query_or_set_comment)GameSession.Sent("c2gs_query_or_set_comment", from).Message).type);
