@@ -48,6 +48,10 @@ namespace Game.Tests
 
             Click("NTYPE_NPC_5001");
             WaitText(Talk + "/Task/Award/Label", Language(80034));
+            // Its double reward (TaskDef m_doublereward "2,80000004,20"): 2 times for 20 bound coin.
+            Assert.True(GameSession.Active(Talk + "/Task/Multiple"));
+            Assert.Equal("2" + Language(10402), GameSession.Text(Talk + "/Task/Multiple/Label"));
+            Assert.Equal("20", GameSession.Text(Talk + "/Task/Multiple/Cost"));
             from = LogCount;
             Click(Talk + "/Task/Award");
             c2gs_complete_task complete = Sent<c2gs_complete_task>(from);
