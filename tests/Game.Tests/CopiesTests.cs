@@ -244,8 +244,19 @@ namespace Game.Tests
             Assert.False(GameSession.Active("UIFairyland(Clone)/Fairyland/Info"));
             // The time comes after entering; the countdown ticks once a minute and shows it on its next tick.
             GameSession.Until(() => GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown") == string.Format(DungeonSteps.Lang(30053), 0));
+            // The frames up to that tick run unpaced; the heartbeat, whose replies take real time, rests meanwhile.
             GameSession.Run("push {\"gs2c_copy_left_time\": {\"time\": 600}}");
-            GameSession.Until(() => GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown") == string.Format(DungeonSteps.Lang(30053), 10), 65);
+            GameSession.Until(() => GameGlobalData.instance.copyData.m_fairyTime == 600);
+            WinMain.instance.EndSendHearttime();
+            NetworkCheck.instance.CloseHeartbeat();
+            NetworkCheck.instance.Clear();
+            for (int i = 0; i < 61 * 30 && GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown") != string.Format(DungeonSteps.Lang(30053), 10); i++)
+            {
+                EngineHost.Frame(1f / 30f);
+            }
+            NetworkCheck.instance.OpenHeartbeat();
+            WinMain.instance.StartSendHearttime();
+            Assert.Equal(string.Format(DungeonSteps.Lang(30053), 10), GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown"));
 
             from = GameSession.Server.Log.Count;
             GameSession.Run("click \"UIFairyland(Clone)/Fairyland/Leave\"");
