@@ -500,6 +500,17 @@ namespace Game.Tests
 
                 Push("{\"gs2c_item_change\": {\"temp\": 1, \"index\": 6, \"changes\": [{\"type\": 1, \"value\": 3}]}}");
                 GameSession.Run("frames 2");
+                // It also costs 100 honour; with none the upgrade asks to get some (the arena) and sends nothing.
+                Click("UIForge(Clone)/Medal/Upgrade");
+                GameSession.Until(() => GameSession.Active(Hint + "Right"));
+                Assert.Equal(string.Format(Language(90045), Language(80000012)), GameSession.Text(Hint + "Text"));
+                Click(Hint + "Right");
+                GameSession.Until(() => GameSession.Text("UIGetPath(Clone)/Grid/Item/Name") == "Arena");
+                Assert.Equal("Honor", GameSession.Text("UIGetPath(Clone)/Title"));
+                Click("UIGetPath(Clone)/Close");
+                Assert.DoesNotContain(GameSession.Server.Log.Skip(from), e => e.Name == "c2gs_medal_level_up");
+                Push("{\"gs2c_player_single_property\": {\"type\": 25, \"value\": 100}}");
+                GameSession.Until(() => GameGlobalData.instance.playerData.m_info.m_honor == 100);
                 Click("UIForge(Clone)/Medal/Upgrade");
                 c2gs_medal_level_up up = (c2gs_medal_level_up)GameSession.Sent("c2gs_medal_level_up", from).Message;
                 Assert.Equal(701, up.item_id);

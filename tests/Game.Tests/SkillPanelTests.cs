@@ -42,6 +42,7 @@ namespace Game.Tests
             // Get lists where skill books are got.
             GameSession.Run("click \"" + Panel + "/Info/Get\"");
             GameSession.Until(() => GameSession.Text("UIGetPath(Clone)/Grid/Item/Name") == "Dungeons");
+            Assert.Equal("Skill Book", GameSession.Text("UIGetPath(Clone)/Title"));
             GameSession.Run("click \"UIGetPath(Clone)/Close\"");
             GameSession.Until(() => !GameSession.Active("UIGetPath(Clone)"));
             GameSession.Run("click \"" + Panel + "/Close\"");
