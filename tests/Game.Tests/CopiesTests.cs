@@ -250,10 +250,7 @@ namespace Game.Tests
             WinMain.instance.EndSendHearttime();
             NetworkCheck.instance.CloseHeartbeat();
             NetworkCheck.instance.Clear();
-            for (int i = 0; i < 61 * 30 && GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown") != string.Format(DungeonSteps.Lang(30053), 10); i++)
-            {
-                EngineHost.Frame(1f / 30f);
-            }
+            GameSession.Unpaced(61);
             NetworkCheck.instance.OpenHeartbeat();
             WinMain.instance.StartSendHearttime();
             Assert.Equal(string.Format(DungeonSteps.Lang(30053), 10), GameSession.Text("UIFairyland(Clone)/Fairyland/CountDown"));

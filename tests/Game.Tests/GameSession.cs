@@ -119,6 +119,17 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>
+        /// Plays the seconds' frames (30 a second) without waiting for the clock, as the player's --fast does.
+        /// </summary>
+        public static void Unpaced(int seconds)
+        {
+            for (int i = 0; i < seconds * 30; i++)
+            {
+                UnityEngine.EngineHost.Frame(1f / 30f);
+            }
+        }
+
         public static GameObject Find(string path)
         {
             return Player.Program.Find(path);

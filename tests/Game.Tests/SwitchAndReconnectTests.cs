@@ -183,13 +183,6 @@ namespace Game.Tests
             // a server that stops answering (the default script without the heartbeat's answer): the check, on since a
             // reply was missed, gives up on the fifth heartbeat in a row without a reply (the next beat, then a resend
             // every three seconds): the timeout hint, whose button logs in again. The frames run unpaced.
-            Action<int> unpaced = seconds =>
-            {
-                for (int i = 0; i < seconds * 30; i++)
-                {
-                    UnityEngine.EngineHost.Frame(1f / 30f);
-                }
-            };
             JsonObject script = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "login-to-game.json")),
                 null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
             script.Remove("c2gs_heart_beat");
@@ -197,9 +190,9 @@ namespace Game.Tests
             GameSession.Server.Script = Script.Parse(script.ToJsonString());
             try
             {
-                unpaced(12);
+                GameSession.Unpaced(12);
                 Assert.False(GameSession.Active(HintPanel + "Text"));
-                unpaced(6);
+                GameSession.Unpaced(6);
                 WaitHint(Language(902411));
                 Assert.Equal(Language(902413), GameSession.Text(HintPanel + "Center/Label"));
             }
