@@ -393,13 +393,14 @@ public class RightButton : MonoBehaviour
 
             SingleInstance.SingleInstance<FocusManager>.instance.m_seleteChatacterLast = SingleInstance.SingleInstance<GameGlobalData>.instance.m_seleteChatacter;
             // Dead targets, and targets in neither the player nor the monster manager, leave the list
-            // and are skipped by recursing from the entry before them, which ends at a valid target
-            // or at an empty list.
+            // and are skipped: the selection goes back to the entry before them (or none), and the
+            // recursion goes on from there, which ends at a valid target or at an empty list.
             if (SingleInstance.SingleInstance<FocusManager>.instance.m_seleteChatacterLast.m_bDead||(!SingleInstance.SingleInstance<PlayerManager>.instance.players.ContainsValue(SingleInstance.SingleInstance<FocusManager>.instance.m_seleteChatacterLast as PlayerBase) && !SingleInstance.SingleInstance<MonsterManager>.instance.dic.ContainsValue(SingleInstance.SingleInstance<FocusManager>.instance.m_seleteChatacterLast as MonsterBase)))
             {
                 int skipped = focusList.IndexOf(SingleInstance.SingleInstance<FocusManager>.instance.m_seleteChatacterLast);
                 focusList.RemoveAt(skipped);
                 SingleInstance.SingleInstance<FocusManager>.instance.m_seleteChatacterLast = skipped > 0 ? focusList[skipped - 1] : null;
+                SingleInstance.SingleInstance<GameGlobalData>.instance.m_seleteChatacter = SingleInstance.SingleInstance<FocusManager>.instance.m_seleteChatacterLast;
                 this.BtnClickCallBack();
             }
             else

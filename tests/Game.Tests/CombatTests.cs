@@ -96,6 +96,20 @@ namespace Game.Tests
             GameSession.Run("click \"" + Skill1 + "\"", "seconds 0.5");
             Assert.Empty(SentAll<c2gs_use_skill>("c2gs_use_skill", after));
 
+            // Killed just after the target list was built: a target change before it is built again skips the dead
+            // monster, says no target is near, and leaves nothing selected for the next cast.
+            WaitHeroReady();
+            List<MessageCharacterController> built = FocusManager.instance.focusList;
+            GameSession.Until(() => FocusManager.instance.focusList != built);
+            Push("gs2c_role_effect", "{\"effectList\": [{\"targetid\": 5102, \"effects\": [{\"effect_type\": 5, \"data\": 0}]}]}");
+            MessageCharacterController dead = (MessageCharacterController)SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(5102);
+            GameSession.Until(() => dead.m_machine.GetState().KindOf(CharacterStateType.DEAD_STATE));
+            Assert.False(GameSession.Active(Target));
+            Assert.Contains(Helpers.Language(950082), Messages(0.3f, "click \"" + ChangeTarget + "\""));
+            after = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Skill1 + "\"", "seconds 0.5");
+            Assert.Empty(SentAll<c2gs_use_skill>("c2gs_use_skill", after));
+
             RemoveMonster(5102);
             WaitHeroReady();
             PutHero(100, 100);
