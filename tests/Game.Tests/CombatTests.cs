@@ -99,9 +99,8 @@ namespace Game.Tests
             // Killed just after the target list was built: a target change before it is built again skips the dead
             // monster, says no target is near, and leaves nothing selected for the next cast.
             WaitHeroReady();
-            List<MessageCharacterController> built = FocusManager.instance.focusList;
-            GameSession.Until(() => FocusManager.instance.focusList != built);
-            Push("gs2c_role_effect", "{\"effectList\": [{\"targetid\": 5102, \"effects\": [{\"effect_type\": 5, \"data\": 0}]}]}");
+            WaitTargetListBuilt();
+            Kill(5102);
             MessageCharacterController dead = (MessageCharacterController)SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(5102);
             GameSession.Until(() => dead.m_machine.GetState().KindOf(CharacterStateType.DEAD_STATE));
             Assert.False(GameSession.Active(Target));
@@ -279,6 +278,15 @@ namespace Game.Tests
             PutHero(100, 100);
         }
 
+        /// <summary>
+        /// Waits until the target list (refreshed every three seconds) is built again.
+        /// </summary>
+        private static void WaitTargetListBuilt()
+        {
+            List<MessageCharacterController> built = FocusManager.instance.focusList;
+            GameSession.Until(() => FocusManager.instance.focusList != built);
+        }
+
         private static void SetDrugPickup(bool on)
         {
             GameSession.Run("click \"Anchor(TopRight)/Map/Set\"");
@@ -297,7 +305,7 @@ namespace Game.Tests
         public void DeathOffersRevivalAndTheServerRevives()
         {
             Ready();
-            Push("gs2c_role_effect", "{\"effectList\": [{\"targetid\": " + HeroId + ", \"effects\": [{\"effect_type\": 5, \"data\": 0}]}]}");
+            Kill(HeroId);
             GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Left"));
             Assert.True(Hero.m_fsmMachine.GetState().KindOf(CharacterStateType.DEAD_STATE));
             Assert.Equal(Helpers.Language(70103), GameSession.Text("UICommonHint(Clone)/Left/Label"));
@@ -363,8 +371,7 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Text(Target + "/HpLabel") == "90/100");
             // Gone from sight just after the target list (refreshed every three seconds) was built: a target change
             // before it is built again skips it and, with no target left, says so.
-            List<MessageCharacterController> built = FocusManager.instance.focusList;
-            GameSession.Until(() => FocusManager.instance.focusList != built);
+            WaitTargetListBuilt();
             Push("gs2c_actor_disapearlist", "{\"id_list\": [907901]}");
             GameSession.Until(() => !GameSession.Active(Target));
             Assert.True(FocusManager.instance.focusList.Exists(c => c == null));

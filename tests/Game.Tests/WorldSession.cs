@@ -81,11 +81,19 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// The server kills the unit (effect 5).
+        /// </summary>
+        public static void Kill(long id)
+        {
+            Push("gs2c_role_effect", "{\"effectList\": [{\"targetid\": " + id + ", \"effects\": [{\"effect_type\": 5, \"data\": 0}]}]}");
+        }
+
+        /// <summary>
         /// The server kills the monster (effect 5) and takes it out of sight (gs2c_actor_disapearlist).
         /// </summary>
         public static void RemoveMonster(long id)
         {
-            Push("gs2c_role_effect", "{\"effectList\": [{\"targetid\": " + id + ", \"effects\": [{\"effect_type\": 5, \"data\": 0}]}]}");
+            Kill(id);
             Push("gs2c_actor_disapearlist", "{\"id_list\": [" + id + "]}");
             GameSession.Until(() => SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(id) == null
                 && !SingleInstance.SingleInstance<MonsterManager>.instance.dic.ContainsKey(id));
