@@ -40,7 +40,7 @@ public class AfterDraw : MonoBehaviour {
             Debug.Log("Material have");
         }
 
-        if (SystemInfo.supportsImageEffects)
+        if (!SystemInfo.supportsImageEffects)
         {
             init = false;
             Debug.Log("system no support");
@@ -55,6 +55,7 @@ public class AfterDraw : MonoBehaviour {
         }
         
         m_count = new TimeCounter();
+        init = true;
     }
 
     /// <summary>
