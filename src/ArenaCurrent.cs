@@ -134,8 +134,8 @@ public class ArenaCurrent : MonoBehaviour
                     m_player.transform.localScale = new Vector3(150, 150, 150);
                     m_player.transform.localRotation = Quaternion.Euler(new Vector3(0, 180, 0));
                     m_player.transform.localPosition = new Vector3(0, 0, -100);
+                    PlayerList.Add(m_player.gameObject);
                 }
-                PlayerList.Add(m_player.gameObject);
             }
         }
         yield return null;
@@ -328,6 +328,7 @@ public class ArenaCurrent : MonoBehaviour
 	            });
 	   }
             
+            return;
         }
         // rank stays 0 if the sender is not one of the challenge buttons.
         int rank = 0;

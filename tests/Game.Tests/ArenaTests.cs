@@ -121,6 +121,16 @@ namespace Game.Tests
             GameSession.Until(() => DungeonSteps.News(DungeonSteps.Lang(10045)));
             Assert.False(GameSession.Active("UICommonHint(Clone)"));
             Assert.False(DungeonSteps.WasSent("c2gs_buy_challenge_arena", from));
+
+            // None left at VIP 1: a challenge offers the purchase instead of being sent.
+            GameSession.Run("push {\"gs2c_player_single_property\": {\"type\": 18, \"value\": 1}}");
+            GameSession.Until(() => GameGlobalData.instance.playerData.m_vipLevel == 1);
+            GameSession.Run("click \"UIArena(Clone)/Opponents/Opponent1/Challenge\"");
+            GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Left"));
+            GameSession.Run("frames 10");
+            Assert.False(DungeonSteps.WasSent("c2gs_begin_start_arena", from));
+            GameSession.Run("click \"UICommonHint(Clone)/Left\"", "push {\"gs2c_player_single_property\": {\"type\": 18, \"value\": 0}}");
+            GameSession.Until(() => !GameSession.Active("UICommonHint(Clone)") && GameGlobalData.instance.playerData.m_vipLevel == 0);
             CloseArena();
         }
     }
