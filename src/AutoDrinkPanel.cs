@@ -159,16 +159,32 @@ public class AutoDrinkPanel : MonoBehaviour {
         ItemDef mpDef = SingleInstance.SingleInstance<ItemDefManager>.instance.GetDataByID(SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.DrinkMpId);
         ItemDef qickOneDef = SingleInstance.SingleInstance<ItemDefManager>.instance.GetDataByID(SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.QuickKeyOne);
         ItemDef qickTwoDef = SingleInstance.SingleInstance<ItemDefManager>.instance.GetDataByID(SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.QuickKeyTwo);
-        m_hpIcon.spriteName = hpDef.m_bagicon;
-        m_hpNum.text = GetPileNumber(hpDef.m_id).ToString();
-        m_mpIcon.spriteName = mpDef.m_bagicon;
-        m_mpNum.text = GetPileNumber(mpDef.m_id).ToString();
-        m_quickKeyIcon_1.spriteName = qickOneDef.m_bagicon;
-        m_quickKeyNum_1.text = GetPileNumber(qickOneDef.m_id).ToString();
-        m_quickKeyIcon_2.spriteName = qickTwoDef.m_bagicon;
-        m_quickKeyNum_2.text = GetPileNumber(qickTwoDef.m_id).ToString();
-        lab_hpDrug = hpDef.m_name;
-        lab_mpDrug = mpDef.m_name;
+        // A slot whose id has no item definition (an empty slot) shows empty.
+        m_hpIcon.spriteName = m_mpIcon.spriteName = m_quickKeyIcon_1.spriteName = m_quickKeyIcon_2.spriteName = string.Empty;
+        m_hpNum.text = m_mpNum.text = m_quickKeyNum_1.text = m_quickKeyNum_2.text = string.Empty;
+        lab_hpDrug = lab_mpDrug = string.Empty;
+        if (hpDef != null)
+        {
+            m_hpIcon.spriteName = hpDef.m_bagicon;
+            m_hpNum.text = GetPileNumber(hpDef.m_id).ToString();
+            lab_hpDrug = hpDef.m_name;
+        }
+        if (mpDef != null)
+        {
+            m_mpIcon.spriteName = mpDef.m_bagicon;
+            m_mpNum.text = GetPileNumber(mpDef.m_id).ToString();
+            lab_mpDrug = mpDef.m_name;
+        }
+        if (qickOneDef != null)
+        {
+            m_quickKeyIcon_1.spriteName = qickOneDef.m_bagicon;
+            m_quickKeyNum_1.text = GetPileNumber(qickOneDef.m_id).ToString();
+        }
+        if (qickTwoDef != null)
+        {
+            m_quickKeyIcon_2.spriteName = qickTwoDef.m_bagicon;
+            m_quickKeyNum_2.text = GetPileNumber(qickTwoDef.m_id).ToString();
+        }
         LabelOnChange();
     }
 
@@ -296,7 +312,7 @@ public class AutoDrinkPanel : MonoBehaviour {
         }
         //发送数据
         c2gs_quick_item_change msg = new c2gs_quick_item_change();
-        msg.index = (int)curType;
+        msg.index = (int)type;
         msg.value = info.ItemID;
         SingleInstance.SingleInstance<MapServer>.instance.Send(msg, GameCode.cmd_c2gs_quick_item_change);
     }

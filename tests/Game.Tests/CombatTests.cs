@@ -231,6 +231,15 @@ namespace Game.Tests
             // no row the slot does not hold. Slot 2 is emptied so that its potion is listed.
             const string Row = "UIQuickItem(Clone)/View/Grid/Item";
             Push("gs2c_variant_data_set", "{\"variant_type\": 1, \"variant_list\": [{\"index\": 2, \"value\": 0}]}");
+            GameSession.Until(() => SingleInstance.SingleInstance<GameGlobalData>.instance.settingData.QuickKeyTwo == 0);
+            // The potions tab shows slot 2 empty.
+            GameSession.Run("click \"Anchor(TopRight)/Map/Set\"");
+            GameSession.Until(() => GameSession.Active(Settings + "/Top/AutoDrink"));
+            GameSession.Run("click \"" + Settings + "/Top/AutoDrink\"", "frames 2");
+            Assert.Equal(string.Empty, Sprite(Settings + "/AutoDrink/Quick2/Icon"));
+            Assert.Equal(string.Empty, GameSession.Text(Settings + "/AutoDrink/Quick2/Number"));
+            GameSession.Run("click \"" + Settings + "/Close\"");
+            GameSession.Until(() => !GameSession.Active(Settings));
             Push("gs2c_bag_add_item", "{\"type\": 1, \"add_item\": {\"id\": 91003, \"item_id\": 50010001, \"type\": 5, \"count\": 2, \"index\": 22}}");
             GameSession.Until(() => InBag(50010001, 22));
             GameSession.Run("click \"Anchor(Right)/RightButtons/Quick1\"");
