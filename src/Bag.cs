@@ -512,7 +512,7 @@ public class MallManager : SingleInstance<MallManager>
     /// </summary>
     public List<MallData> GetMallItem(Int32 type)
     {
-        if (m_dic.ContainsKey(type))
+        if (m_dic != null && m_dic.ContainsKey(type))
         {
             return new List<MallData>(m_dic[type]);
         }
@@ -651,11 +651,11 @@ public class MainCharacterSkills : SingleInstance<MainCharacterSkills>
             CreateSkill(_tempSkill.skill_id);
 
             //快捷栏
-            if (_tempSkill.place != -1)
+            if (_tempSkill.place != -1 && m_skillDic.ContainsKey(_tempSkill.skill_id / 10))
             {
                 m_slot[_tempSkill.place] = _tempSkill.skill_id;
-                // This lookup throws if CreateSkill skipped the skill because its base id was not
-                // among the defaults.
+                // A skill that CreateSkill skipped because its base id was not among the defaults
+                // is not slotted.
                 m_skillDic[_tempSkill.skill_id / 10].m_slotIndex = _tempSkill.place;
             }
         }
