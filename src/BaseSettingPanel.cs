@@ -45,6 +45,11 @@ public class BaseSettingPanel : MonoBehaviour {
         SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.OnEvent(SettingBroadcast.Update_Music);
 	}
 
+    void OnDisable()
+    {
+        SingleInstance.SingleInstance<UISystemSettingBroadcastEvent>.instance.RemoveEvent(SettingBroadcast.Update_Music, FindAudioManager);
+    }
+
     private void FindAudioManager()
     {
         m_musicSlider.value = SingleInstance.SingleInstance<LocallySaveFile>.instance.soundVolume;
