@@ -42,7 +42,7 @@ public abstract class BinaryFile {
         }
 		
 		PathCreater.CreatePathHaveFileName(m_path);
-		FileStream w = new FileStream(m_path, FileMode.OpenOrCreate);
+		FileStream w = new FileStream(m_path, FileMode.Create);
 		
 		BinaryWriter bw = new BinaryWriter(w);
 		Save(bw);
