@@ -386,6 +386,7 @@ public class BrowsePanel : MonoBehaviour
         }
         else
         {
+            CurrentGoodItem = null;
             ShowLabel.gameObject.SetActive(true);
         }
 
