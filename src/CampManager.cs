@@ -127,6 +127,10 @@ public class CampManager : SingleInstance<CampManager>
 
         index = level + 1 + 12 * (m_campID-1);
         m_nextDef = Military_rankDefManager.instance.GetDataByID(index);
+        if (m_nextDef != null && m_nextDef.m_camp_type != m_campID)
+        {
+            m_nextDef = null;
+        }
     }
 
     /// <summary>
