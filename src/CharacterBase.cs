@@ -598,11 +598,11 @@ public abstract class CharacterBase : GameUnitBase<PlayerMeshControl, GamePlayer
 
                 SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.GuildReminder);
 
-                if (SingleInstance.SingleInstance<GuildInfo>.instance.m_haveGuild && MainCharacter.instance.m_control != null && MainCharacter.instance.m_control.m_bind != null)
+                if (isMainCharacter && SingleInstance.SingleInstance<GuildInfo>.instance.m_haveGuild && MainCharacter.instance.m_control != null && MainCharacter.instance.m_control.m_bind != null)
                 {
-                    // When the local player leads the guild, the leader role (2) and the label are
-                    // written to the main character's data. Otherwise they are written to this
-                    // character's.
+                    // Only for the main character: when the local player leads the guild, the
+                    // leader role (2) and the label are written to the main character's data.
+                    // Otherwise they are written to this character's.
                     if (SingleInstance.SingleInstance<GuildInfo>.instance.m_leaderId == Helpers.playerData.m_info.m_ID)
                     {
                         Helpers.playerData.m_info.m_leagueRole = 2;
@@ -694,8 +694,8 @@ public abstract class CharacterBase : GameUnitBase<PlayerMeshControl, GamePlayer
                 }
                 m_info.m_wings = (int) data;
                 
-                // CreateWing only rebuilds when the new id is not 0. Setting wings to 0 leaves any
-                // existing wing in place.
+                // CreateWing rebuilds when the new id is not 0. Setting wings to 0 removes any
+                // existing wing.
                 CreateWing();
                 break;
             case CommonEnum.Property_Type.CopyMapDamage:
@@ -791,18 +791,16 @@ public abstract class CharacterBase : GameUnitBase<PlayerMeshControl, GamePlayer
     {
         if (m_showWing && m_info.m_wings != 0)
         {
-            if (m_wing != null)
-            {
-                // The old wing is destroyed before the definition lookup. An unknown id therefore
-                // leaves the character with no wing and m_wing still pointing at the destroyed
-                // object.
-                GameObject.DestroyImmediate(m_wing.gameObject);
-            }
-
             WingDef def = SingleInstance.SingleInstance<WingDefManager>.instance.GetDataByID(m_info.m_wings);
             if (def == null)
             {
                 return;
+            }
+
+            if (m_wing != null)
+            {
+                // The old wing is destroyed only after the definition lookup has succeeded.
+                GameObject.DestroyImmediate(m_wing.gameObject);
             }
             m_wing = UnityCommon.GameUnitCreater.CreateGameUnit<Wing>();
 
@@ -820,6 +818,11 @@ public abstract class CharacterBase : GameUnitBase<PlayerMeshControl, GamePlayer
             m_wing.transform.localPosition = Vector3.zero;
             // The wing bone's local axes need a 90° turn around X for the wing to sit upright.
             m_wing.transform.localRotation = Quaternion.Euler(90, 0, 0);
+        }
+        else if (m_info.m_wings == 0 && m_wing != null)
+        {
+            GameObject.DestroyImmediate(m_wing.gameObject);
+            m_wing = null;
         }
     }
 

@@ -311,6 +311,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnotherPlayersHeadShowsHisOwnGuild()
+        {
+            // A member, not the leader, of Stormguard; a player nearby who is in no guild shows no guild name.
+            Prepare(1, 900);
+            GameSession.Run("push {\"gs2c_get_league_info\": {\"league\": " + Info(0, 32000, 0).Replace("\"leader_id\": 1,", "\"leader_id\": 7,") + "}}");
+            GameSession.Until(() => GuildInfo.instance.m_name == "Stormguard" && GuildInfo.instance.m_leaderId == 7);
+            WorldSession.Push("gs2c_look_info_player", "{\"id\": 907801, \"name\": \"Loner\", \"value_flags\": 1, \"level\": 3, \"hp\": 100, \"hpmax\": 100, \"x\": "
+                + WorldSession.Server(102) + ", \"y\": " + WorldSession.Server(100) + ", \"z\": 0, \"move_speed\": 500}");
+            HUDHead head = null;
+            GameSession.Until(() => CharacterManager.instance.GetCharacter(907801) != null
+                && (head = CharacterManager.instance.GetCharacter(907801).GetComponentInChildren<HUDHead>()) != null);
+            WorldSession.Push("gs2c_player_single_property_sync", "{\"player_id\": 907801, \"type\": 22, \"value\": 0}");
+            GameSession.Run("frames 2");
+            Assert.Equal(string.Empty, head.transform.Find("Guild").GetComponent<UILabel>().text);
+            WorldSession.Push("gs2c_actor_disapearlist", "{\"id_list\": [907801]}");
+            GameSession.Until(() => CharacterManager.instance.GetCharacter(907801) == null);
+        }
+
+        [Fact]
         public void MembersAndTheLeadersMenu()
         {
             OpenAsMember(2);
