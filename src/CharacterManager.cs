@@ -21,9 +21,9 @@ public class CharacterManager : SingleInstance<CharacterManager>
         CharacterBase newPlayer = PlayerManager.instance.Create(id, message);
         if (newPlayer == null)
             return false;
-        // Keyed by the info id, not the id argument; a repeated id throws from Dictionary.Add
-        // after the type manager has already created the unit.
-        m_players.Add(newPlayer.m_info.m_ID, newPlayer);
+        // Keyed by the info id, not the id argument; a repeated id replaces the existing
+        // index entry with the unit the type manager has just created.
+        m_players[newPlayer.m_info.m_ID] = newPlayer;
         return true;
 
     }
@@ -33,7 +33,7 @@ public class CharacterManager : SingleInstance<CharacterManager>
         CharacterBase newPlayer = MonsterManager.instance.Create(id, message);
         if (newPlayer == null)
             return false;
-        m_players.Add(newPlayer.m_info.m_ID, newPlayer);
+        m_players[newPlayer.m_info.m_ID] = newPlayer;
         return true;
     }
 
@@ -42,7 +42,7 @@ public class CharacterManager : SingleInstance<CharacterManager>
         CharacterBase newPlayer = PetManager.instance.Create(id, message); 
         if (newPlayer == null)
             return false;
-        m_players.Add(newPlayer.m_info.m_ID, newPlayer);
+        m_players[newPlayer.m_info.m_ID] = newPlayer;
         return true;
     }
 
@@ -51,7 +51,7 @@ public class CharacterManager : SingleInstance<CharacterManager>
         CharacterBase newPlayer = NpcManager.instance.Create(id, message);
         if (newPlayer == null)
             return false;
-        m_players.Add(newPlayer.m_info.m_ID, newPlayer);
+        m_players[newPlayer.m_info.m_ID] = newPlayer;
         return true;
     }
 
