@@ -42,6 +42,11 @@ public class ChoiceRole : MonoBehaviour
 			RoleItemData data = ChoiceRoleData.instance.Get(i);
 			m_items[i].Init(data);
 		}
+		if(m_player != null)
+		{
+			GameObject.Destroy(m_player.gameObject);
+			m_player = null;
+		}
 		m_item = null;
 		if(ChoiceRoleData.instance.Count > 0)
 		{
