@@ -144,9 +144,9 @@ public class ServerItem : MonoBehaviour
 		Normal();
 		gameObject.SetActive(true);
 
-		// Reads data.id even when data is null, and choiceServer must be set before Init is
+		// Reads data.id only when data is set, and choiceServer must be set before Init is
 		// called.
-		if (SingleInstance<ServerDataManager>.instance.choiceServer.id == data.id)
+		if (data != null && SingleInstance<ServerDataManager>.instance.choiceServer.id == data.id)
 			Disabled();
 	}
 
