@@ -40,7 +40,7 @@ public class ClickCheck : MonoSingleInstance<ClickCheck>
         {
             return;
         }
-        for (int i = 0; i < Input.touchCount; i++)
+        for (int i = 0; i < Input.touchCount && i < m_isDown.Length; i++)
         {
             Touch touch = Input.GetTouch(i);
 
