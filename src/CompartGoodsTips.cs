@@ -347,7 +347,7 @@ public class CompartGoodsTips : MonoBehaviour {
 			Stone_Item_Info info = infos[i];
 			// hole_id is 1-based, so hole N fills slot N-1. A stone id of 0 means an empty socket
 			// of that type, drawn in grey with its type text.
-			if (info.hole_id <= maxHole) {
+			if (m_gemBacks.Count >= maxHole && info.hole_id <= maxHole) {
 				m_gemBacks[infos[i].hole_id-1].spriteName = Helpers.instance.GetStoneBackNameByType((Item_Stone_Type)infos[i].type);
 				if (infos[i].strone_data_id != 0 ) {
 					m_gems[infos[i].hole_id-1].spriteName = infos[i].icon;

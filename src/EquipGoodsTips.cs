@@ -856,9 +856,9 @@ public class EquipGoodsTips : MonoBehaviour
         
         for (int i = 0; i < stoneInfo.Count; i++)
         {
-            // hole_id is 1-based. Holes above maxHole are skipped, but a hole_id of 0 would index
-            // -1 and throw.
-            if (stoneInfo[i].hole_id > maxHole)
+            // hole_id is 1-based. Holes above maxHole, or all when the prefab has fewer slots than
+            // maxHole, are skipped, but a hole_id of 0 would index -1 and throw.
+            if (m_gemBacks.Count < maxHole || stoneInfo[i].hole_id > maxHole)
             {
                 continue;
             }
