@@ -122,16 +122,9 @@ public class BrowsePanel : MonoBehaviour
         int LevelMaxNum = 0;
 
 
-        // An empty box means 0. Any other text is parsed with int.Parse, so it must be digits only
-        // or the search throws.
-        if (LevelMin.value != string.Empty)
-        {
-            LevelMinNum = int.Parse(LevelMin.value);
-        }
-        if (LevelMax.value != string.Empty)
-        {
-            LevelMaxNum = int.Parse(LevelMax.value);
-        }
+        // An empty box, or text that is not an integer, means 0.
+        int.TryParse(LevelMin.value, out LevelMinNum);
+        int.TryParse(LevelMax.value, out LevelMaxNum);
 
         _req.min_lv = LevelMinNum;
         _req.max_lv = LevelMaxNum;

@@ -124,9 +124,10 @@ public class ConsignmentPanel : MonoBehaviour
             return;
         }
 
-        // The price box must hold an integer here. Prices below the item's minimum are rejected
+        // Non-integer prices and prices below the item's minimum are rejected
         // with a message instead of being sent.
-        if (int.Parse(m_Consigunit.value) < MinGold)
+        int price;
+        if (!int.TryParse(m_Consigunit.value, out price) || price < MinGold)
         {
             UIEventManager.instance.OnEvent(UIEventEnum.NewMessage, Helpers.Language(80000051));
             return;
@@ -137,7 +138,7 @@ public class ConsignmentPanel : MonoBehaviour
 
         _req.item_id = m_CurrentItem.ID;
         _req.num = number;
-        _req.price = int.Parse(m_Consigunit.value);
+        _req.price = price;
         _req.broadcast = m_System.value ? 1 : 0;
 
         // Duration codes are 1 for 12h, 2 for 24h and 3 for 48h. If no toggle is on, time_type is
@@ -305,8 +306,13 @@ public class ConsignmentPanel : MonoBehaviour
 
     private void UpdateTotal()
     {
+        // Nothing to update with no item selected, because it reads the item's stack size.
+        if (m_CurrentItem == null)
+        {
+            return;
+        }
+
         m_Subt.isEnabled = (number <= 1) ? false : true;
-        // Must not run with no item selected, because it reads the item's stack size.
         m_Add.isEnabled = (number >= m_CurrentItem.number) ? false : true;
         m_Number.text = number + "";
 
