@@ -53,13 +53,14 @@ public class ControlKey : MonoBehaviour
 
     void OnEnable()
     {
-        // The joystick starts fully transparent each time it is enabled. Start then fades it in to
+        // The joystick starts fully transparent each time it is enabled, then fades in to
         // the idle alpha.
         UIWidget[] all = m_Joy.GetComponentsInChildren<UIWidget>();
         for (int i = 0; i < all.Length; i++)
         {
             all[i].color = new Color(all[i].color.r, all[i].color.g, all[i].color.b, 0f);
         }
+        UICommon.UICommonMethod.TweenColorBegin(m_Joy, 1f, 0.05f);
 
         if (this.gameObject != null && this.gameObject.layer != LayerMask.NameToLayer("ControlKey"))
         {
