@@ -36,7 +36,7 @@ public class CopyMap
         m_cdID = m_info.m_cd_Id;
         m_buyCount = 0;
         int vipLevel = GameGlobalData.instance.playerData.m_vipLevel;
-        // An empty vip string leaves m_vipData null, and GetVipData then throws.
+        // An empty vip string leaves m_vipData null, and GetVipData then returns 0.
         if (vip != string.Empty)
         {
             string[] vipStr = vip.Split(';');
@@ -130,6 +130,10 @@ public class CopyMap
     public int GetVipData()
     {
         int vipLevel = GameGlobalData.instance.playerData.m_vipLevel;
+        if (m_vipData == null)
+        {
+            return 0;
+        }
         if (vipLevel < m_vipData.Length)
         {
             return m_vipData[vipLevel];

@@ -479,8 +479,8 @@ public class PrerogativeClo : MonoBehaviour {
     private int CanButCount()
     {
         int vipLevel = SingleInstance<GameGlobalData>.instance.playerData.m_vipLevel;
-        // An empty string keeps the m_vipData from an earlier call, which may belong to another
-        // copy; with no earlier call m_vipData is null and the Length check throws.
+        // An empty string leaves no purchases (-1 below), not the m_vipData of an earlier call.
+        m_vipData = new int[0];
         if (m_curItem.m_def.m_vip_BuyCount != string.Empty)
         {
             string[] strArry = m_curItem.m_def.m_vip_BuyCount.Split(';');
