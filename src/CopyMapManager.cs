@@ -61,18 +61,9 @@ public class CopyMapManager : SingleInstance.SingleInstance<CopyMapManager>
 				continue;
 			}
 			string m_boss_id = item.m_boss_id;
-			// An empty boss field returns early, so the refresh event below is not raised and the
-			// arrays keep their old values.
-			if (m_boss_id == string.Empty)
-			{
-				return;
-			}
+			// An empty boss field leaves the boss arrays empty.
 			char c = ';';
-			string[] array = m_boss_id.Split(c);
-			if (array.Length == 0)
-			{
-				return;
-			}
+			string[] array = (m_boss_id == string.Empty) ? new string[0] : m_boss_id.Split(c);
 			// The arrays are sized by the ';' count, so slots whose entry is not exactly
 			// "id,count" stay zero at the end.
 			m_Number = new int[array.Length];
@@ -93,16 +84,8 @@ public class CopyMapManager : SingleInstance.SingleInstance<CopyMapManager>
 				}
 			}
 			m_boss_id = item.m_lucky_items;
-			if (m_boss_id == string.Empty)
-			{
-				return;
-			}
 			c = ';';
-			array = m_boss_id.Split(c);
-			if (array.Length == 0)
-			{
-				return;
-			}
+			array = (m_boss_id == string.Empty) ? new string[0] : m_boss_id.Split(c);
 			m_rewardType = new int[array.Length];
 			m_rewardNumber = new int[array.Length];
 			c = ',';
@@ -143,11 +126,10 @@ public class CopyMapManager : SingleInstance.SingleInstance<CopyMapManager>
 			{
 				continue;
 			}
-			// This is a break, not a continue: every config row after the first map type 7 row is
-			// skipped.
+			// Map type 7 rows are skipped.
 			if (item.m_mapType == 7)
 			{
-				break;
+				continue;
 			}
 			CopyMap copyMap = new CopyMap(item.m_id, item.m_free_cd, item.m_vip_BuyCount);
 			// Dictionary.Add throws if two type 1 rows share an id.
