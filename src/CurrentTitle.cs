@@ -77,6 +77,12 @@ public class CurrentTitle : MonoBehaviour {
 	{
 		SingleInstance.SingleInstance<UIEventManager>.instance.RemoveEvent<int> (UIEventEnum.SeleceTitleItem, SeleceTitleItem);
 		SingleInstance.SingleInstance<UIEventManager> .instance .RemoveEvent (UIEventEnum.UpdateMineTitle,SetMineTitleData);
+		if (eventtime != null) {
+			eventtime.Reset();
+		}
+		if (eventtime1 != null) {
+			eventtime1.Reset();
+		}
 	}
 
 	public void OnShow()
@@ -208,11 +214,13 @@ public class CurrentTitle : MonoBehaviour {
 			}
 			string tstr = SingleInstance.SingleInstance<Helpers>.instance.GetLanguageString(tData.m_gain_text);
 			// With both placeholders the text shows progress against the goal, e.g. "{0}/{1}" with
-			// value 3 and goal 10 gives "3/10". This indexes HaveTitleList directly, so an unowned
-			// title with such text throws.
+			// value 3 and goal 10 gives "3/10". An unowned title shows a value of 0.
 			if(tstr.Contains("{0}")&&tstr.Contains("{1}"))
 			{
-				m_SelectGain.text =string.Format(tstr, SingleInstance.SingleInstance<UTitleData>.instance.HaveTitleList[_ID].value,tData.m_finish_value);
+				if(SingleInstance.SingleInstance<UTitleData>.instance.HaveTitleList.ContainsKey(_ID))
+					m_SelectGain.text =string.Format(tstr, SingleInstance.SingleInstance<UTitleData>.instance.HaveTitleList[_ID].value,tData.m_finish_value);
+				else
+					m_SelectGain.text =string.Format(tstr, 0,tData.m_finish_value);
 			}
 			else if(tstr.Contains("{0}"))
 			{
