@@ -92,9 +92,9 @@ public class DailyActivity : MonoBehaviour
         {
             // A specific activity request selects its button and scrolls so that button sits
             // inside the view.
-            for (int i = 0; i < m_activityButton.Count; i++)
+            for (int i = 0; i < list.Count && i < m_activityButton.Count; i++)
             {
-                if (m_activityButton[i].data.type == SingleInstance.SingleInstance<ActivityManager>.instance.type)
+                if (m_activityButton[i].data != null && m_activityButton[i].data.type == SingleInstance.SingleInstance<ActivityManager>.instance.type)
                 {
                     m_activityButton[i].ButtonOnClick();
 
@@ -227,7 +227,7 @@ public class DailyActivity : MonoBehaviour
             // Only the first button with this activity id is updated.
             for (int i = 0; i < m_activityButton.Count; i++)
             {
-                if (m_activityButton[i].data.id == activityId)
+                if (m_activityButton[i].data != null && m_activityButton[i].data.id == activityId)
                 {
                     m_activityButton[i].Reminder();
                     break;
