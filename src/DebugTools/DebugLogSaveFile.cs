@@ -55,9 +55,11 @@ namespace UnityCommon.DebugTools
         private string GetPath()
         {
             string s = string.Empty;
-            string root = string.Empty;
+            string root = Application.persistentDataPath;
             string name = "/{1}/Debug_log{0}.txt";
             name = string.Format(name, m_index, m_foldName);
+            s = root + name;
+            Directory.CreateDirectory(Path.GetDirectoryName(s));
             return s;
         }
     }
