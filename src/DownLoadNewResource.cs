@@ -60,9 +60,8 @@ class DownloadNewResource : InitState
 
     public void Error(string url)
     {
-        SingleInstance<LocallySaveFile>.instance.DownloadFinishResourceList.Add(m_needDownloadList[m_index - 1]);
-        SingleInstance<LocallySaveFile>.instance.Save();
-        Push();
+        m_index--;
+        m_bNext = true;
     }
 
     InitStatesData m_data;
