@@ -127,6 +127,7 @@ namespace DropItems
         /// <param name="itemID"></param>
         public void FilterDropItems(long serverID, int itemID)
         {
+            m_pickServerID = 0;
             ItemDef items = SingleInstance<ItemDefManager>.instance.GetDataByID(itemID);
             int itemType = items.m_type;// 获取物件大类
             switch (itemType)

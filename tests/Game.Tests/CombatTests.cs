@@ -285,6 +285,21 @@ namespace Game.Tests
             Push("gs2c_pick_up_item", "{\"ret_code\": 0, \"item_id\": 92001}");
             GameSession.Until(() => SingleInstance.SingleInstance<DropItemManager>.instance.Get(92001) == null);
             PutHero(100, 100);
+
+            // Dropped while potions are picked up, then the setting turned off: auto fight leaves it even beside it.
+            Push("gs2c_look_info_item", "{\"id\": 92002, \"item_data_id\": 50000000, \"owner_id\": 0, \"x\": " + Server(103) + ", \"y\": " + Server(100) + ", \"number\": 1}");
+            GameSession.Until(() => SingleInstance.SingleInstance<DropItemManager>.instance.Get(92002) != null);
+            SetDrugPickup(false);
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + AutoFightButton + "\"", "seconds 1");
+            PutHero(103, 100);
+            GameSession.Run("seconds 1");
+            Assert.Empty(SentAll<c2gs_pick_up_item>("c2gs_pick_up_item", from));
+            PutHero(100, 100);
+            GameSession.Run("click \"" + AutoFightButton + "\"");
+            Push("gs2c_pick_up_item", "{\"ret_code\": 0, \"item_id\": 92002}");
+            GameSession.Until(() => SingleInstance.SingleInstance<DropItemManager>.instance.Get(92002) == null);
+            SetDrugPickup(true);
         }
 
         /// <summary>
