@@ -33,7 +33,7 @@ public class EffectGroup0 : EffectBase
             else
             {
                 transform.parent = EffectManager.instance.root;
-                transform.localPosition = go.transform.localPosition;
+                transform.position = go.transform.position;
                 transform.localRotation = go.transform.localRotation;
             }
 

@@ -45,7 +45,7 @@ public class EffectGroup1 : EffectBase
             else
             {
                 transform.parent = EffectManager.instance.root;
-                transform.localPosition = go.transform.localPosition;
+                transform.position = go.transform.position;
                 transform.localRotation = go.transform.localRotation;
 
                 m_timeTask.Add(TimeTaskManager.instance.AddTask(f =>
@@ -56,9 +56,8 @@ public class EffectGroup1 : EffectBase
                     }
                     else
                     {
-                        // Copying localPosition only matches world space when go and the effect
-                        // root share the same parent space.
-                        transform.localPosition = go.transform.localPosition;
+                        // The world position is copied, so the offset effect root does not shift it.
+                        transform.position = go.transform.position;
                         transform.localRotation = go.transform.localRotation;
                     }
                 }, float.MaxValue, 0.03f, () =>

@@ -43,10 +43,10 @@ public class EffectGroup2 : EffectBase
             else
             {
                 transform.parent = EffectManager.instance.root;
-                // TransformPoint returns a world point that is assigned as local to the root.
-                // Since the root sits at (-100,0,-100), the effect lands offset by that much in
+                // TransformPoint returns a world point, so it is assigned as the world position.
+                // The root's offset at (-100,0,-100) therefore does not shift the effect in
                 // world space.
-                transform.localPosition = go.transform.TransformPoint(Vector3.forward * distance);
+                transform.position = go.transform.TransformPoint(Vector3.forward * distance);
                 transform.localRotation = go.transform.localRotation;
 
                 // This only watches go's lifetime. The position is never updated here.
