@@ -33,7 +33,7 @@ public class EffectGroup3 : EffectBase
             else
             {
                 transform.parent = EffectManager.instance.root;
-                transform.localPosition = go.transform.localPosition;
+                transform.position = go.transform.position;
                 transform.LookAt(targetPosition);
             }
 
@@ -43,10 +43,10 @@ public class EffectGroup3 : EffectBase
                 moveSpeed = 1;
             }
 
-            // The direction points from the target back to go, which is the opposite of where the
+            // The direction points from go toward the target, which is where the
             // effect looks. It is computed once, and each tick moves moveSpeed*0.03 units, so
             // speed 5 gives 0.15 units per tick.
-            Vector3 direction = (go.transform.localPosition - targetPosition).normalized;
+            Vector3 direction = (targetPosition - go.transform.localPosition).normalized;
             m_timeTask.Add(TimeTaskManager.instance.AddTask(f =>
             {
                 if (null == go || !go.activeSelf)
