@@ -262,9 +262,9 @@ public class EndlessPurgatory : MonoBehaviour {
 	/// 扫荡成功
 	/// </summary>
     private void SweepsSuccess() {
-        // After a sweep, the view jumps to the new current floor. This is not clamped to layers
-        // here, so Refresh may look up a floor past the last one.
-        EndlessPurgatoryManager.instance.layer = EndlessPurgatoryManager.instance.currentLayer;
+        // After a sweep, the view jumps to the new current floor, clamped to layers the same way
+        // as in Init.
+        EndlessPurgatoryManager.instance.layer = EndlessPurgatoryManager.instance.currentLayer >= EndlessPurgatoryManager.instance.layers ? EndlessPurgatoryManager.instance.layers : EndlessPurgatoryManager.instance.currentLayer;
 		Refresh();
     }
 

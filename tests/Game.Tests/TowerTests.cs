@@ -128,6 +128,18 @@ namespace Game.Tests
             Assert.False(DungeonSteps.WasSent("c2gs_pre_enter_copy_map", from));
             GameSession.Run("push {\"gs2c_buy_copy_map_cd\": {\"type\": 0, \"ret_code\": 0}}");
             GameSession.Until(() => GameSession.Text(Normal + "Surplus") == "1");
+
+            // All three floors cleared: the sweep takes today's floor past the last one, and the window shows the last.
+            TowerInfo(3, 1, 2);
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"" + Normal + "Sweep\"");
+            GameSession.Sent("c2gs_tower_sweep", from);
+            GameSession.Run("push {\"gs2c_tower_sweep\": {\"ret_code\": 0}}");
+            GameSession.Until(() => GameSession.Active("UIPurgatorySweeps(Clone)/List/Row3"));
+            GameSession.Run("click \"UIPurgatorySweeps(Clone)/OK\"");
+            GameSession.Until(() => !GameSession.Active("UIPurgatorySweeps(Clone)"));
+            Assert.Equal(string.Format(DungeonSteps.Lang(10027), 3), GameSession.Text(Normal + "Layer"));
+            Assert.Equal(string.Format(DungeonSteps.Lang(10033), 3), GameSession.Text(Normal + "Today"));
             CloseTower();
         }
     }
