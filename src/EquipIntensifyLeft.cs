@@ -442,6 +442,10 @@ public class EquipIntensifyLeft : MonoBehaviour {
         }
         else//已经满级了
         {
+            m_NeedCoin = 0;
+            m_NeedItemnum = 0;
+            m_NeedItem = 0;
+            m_LevelLimit = 0;
             for (int i = 0; i < BaseAttribute.Count; i++)
             {
                 UILabel att = m_oldAttribute[i];

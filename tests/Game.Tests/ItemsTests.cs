@@ -324,6 +324,16 @@ namespace Game.Tests
                 Assert.Equal("10-20 +(1-2)", GameSession.Text("UIForge(Clone)/Intensify/Left/Use/Now1/value"));
                 Assert.Equal("70%", GameSession.Text("UIForge(Clone)/Intensify/Left/Use/Odds"));
 
+                // No cost row for +3: at +2 the button says the limit is reached, not the costs of +2.
+                Push("{\"gs2c_equip_streng\": {\"result\": 2, \"binded\": 0, \"base_strong\": [], \"last_strong_id\": 3050002}}");
+                GameSession.Until(() => GameSession.Text("UIForge(Clone)/Intensify/Left/Equip/Strength") == "+2");
+                messages.Clear();
+                from = GameSession.Server.Log.Count;
+                Click("UIForge(Clone)/Intensify/Left/Use/Strengthen");
+                GameSession.Run("frames 5");
+                Assert.Contains(Language(70044), messages);
+                Assert.False(GameSession.Active(Hint + "Right"));
+
                 // At the limit of its cost row (m_strong_limit 10) the button only says so.
                 Push("{\"gs2c_equip_streng\": {\"result\": 10, \"binded\": 0, \"base_strong\": [], \"last_strong_id\": 3050001}}");
                 GameSession.Until(() => GameSession.Text("UIForge(Clone)/Intensify/Left/Equip/Strength") == "+10");
