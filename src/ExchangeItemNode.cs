@@ -104,15 +104,15 @@ public class ExchangeItemNode : MonoBehaviour
     private UIButton m_convertBtn;
 
     /// <summary>
-    /// Set by SetData; SeekInfo, RefreshCostLabel and ConvertBtnCallBack all read it, so they must
-    /// not run before SetData.
+    /// Set by SetData; SeekInfo and ConvertBtnCallBack read it, so they must not run before
+    /// SetData.
     /// </summary>
     private ExchangeData m_data;
 
     private void Start()
     {
-        // The cost event can fire before SetData has run, and RefreshCostLabel reads m_data
-        // without a null check.
+        // The cost event can fire before SetData has run; RefreshCostLabel then returns without
+        // changing the button.
         SingleInstance.SingleInstance<UIEventManager>.instance.AddEvent(UIEventEnum.TreasueHunt_ExchangeCostRef, RefreshCostLabel);
     }
 
@@ -144,6 +144,8 @@ public class ExchangeItemNode : MonoBehaviour
 
     private void RefreshCostLabel()
     {
+        if (m_data == null)
+            return;
         // Only the item cost disables the button here; a shortage of points is checked later, on
         // click.
         if (m_data.payDef != null && Helpers.GetPileNumber(m_data.payDef.m_id) < m_data.payNum)
