@@ -37,15 +37,19 @@ public class FuzzySearching<T>
         NodeT n = new NodeT();
         n.m_item = item;
         n.m_name = name;
-        // The node is listed under every character of its name, once per occurrence, so "aab" is
-        // added twice under 'a' and can be returned twice by SearchItem. A null name throws.
+        // The node is listed once under each distinct character of its name, so "aab" is
+        // added once under 'a'. A null name throws.
         char[] charArray = name.ToCharArray();
         int length = charArray.Length;
         foreach (var c in charArray)//遍历每个单词
         {
             if (m_dic.ContainsKey(c))
             {
-                m_dic[c].Add(n);
+                List<NodeT> existing = m_dic[c];
+                if (existing[existing.Count - 1] != n)
+                {
+                    existing.Add(n);
+                }
             }
             else
             {
