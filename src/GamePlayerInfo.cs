@@ -30,6 +30,7 @@ public class GamePlayerInfo : GameCharacterInfo
         m_camp = info.m_camp;
         m_wings = info.m_wings;
         m_weaponStrong = info.m_weaponStrong;
+        m_weaponStart = info.m_weaponStart;
         m_attackSpeed = info.m_attackSpeed;
         m_attackSpeedPer = info.m_attackSpeedPer;
         m_animationSpeed = info.m_animationSpeed;
