@@ -23,15 +23,15 @@ public abstract class GameUnitBase<T, U> : UnitBase where T : MeshControllerBase
 
     public T MeshController
     {
-        // The setter always destroys the previous controller's GameObject before taking the new
-        // one.
+        // The setter always destroys the previous controller before taking the new one; a
+        // controller on the unit itself is removed as a component only.
         set
         {
             if (m_meshController != null)
             {
                 // Destroy is deferred until the end of the frame, so the old object is still live
                 // during this call.
-                UnityEngine.Object.Destroy(m_meshController.gameObject);
+                UnityEngine.Object.Destroy(m_meshController.gameObject == gameObject ? (UnityEngine.Object)m_meshController : m_meshController.gameObject);
 
                 m_meshController = null;
             }
@@ -43,8 +43,8 @@ public abstract class GameUnitBase<T, U> : UnitBase where T : MeshControllerBase
             }
             else
             {
-                // Null adds a T onto the unit itself; assigning null twice destroys the unit's own
-                // GameObject on the second call, as the note above the next class warns.
+                // Null adds a T onto the unit itself; assigning null again removes only that
+                // component and adds a new one, as the note above the next class warns.
                 m_meshController = gameObject.AddComponent<T>();
 
                 if (m_meshController == null)
@@ -179,7 +179,7 @@ public abstract class GameUnitBase<T> : UnitBase where T : MeshControllerBase
         {
             if (m_meshController != null)
             {
-                UnityEngine.Object.Destroy(m_meshController.gameObject);
+                UnityEngine.Object.Destroy(m_meshController.gameObject == gameObject ? (UnityEngine.Object)m_meshController : m_meshController.gameObject);
 
                 m_meshController = null;
             }
