@@ -525,7 +525,7 @@ public class GemCompoundLeft : MonoBehaviour
                 csc.binded_num = 0;
                 if (m_CurrentItem.Bind == 1)
                 {
-                    csc.binded_num = m_CurrentItem.number;
+                    csc.binded_num = m_FillItem.Bind == 1 ? 3 : m_CurrentItem.number;
                 }
                 else if (m_FillItem.Bind == 1)
                 {
