@@ -260,7 +260,7 @@ public class GemCompoundRight : MonoBehaviour
         {
             GemCompoundItem _item = m_boxs.Find(delegate(GemCompoundItem x)
             {
-                return x.m_Item.ID.Equals(CurrentItem.ID);
+                return x.m_Item != null && x.m_Item.ID.Equals(CurrentItem.ID);
             });
 
             if (_item != null)
@@ -333,7 +333,7 @@ public class GemCompoundRight : MonoBehaviour
     {
         // Only the message is posted here; the combine-all request itself comes from
         // GemCompoundLeft.
-        if (CurrentItem.number < 3)
+        if (CurrentItem == null || CurrentItem.number < 3)
         {
             UIEventManager.instance.OnEvent<string>(UIEventEnum.NewMessage, (Helpers.instance.GetLanguageString(950176)));
             return;
