@@ -93,6 +93,10 @@ public class Guide : MonoBehaviour
     {
         SingleInstance<UIEventManager>.instance.RemoveEvent(UIEventEnum.TriggerNextGuide, ShowGuide);
         SingleInstance<UIEventManager>.instance.RemoveEvent(UIEventEnum.OverGuide, OverGuide);
+        if (UnityCommon.SingleInstance.SingleInstance<UGuideData>.instance.CurrentIndex.Equals(15))
+        {
+            SingleInstance<UIEventManager>.instance.RemoveEvent<bool>(UIEventEnum.GuideSkillSlot, OnPressTrue);
+        }
     }
 
     // Update is called once per frame
@@ -652,6 +656,10 @@ public class Guide : MonoBehaviour
                 // added. Destroy on a missing component is ignored.
                 Destroy(TriggerTrans.gameObject.GetComponent<UIPanel>());
                 TriggerTrans = null;
+            }
+            if (UnityCommon.SingleInstance.SingleInstance<UGuideData>.instance.CurrentIndex.Equals(15))
+            {
+                SingleInstance<UIEventManager>.instance.RemoveEvent<bool>(UIEventEnum.GuideSkillSlot, OnPressTrue);
             }
             if (SkillSlots != null)
             {
