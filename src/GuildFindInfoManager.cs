@@ -104,12 +104,12 @@ public class GuildFindInfoManager : SingleInstance.SingleInstance<GuildFindInfoM
 	}
 
 	/// <summary>
-	/// Clears the results but not m_page, so the next page request continues counting from the old
-	/// page.
+	/// Clears the results and m_page, so the next page request starts again from the first page.
 	/// </summary>
 	private void FindTypeChange(GuildButtonType type)
 	{
 		m_findType = type;
 		m_findInfo.Clear();
+		m_page = 0;
 	}
 }
