@@ -777,14 +777,14 @@ public class GuildInfo : SingleInstance.SingleInstance<GuildInfo>
 			m_GuildAuctionInfo.Remove(id);
 		}			
 		MaxTable = (m_GuildAuctionInfo.Count % 4) == 0 ? (m_GuildAuctionInfo.Count / 4) : (m_GuildAuctionInfo.Count / 4 + 1);
-		// If deletions shrink the page count below the shown page, the view steps back one page.
-		// If it is still past the end, CurTable drops to 0, which is also what an empty auction
+		// If deletions shrink the page count below the shown page, the view steps back to the last page.
+		// If no page is left, CurTable drops to 0, which is also what an empty auction
 		// (MaxTable 0) ends at.
 		if(CurTable > MaxTable)
 		{
-			if(CurTable-1  >= MaxTable )
+			if(MaxTable > 0)
 			{
-				CurTable -= 1;
+				CurTable = MaxTable;
 			}
 			else
 			{

@@ -508,6 +508,19 @@ namespace Game.Tests
             Assert.Contains(Language(950103), messages);
             Assert.True(GameSession.Active(Guild + "Join/Auction/Item1/Leading"));
             Assert.False(GameSession.Active(Guild + "Join/Auction/Bidding"));
+
+            // Lots taken away under the page shown: the view goes to the page that is now the last.
+            string lots = string.Join(", ", Enumerable.Range(3001, 9).Select(id => "{\"id\": " + id + ", \"item_data_id\": 10100001, \"num\": 1, " +
+                "\"boss_name\": \"Guild Boss\", \"my_price\": 0, \"price\": 50, \"last_time\": 2000000000}"));
+            GameSession.Run("push {\"gs2c_open_league_auction\": {\"infos\": [" + lots + "]}}");
+            GameSession.Until(() => GameSession.Text(Guild + "Join/Auction/Page") == "1/3");
+            GameSession.Run("click \"" + Guild + "Join/Auction/Right\"", "click \"" + Guild + "Join/Auction/Right\"");
+            GameSession.Until(() => GameSession.Text(Guild + "Join/Auction/Page") == "3/3");
+            GameSession.Run("push {\"gs2c_league_auction_del\": {\"ids\": [3005, 3006, 3007, 3008, 3009]}}");
+            GameSession.Until(() => GameSession.Text(Guild + "Join/Auction/Page") != "3/3");
+            Assert.Equal("1/1", GameSession.Text(Guild + "Join/Auction/Page"));
+            Assert.True(GameSession.Active(Guild + "Join/Auction/Item1"));
+
             from = GameSession.Server.Log.Count;
             Close();
             GameSession.Sent("c2gs_close_league_auction", from);
