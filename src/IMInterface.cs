@@ -30,15 +30,15 @@ public class IMInterface : MonoSingleInstanceDontDestroy<IMInterface>, ChatRoomL
     private Action<bool, IMVoiceSendInfo> m_imDownloadCallBack;
 
     //已经播过或者下载过的语音消息
-    private Dictionary<ulong, IMVoiceSendInfo> m_dic;
+    private Dictionary<ulong, IMVoiceSendInfo> m_dic = new Dictionary<ulong, IMVoiceSendInfo>();
 
     //正在下载的语音消息
-    private Dictionary<string, IMVoiceSendInfo> m_downingDic;
+    private Dictionary<string, IMVoiceSendInfo> m_downingDic = new Dictionary<string, IMVoiceSendInfo>();
 
     //等待发送中的语音消息
-    private Dictionary<ulong, Action<bool, IMVoiceSendInfo>> m_requestDic;
+    private Dictionary<ulong, Action<bool, IMVoiceSendInfo>> m_requestDic = new Dictionary<ulong, Action<bool, IMVoiceSendInfo>>();
 
-    private List<string> m_roomIDs;
+    private List<string> m_roomIDs = new List<string>();
 
     private ulong m_recourdID = 0;
 
@@ -89,19 +89,21 @@ public class IMInterface : MonoSingleInstanceDontDestroy<IMInterface>, ChatRoomL
 
                 m_initSus = false;
 
-                // Returning here leaves the dictionaries null, so later methods that touch them
-                // throw instead of returning false.
+                // Returning here keeps the empty collections created with the fields, so later
+                // methods find no cached data.
                 return;
             }
         }
         catch (System.Exception)
         {
             m_initSus = false;
+
+            return;
         }
 
        
 
-        // Reached after the catch too, so m_initSus ends up true even when Init threw.
+        // Reached only when Init succeeded, so m_initSus is true only then.
         m_dic = new Dictionary<ulong, IMVoiceSendInfo>();
 
         m_downingDic = new Dictionary<string, IMVoiceSendInfo>();
@@ -626,7 +628,7 @@ public class IMInterface : MonoSingleInstanceDontDestroy<IMInterface>, ChatRoomL
         }
         else
         {
-            // On failure the clip is not cached, yet the callback still gets true with whatever
+            // On failure the clip is not cached, and the callback gets false with whatever
             // paths the SDK reported.
             IMVoiceSendInfo voi = new IMVoiceSendInfo();
 
@@ -644,7 +646,7 @@ public class IMInterface : MonoSingleInstanceDontDestroy<IMInterface>, ChatRoomL
 
             if (m_requestDic.ContainsKey(iRequestID))
             {
-                m_requestDic[iRequestID](true, voi);
+                m_requestDic[iRequestID](false, voi);
 
                 m_requestDic.Remove(iRequestID);
             }
@@ -785,8 +787,8 @@ public class IMInterface : MonoSingleInstanceDontDestroy<IMInterface>, ChatRoomL
                 }
 
                 // ContainsKey throws on a null key, and entries created in OnDownload have no
-                // download URL.
-                if (m_downingDic.ContainsKey(voi.Value.strAudioDownloadPath))
+                // download URL, so those are skipped.
+                if (voi.Value.strAudioDownloadPath != null && m_downingDic.ContainsKey(voi.Value.strAudioDownloadPath))
                 {
                     m_downingDic.Remove(voi.Value.strAudioDownloadPath);
                 }
