@@ -54,9 +54,9 @@ public abstract class IOSSDKBase
         string[] datas = data_str.Split(',');
         foreach (var item in datas)
         {
-            string[] tmp = item.Split('=');
+            string[] tmp = item.Split(new char[] { '=' }, 2);
             // A duplicate key throws on Add, and a pair without '=' throws on tmp[1]. A value that
-            // contains '=' keeps only the text before the second '='.
+            // contains '=' is kept whole, since only the first '=' separates key and value.
             message.m_data.Add(tmp[0], tmp[1]);
         }
         return message;
