@@ -25,7 +25,7 @@ public class GlobalServer : ThreadBase<GlobalServerConnection>
     {
         if (m_worker != null)
         {
-            m_worker.UnInit();
+            m_worker.UnInitAfterWork();
         }
     }
 

@@ -9,6 +9,8 @@ public abstract class IThreadWorkerBase
 
     protected int m_sleepTime = 90;
 
+    private readonly object m_workLock = new object();
+
     public abstract void Init();
     public abstract void Work();
     public abstract void UnInit();
@@ -30,7 +32,12 @@ public abstract class IThreadWorkerBase
         // this loop sees the change.
         while (!m_shouldStop)
         {
-            Work();
+            lock (m_workLock)
+            {
+                if (m_shouldStop)
+                    break;
+                Work();
+            }
             Thread.Sleep(m_sleepTime);
         }
        
@@ -41,10 +48,21 @@ public abstract class IThreadWorkerBase
     /// </summary>
     public void Stop()
     {
-        // UnInit runs at once on the caller's thread and may overlap a Work call still in
-        // progress.
+        // UnInit runs on the caller's thread once any Work call still in progress has
+        // finished.
         m_shouldStop = true;
-        UnInit();
+        UnInitAfterWork();
+    }
+
+    /// <summary>
+    /// UnInit without stopping the thread, once any Work call still in progress has finished.
+    /// </summary>
+    public void UnInitAfterWork()
+    {
+        lock (m_workLock)
+        {
+            UnInit();
+        }
     }
 
     

@@ -29,7 +29,7 @@ public class MapServer : ThreadBase<MapServerConnection>
     {
         if (m_worker != null)
         {
-            m_worker.UnInit();
+            m_worker.UnInitAfterWork();
         }
     }
 
