@@ -915,8 +915,8 @@ public class Item
     public void RecastItemStone(int id, int type)
     {
 
-        // Recasting sets the data ID and bind to 0 for the matching hole. Gem totals are not
-        // rebuilt here.
+        // Recasting sets the data ID and bind to 0 for the matching hole. Gem totals are then
+        // rebuilt from the whole list.
         Stone_Item_Info info = new Stone_Item_Info(id, type, 0, 0);
         for (int i = 0; i < m_stones.Count; i++)
         {
@@ -926,6 +926,7 @@ public class Item
                 m_stones[i] = info;
             }
         }
+        AssemblyStoneAttribute();
     }// end RecastItemStone
 
 
