@@ -69,6 +69,10 @@ public class Mail : PanelBase
 
     private MailItem m_item;
 
+    private long m_selectId;
+
+    private bool m_reselect;
+
     private void Awake()
     {
         SingleInstance<UIEventManager>.instance.AddEvent(UIEventEnum.MailClick, new Action<MailItem>(MailOnClick));
@@ -145,6 +149,15 @@ public class Mail : PanelBase
         }
         m_grid.repositionNow = true;
         m_MailObject.SetActive(true);
+        if (m_reselect)
+        {
+            m_reselect = false;
+            m_item = GetMailItem(m_selectId);
+            if (m_item != null)
+            {
+                MailOnClick(m_item);
+            }
+        }
     }
 
     public override void Hide()
@@ -154,6 +167,7 @@ public class Mail : PanelBase
             m_item.Normal();
             m_item = null;
         }
+        m_reselect = false;
         base.gameObject.SetActive(false);
     }
 
@@ -162,12 +176,9 @@ public class Mail : PanelBase
         if (base.gameObject.activeInHierarchy)
         {
             long num = (m_item != null && !(m_item.data == null)) ? m_item.data.mailId : 0;
+            m_selectId = num;
+            m_reselect = true;
             ShowMailPanel();
-            m_item = GetMailItem(num);
-            if (m_item != null)
-            {
-                MailOnClick(m_item);
-            }
         }
     }
 
@@ -246,6 +257,8 @@ public class Mail : PanelBase
         if (base.gameObject.activeInHierarchy)
         {
             mailId = ((m_item != null && m_item.data != null && !m_item.data.isDelete) ? m_item.data.mailId : 0);
+            m_selectId = mailId;
+            m_reselect = true;
             ShowMailPanel();
             if (m_items.Count > 0)
             {
@@ -266,11 +279,6 @@ public class Mail : PanelBase
                     component.target = Vector3.zero;
                     component.enabled = true;
                 }
-            }
-            m_item = GetMailItem(mailId);
-            if (m_item != null)
-            {
-                MailOnClick(m_item);
             }
         }
     }

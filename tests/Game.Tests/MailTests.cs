@@ -91,5 +91,24 @@ namespace Game.Tests
             Click("UISocial(Clone)/Exit");
             WaitHidden("UISocial(Clone)");
         }
+
+        [Fact]
+        public void ANewMailLeavesTheChosenMailChosen()
+        {
+            OpenMail(MailJson(501, "Season notice", 1, ""));
+            Click(RowPath(Grid, "Season notice"));
+            WaitText(Mail + "/Information/Simple/Text", "About Season notice.");
+
+            // The new mail comes first in the list; Delete still deletes the chosen mail.
+            Push("{\"gs2c_mail_info\": {\"mail\": " + MailJson(502, "Fresh news", 1, "") + "}}");
+            GameSession.Until(() => RowPath(Grid, "Fresh news") != null && GameSession.Active(Mail + "/Information/Delete"));
+            Assert.Equal("About Season notice.", GameSession.Text(Mail + "/Information/Simple/Text"));
+            int from = LogCount;
+            Click(Mail + "/Information/Delete");
+            Assert.Equal(501L, Sent<c2gs_mail_op>(from).mail_id);
+
+            Click("UISocial(Clone)/Exit");
+            WaitHidden("UISocial(Clone)");
+        }
     }
 }
