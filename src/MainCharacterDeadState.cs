@@ -258,7 +258,7 @@ public class MainCharacterDeadState : CharacterState<CharacterStateType, MainCha
                 }, UICommonHintSprite.Color_Green, delayMessage, () =>
                 {
                     c2gs_recover_life daleyMessag = new c2gs_recover_life();
-                    daleyMessag.recover_type = (int)CommonEnum.RecoverLife.OwnCash;
+                    daleyMessag.recover_type = (int)CommonEnum.RecoverLife.Delay;
                     MapServer.instance.Send(daleyMessag, GameCode.cmd_c2gs_recover_life);
                     UIManager.instance.CloseUI<UICommonHint>();
                     // Set so the combat power panel is shown again after revival.

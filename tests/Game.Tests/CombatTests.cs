@@ -349,6 +349,15 @@ namespace Game.Tests
 
             Push("gs2c_recover_life", "{\"ret_code\": 0}");
             GameSession.Until(() => !Hero.m_fsmMachine.GetState().KindOf(CharacterStateType.DEAD_STATE) && !Hero.m_dead);
+
+            // Waiting asks for the delayed revival, which costs no gold.
+            Kill(HeroId);
+            GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Right"));
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UICommonHint(Clone)/Right\"");
+            Assert.Equal((int)CommonEnum.RecoverLife.Delay, Sent<c2gs_recover_life>("c2gs_recover_life", from).recover_type);
+            Push("gs2c_recover_life", "{\"ret_code\": 0}");
+            GameSession.Until(() => !Hero.m_fsmMachine.GetState().KindOf(CharacterStateType.DEAD_STATE) && !Hero.m_dead);
         }
 
         [Fact]
