@@ -658,8 +658,12 @@ public class MainCharacterSkillState : CharacterState<CharacterStateType, MainCh
                     {
                         return;
                     }
-                    PosEffect effect = SingleInstance.SingleInstance<EffectManager>.instance.Play<PosEffect>(m_sd.m_skillres);
                     CharacterBase target = SingleInstance.SingleInstance<CharacterManager>.instance.GetCharacter(m_targetID);
+                    if (target == null)
+                    {
+                        return;
+                    }
+                    PosEffect effect = SingleInstance.SingleInstance<EffectManager>.instance.Play<PosEffect>(m_sd.m_skillres);
                     effect.Init(target.m_transform.position, Vector3.zero,0);
                     break;
                 }
