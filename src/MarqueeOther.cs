@@ -27,6 +27,16 @@ public class MarqueeOther : MonoBehaviour
     private void OnDestroy()
     {
         UIEventManager.instance.RemoveEvent(UIEventEnum.BLL_UI_MarqueeOtherFlush, Flush);
+        if (m_delay != null)
+        {
+            TimeTaskManager.instance.RemoveTask(m_delay);
+            m_delay = null;
+        }
+        if (m_fadeOut != null)
+        {
+            TimeTaskManager.instance.RemoveTask(m_fadeOut);
+            m_fadeOut = null;
+        }
     }
 
     private void Flush()
