@@ -14,8 +14,23 @@ public class MouseControl : Control
     private bool m_leftMouseButtonDown = false;
     private bool m_rightMouseButtonDown = false;
 
+    private bool m_leftPressedThisStep = false;
+    private bool m_leftReleasedThisStep = false;
+
     const int LEFT_BUTTON = 0;
     const int RIGHT_BUTTON = 1;
+
+    void Update()
+    {
+        if (Input.GetMouseButtonDown(LEFT_BUTTON))
+        {
+            m_leftPressedThisStep = true;
+        }
+        if (Input.GetMouseButtonUp(LEFT_BUTTON))
+        {
+            m_leftReleasedThisStep = true;
+        }
+    }
 
     /// <summary>
     /// Positions are Input.mousePosition in screen pixels. Only the left button is polled here.
@@ -23,9 +38,12 @@ public class MouseControl : Control
     void FixedUpdate()
     {
         Vector3 vector3Pos = Input.mousePosition;
+        bool leftReleased = m_leftReleasedThisStep;
+        m_leftReleasedThisStep = false;
 
-        if (Input.GetMouseButtonDown(LEFT_BUTTON))
+        if (m_leftPressedThisStep)
         {
+            m_leftPressedThisStep = false;
             if (m_mouseLeftDown != null)
             {
                 m_mouseLeftDown(vector3Pos);
@@ -37,7 +55,7 @@ public class MouseControl : Control
         // firing every step while held, even without movement.
         if (m_leftMouseButtonDown)
         {
-            if (Input.GetMouseButtonUp(LEFT_BUTTON))
+            if (leftReleased)
             {
                 if (m_mouseLeftUp != null)
                 {
