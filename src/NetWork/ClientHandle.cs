@@ -124,9 +124,8 @@ namespace NetWork
                 {
                     MemoryStream memoryStream = new MemoryStream();
                     Serializer.Serialize<IExtensible>(memoryStream, data);
-                    // GetBuffer returns the whole internal buffer, which can be longer than the
-                    // serialized bytes, so length here is the buffer's capacity.
-                    byte[] buffer = memoryStream.GetBuffer();
+                    // ToArray returns only the serialized bytes, so length here is the body length.
+                    byte[] buffer = memoryStream.ToArray();
                     int length = buffer.Length;
                     byte[] bytes = BitConverter.GetBytes(length + 4);
                     byte[] buffer3 = BitConverter.GetBytes((int) codeID);
@@ -169,11 +168,13 @@ namespace NetWork
             {
                 length = this.m_handle.GetStream().EndRead(ar);
                 this.m_isReceive = false;
-                // A zero-byte read means the peer has closed the connection; it is logged but not
-                // acted on, and reading resumes.
+                // A zero-byte read means the peer has closed the connection; it is logged, the
+                // connection is closed, and reading stops.
                 if (length == 0)
                 {
                     DebugHelper.Log(DebugTypeEnum.Network, "接收到字符串长度为 0 ", true);
+                    this.DisConnect();
+                    return;
                 }
                 this.m_creater.AddMessage(this.m_data, length);
             }
@@ -182,9 +183,17 @@ namespace NetWork
                 Exception ex = exception1;
                 this.m_exception = ex;
                 DebugHelper.Log(DebugTypeEnum.Exception, ex.ToString(), true);
-                // Re-arms the read even after a failure. If the stream is gone this throws again
-                // outside the try block.
-                this.m_result = this.m_handle.GetStream().BeginRead(this.m_data, 0, Convert.ToInt32(this.m_handle.ReceiveBufferSize), new AsyncCallback(this.ReceiveClientData), null);
+                // Re-arms the read even after a failure. If the stream is gone, the connection is
+                // marked as not connected.
+                try
+                {
+                    this.m_result = this.m_handle.GetStream().BeginRead(this.m_data, 0, Convert.ToInt32(this.m_handle.ReceiveBufferSize), new AsyncCallback(this.ReceiveClientData), null);
+                }
+                catch (Exception ex2)
+                {
+                    this.m_isConnected = false;
+                    DebugHelper.Log(DebugTypeEnum.Exception, ex2.ToString(), true);
+                }
                 return;
             }
             this.m_result = this.m_handle.GetStream().BeginRead(this.m_data, 0, Convert.ToInt32(this.m_handle.ReceiveBufferSize), new AsyncCallback(this.ReceiveClientData), null);
