@@ -64,10 +64,13 @@ namespace NetWork
         /// </summary>
         public override void Work()
         {
-            int processLength = this.Process();
-            if (processLength > 0)
+            lock (this.m_lock)
             {
-                this.AfterProcess(processLength);
+                int processLength = this.Process();
+                if (processLength > 0)
+                {
+                    this.AfterProcess(processLength);
+                }
             }
         }
         
@@ -76,8 +79,8 @@ namespace NetWork
         }
         
         /// <summary>
-        /// Called from the socket callback thread, while Work runs on the worker thread; m_lock is
-        /// never taken, so the two share m_messageLength without synchronization.
+        /// Called from the socket callback thread, while Work runs on the worker thread; both take
+        /// m_lock while they touch m_messageLength and the buffer.
         /// </summary>
         public void AddMessage(byte[] arr, int length)
         {
@@ -85,15 +88,18 @@ namespace NetWork
             {
                 return;
             }
-            // When the data will not fit, the whole chunk is dropped, which desynchronizes the
-            // framing of everything that follows.
-            if ((this.m_messageLength < 0) || (length > (this.m_messageArr.Length - this.m_messageLength)))
+            lock (this.m_lock)
             {
-                DebugHelper.Log(DebugTypeEnum.Network, string.Concat(new object[] { "接收缓冲区已满，丢弃数据 长度 ", length, " 已有数据 ", this.m_messageLength }), true);
-                return;
+                // When the data will not fit, the whole chunk is dropped, which desynchronizes the
+                // framing of everything that follows.
+                if ((this.m_messageLength < 0) || (length > (this.m_messageArr.Length - this.m_messageLength)))
+                {
+                    DebugHelper.Log(DebugTypeEnum.Network, string.Concat(new object[] { "接收缓冲区已满，丢弃数据 长度 ", length, " 已有数据 ", this.m_messageLength }), true);
+                    return;
+                }
+                Array.Copy(arr, 0, this.m_messageArr, this.m_messageLength, length);
+                this.m_messageLength += length;
             }
-            Array.Copy(arr, 0, this.m_messageArr, this.m_messageLength, length);
-            this.m_messageLength += length;
         }
         
         private void GetData(ref byte[] data, int sinceIndex, int length)
@@ -146,8 +152,8 @@ namespace NetWork
         }
         
         /// <summary>
-        /// Moves the unconsumed tail to index 0 by way of m_tempArr. This assumes the tail fits in
-        /// 40960 bytes, or Array.Copy throws.
+        /// Moves the unconsumed tail to index 0 by way of m_tempArr. The tail is one partial frame,
+        /// under 32768 bytes, so it fits in 40960; m_lock keeps AddMessage from growing it meanwhile.
         /// </summary>
         private void AfterProcess(int ProcessLength)
         {
