@@ -262,8 +262,13 @@ namespace NetWork
                     Debug.LogError("socket Send data catch Exception, code is " + ee);
 
 
-                    // On failure m_sendLength is left unchanged, so the next flush sends the whole
-                    // queue again from offset 0.
+                    // On failure the bytes already written are dropped from the queue, so the next
+                    // flush resumes with the unsent remainder.
+                    if (hasSend > 0 && data == m_sendData)
+                    {
+                        Array.Copy(m_sendData, hasSend, m_sendData, 0, sendLength - hasSend);
+                        m_sendLength = sendLength - hasSend;
+                    }
                     SingleInstance.SingleInstance<ActionList>.instance.Add(NetworkHelper.NetworkException, SingleInstance.SingleInstance<LanguageManager>.instance.GetValueById(20035));
 
 
