@@ -40,6 +40,9 @@ namespace NetWorkMessage
                             SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.WorshipRottenEggSuccess);
                             break;
                         case Worship_Type.RottenEgg:
+                            _worshipData = SingleInstance.SingleInstance<WorshipSystemManager>.instance.GetWorshipData(Worship_Type.Flower);
+                            _worshipData.SetSurplus(m_ProtoObj.daily_left_count);
+
                             SingleInstance.SingleInstance<WorshipSystemManager>.instance.rottenEgg = m_ProtoObj.state_count;
                             SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.WorshipRottenEgg);
                             SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.WorshipFlowerSuccess);

@@ -77,6 +77,13 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Text("UIWorshipSystem(Clone)/Flowers") == "4");
             Assert.Equal(string.Format(DungeonSteps.Lang(910210), 2, 3), GameSession.Text("UIWorshipSystem(Clone)/Flower/Left"));
             Assert.True(GameSession.Find("UIWorshipSystem(Clone)/Flower").GetComponent<UIButton>().isEnabled);
+            // Tokens and eggs share the day's count: an egg leaves one token fewer too.
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UIWorshipSystem(Clone)/RottenEgg\"");
+            Assert.Equal((int)Worship_Operation_Type.RottenEgg, DungeonSteps.Sent<c2gs_worship_operation>("c2gs_worship_operation", from).operation_type);
+            GameSession.Run("push {\"gs2c_worship_state\": {\"result\": 0, \"operation_type\": 2, \"daily_left_count\": 1, \"state_count\": 2}}");
+            GameSession.Until(() => GameSession.Text("UIWorshipSystem(Clone)/RottenEggs") == "2");
+            Assert.Equal(string.Format(DungeonSteps.Lang(910210), 1, 3), GameSession.Text("UIWorshipSystem(Clone)/Flower/Left"));
 
             // The gold worship asks its price first.
             GameSession.Run("click \"UIWorshipSystem(Clone)/Gold\"");
