@@ -17,7 +17,7 @@ namespace NetWorkMessage
         override public void process()
         {
             DebugHelper.Log(DebugTypeEnum.NetWork, m_ProtoObj.GetType().Name + " : " + m_ProtoObj.ToString());
-            if (MonoSingleInstanceNoCreate<MainCharacter>.instance.m_control != null && MonoSingleInstanceNoCreate<MainCharacter>.instance.m_control.m_info.m_objType.Equals(OBJECT_TYPE.NTYPE_PLAYER))
+            if (MonoSingleInstanceNoCreate<MainCharacter>.instance != null && MonoSingleInstanceNoCreate<MainCharacter>.instance.m_control != null && MonoSingleInstanceNoCreate<MainCharacter>.instance.m_control.m_info.m_objType.Equals(OBJECT_TYPE.NTYPE_PLAYER))
             {
                 // Type 6 is handled as HP here.
                 if (m_ProtoObj.type.Equals(6))
