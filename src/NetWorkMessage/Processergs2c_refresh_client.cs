@@ -20,14 +20,16 @@ namespace NetWorkMessage
             {
                 // The next round number replaces the current one; orderPeriods is left unchanged
                 // and keeps the round of the last bets.
+                bool hasPendingBets = data.isBet;
                 data.periods = m_ProtoObj.next_priod_number;
                 data.sealTime = m_ProtoObj.seal_time;
                 data.openAwardTime = m_ProtoObj.award_time;
                 data.isBet = false;
                 data.isNeedNext = true;
                 data.stage = m_ProtoObj.stage;                
-                // Bets from the previous round no longer apply, so their records are discarded.
-                data.record.Clear();
+                // Without bets awaiting a draw, the previous records no longer apply and are discarded.
+                if (!hasPendingBets)
+                    data.record.Clear();
             }
 
             SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.Lottery_Refresh);
