@@ -115,7 +115,8 @@ public class NpcManager : SingleInstance<NpcManager>
         {
             if (iter == null || iter.m_info == null || iter.m_def == null) continue;
             string[] arry = iter.m_def.m_function.Split(',');
-            if (arry.Length > 0 && int.Parse(arry[0]) == 3)
+            int fn;
+            if (arry.Length > 0 && int.TryParse(arry[0], out fn) && fn == 3)
             {
                 float d = UnityEngine.Vector3.Distance(pos, iter.m_info.m_pos);
                 if (d < distance)

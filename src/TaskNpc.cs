@@ -196,10 +196,11 @@ public class TaskNpc : MonoBehaviour
         }
 
         bool flag = false;
-        // Only the first comma-separated entry of the NPC function string is checked. int.Parse
-        // throws if that entry is not an integer, including when the string is empty.
+        // Only the first comma-separated entry of the NPC function string is checked; an entry
+        // that is not an integer, as for an NPC with an empty function string, is no bounty board.
         string[] temp = SingleInstance<NpcManager>.instance.CurrentNpc.m_def.m_function.Split(new char[] { ',' });
-        if (temp.Length > 0 && int.Parse(temp[0]) == 26)
+        int fn;
+        if (temp.Length > 0 && int.TryParse(temp[0], out fn) && fn == 26)
         {
             string talk = m_talk.text;
             List<Task> offer = SingleInstance<TaskManager>.instance.offer;

@@ -94,6 +94,19 @@ namespace Game.Tests
             Click("NTYPE_NPC_5002");
             WaitActive(Talk + "/Offer");
             Assert.Equal(Language(920515), GameSession.Text(Talk + "/Talk"));
+            // The fields guide (NpcDef m_function empty) offers no bounty board.
+            Click(Talk);
+            WaitHidden(Talk);
+            Push("{\"gs2c_look_info_npc\": {\"id\": 5004, \"npc_data_id\": 900502, \"x\": 10100000, \"y\": 9800000, \"z\": 0}}");
+            GameSession.Until(() => NpcManager.instance.Find(5004L) != null);
+            Click("NTYPE_NPC_5004");
+            WaitText(Talk + "/Title", "Fields Guide");
+            Assert.False(GameSession.Active(Talk + "/Offer"));
+            Click(Talk);
+            WaitHidden(Talk);
+            Push("{\"gs2c_actor_disapearlist\": {\"id_list\": [5004]}}");
+            Click("NTYPE_NPC_5002");
+            WaitActive(Talk + "/Offer");
             Click(Talk + "/Offer");
             WaitText("UIOfferTask(Clone)/Cards/Card2/Name", "Bounty: Alpha Wolf");
             Assert.Equal("Bounty: Wolf Pack", GameSession.Text("UIOfferTask(Clone)/Cards/Card1/Name"));
