@@ -111,7 +111,10 @@ public class OfferTask : MonoBehaviour
     private void TaskNumberRefresh()
     {
         // If Refresh has not yet run, m_data may be null when this fires.
-        m_tips.text = string.Format(Helpers.Language(920507), m_data.surplusTaskNumber);
+        if (m_data != null)
+        {
+            m_tips.text = string.Format(Helpers.Language(920507), m_data.surplusTaskNumber);
+        }
     }
 
     private void RefreshWithAction()
