@@ -63,10 +63,10 @@ public class PaidNode : MonoBehaviour {
             // Param4 of a price-specific double reel holds the real-money price it applies to.
             if (doublelist[i].Param4 == info.m_realMoney)
             {
-                // str_con is overwritten with the formatted text, so a later tap formats a string
-                // with no placeholders left and keeps the first package's name and price.
-                str_con = string.Format(str_con, info.m_name, info.m_realMoney);
-                string str = str_con+ string.Format(Helpers.Language(901431), doublelist[i].Name, info.m_gameMoney);
+                // str_con stays a template; the formatted text goes into a local, so each tap
+                // shows the current package's name and price.
+                string con = string.Format(str_con, info.m_name, info.m_realMoney);
+                string str = con+ string.Format(Helpers.Language(901431), doublelist[i].Name, info.m_gameMoney);
                 // The text resources write line breaks as a literal "/n", which is turned into a
                 // real newline here.
                 SingleInstance<UIManager>.instance.OpenUI<UICommonHint>().SetHint(HintType.TwoButton, str.Replace("/n","\n"), Helpers.Language(10030),
@@ -90,8 +90,8 @@ public class PaidNode : MonoBehaviour {
         doublelist = m.GetPackageTypeItem(ITEM_TYPE.NORMAL_ITEM, ITEM_DETAIL_TYPE.AnyDoubleReel);
         if (doublelist.Count > 0)
         {
-            str_con = string.Format(str_con, info.m_name, info.m_realMoney);
-            string str = str_con+string.Format(Helpers.Language(901431), doublelist[0].Name, info.m_gameMoney);
+            string con = string.Format(str_con, info.m_name, info.m_realMoney);
+            string str = con+string.Format(Helpers.Language(901431), doublelist[0].Name, info.m_gameMoney);
             SingleInstance<UIManager>.instance.OpenUI<UICommonHint>().SetHint(HintType.TwoButton, str.Replace("/n", "\n"), Helpers.Language(10030),
                 () =>
                 {
@@ -105,9 +105,9 @@ public class PaidNode : MonoBehaviour {
         }
         else
         {
-            str_con = string.Format(str_con, info.m_name, info.m_realMoney);
+            string con = string.Format(str_con, info.m_name, info.m_realMoney);
             UICommonHint hs = SingleInstance<UIManager>.instance.OpenUI<UICommonHint>();
-            hs.SetHint(HintType.TwoButton, str_con, str_buy,
+            hs.SetHint(HintType.TwoButton, con, str_buy,
                 () =>
                 {
                     SingleInstance<UIManager>.instance.CloseUI<UICommonHint>();

@@ -574,6 +574,17 @@ namespace Game.Tests
                 GameSession.Run(@"push {""gs2c_pay_type"": {""type"": 0}}", "frames 3");
                 Assert.Equal(new[] { Language(950102) }, messages.List.ToArray());
             }
+
+            // Opened again with a new list, the first node shows another package, and its confirmation names that one.
+            CloseVip();
+            GameSession.Run("click \"TopRightButtons/Back/Grid/Recharge\"");
+            GameSession.Run(@"push {""gs2c_get_pay_list"": {""pay_list"": [
+                {""id"": 2, ""type"": 0, ""real_money"": 30, ""game_money"": 300, ""first_pay_award"": 300, ""extra_award"": 30, ""isBind"": 1}]}}");
+            GameSession.Until(() => GameSession.Text(Vip + "/Prepaid/List/View/Grid/Node/Gold") == string.Format(Language(100004), 300));
+            GameSession.Run("click \"" + Vip + "/Prepaid/List/View/Grid/Node\"");
+            GameSession.Until(() => GameSession.Active(Hint + "/Center"));
+            Assert.Equal(string.Format(Language(70340), "300 gold", 30), GameSession.Text(Hint + "/Text"));
+            CloseHint();
             CloseVip();
         }
 
