@@ -44,6 +44,10 @@ public class ParticleRenderQueue : MonoBehaviour
                 list.Add(item);
             }
         }
+        else
+        {
+            list.Add(transform);
+        }
 
         for (int i = 0, iMax = list.Count; i < iMax; i++)
         {
