@@ -75,7 +75,7 @@ public class PetManager : SingleInstance.SingleInstance<PetManager>
 	}
 
     /// <summary>
-    /// Only the full map is emptied here; the main character's pet map keeps its entries.
+    /// Both the full map and the main character's pet map are emptied here.
     /// </summary>
     public void Clear()
 	{
@@ -84,6 +84,7 @@ public class PetManager : SingleInstance.SingleInstance<PetManager>
 			v.Value.Destroy();
 		}
 		m_dic.Clear();
+		m_list.Clear();
 	}
 
     /// <summary>
