@@ -311,9 +311,10 @@ public partial class PlayerManager : SingleInstance<PlayerManager>
             }
             else
             {
-                // Players already in m_showingDic are hidden too if they come after the cap is
-                // reached; this includes team members shown above.
-                p.player.ShowMesh(false);
+                // Players already in m_showingDic, such as team members shown above, stay visible
+                // when they come after the cap is reached.
+                if (!m_showingDic.ContainsKey(p.id))
+                    p.player.ShowMesh(false);
             }
         }
         #endregion
@@ -328,9 +329,9 @@ public partial class PlayerManager : SingleInstance<PlayerManager>
         int needTypeNum = NeedShowNumber();
         if (m_showingDic.Count >= needTypeNum)
         {
-            // Eviction needs the shown count to reach the cap plus one; at exactly the cap even a
-            // team member is hidden.
-            if (TeamManager.instance.HaveID(player.m_info.m_ID) && ((m_showingDic.Count - 1) >= needTypeNum && needTypeNum != 0))
+            // Eviction needs the shown count to reach the cap; a team member then evicts the
+            // non-team players being shown.
+            if (TeamManager.instance.HaveID(player.m_info.m_ID) && (m_showingDic.Count >= needTypeNum && needTypeNum != 0))
             {
                 List<long> list = new List<long>(m_showingDic.Keys);
                 foreach (var l in list)
