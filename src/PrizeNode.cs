@@ -47,6 +47,9 @@ public class PrizeNode : PrizeItem<RewardActivityDataBase, PrizeData> {
 
             m_grid.repositionNow = true;
 
+            m_btn.gameObject.SetActive(true);
+            m_isGet.gameObject.SetActive(false);
+
             switch (m_data.prizeState)
             {
                 case ActivityPrizeState_Type.Not:
