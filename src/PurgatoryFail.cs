@@ -100,9 +100,9 @@ public class PurgatoryFail : MonoBehaviour
         // once more than ten seconds have passed, after the label has shown 0 for a full second.
         var _time = Mathf.CeilToInt(10 - (Time.realtimeSinceStartup - m_time));
 
-        // Only the exact value -1 triggers leaving; LeaveOnClick closes this panel, so it normally
+        // Any value of -1 or below triggers leaving; LeaveOnClick closes this panel, so it normally
         // runs once.
-        if (_time == -1)
+        if (_time <= -1)
         {
             LeaveOnClick();
         }
