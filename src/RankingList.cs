@@ -145,6 +145,9 @@ public class RankingList : MonoBehaviour
     private void Show()
     {
         Vector3 pos = Vector3.zero;
+        // Re-selecting the list type resets the tab to all classes, so the stored tab is kept aside
+        // and re-applied below.
+        RankingTop_Type toptype = m_toptype;
         // Only active buttons take a slot: each is placed one m_margin below the previous, so
         // inactive ones leave no gap. With m_margin (0,60,0), the third active button sits at
         // (0,-120,0).
@@ -171,6 +174,7 @@ public class RankingList : MonoBehaviour
             }
         }
 
+        m_toptype = toptype;
         for (int i = 0; i < m_rankingsTop.Count; i++)
         {
             if(m_rankingsTop[i].active)
@@ -633,6 +637,7 @@ public class RankingList : MonoBehaviour
                 }
                 m_topBtn = m_all;
                 m_topBtn.Disabled();
+                m_toptype = m_all.type;
                 RankingListUpdate(SingleInstance<RankingListDataManager>.instance.fightings, !SingleInstance<RankingListDataManager>.instance.Enabled(m_type + (int)m_toptype));
                 SetMyRank(SingleInstance<RankingListDataManager>.instance.fightings);         //刷新我的名次                                 
                 break;
@@ -654,6 +659,7 @@ public class RankingList : MonoBehaviour
                 m_topBtn.Disabled();
                
 
+                m_toptype = m_all.type;
                 LevelListUpdate(SingleInstance<RankingListDataManager>.instance.level, !SingleInstance<RankingListDataManager>.instance.Enabled(m_type + (int)m_toptype));
 
                 SetMyRank(SingleInstance<RankingListDataManager>.instance.level);

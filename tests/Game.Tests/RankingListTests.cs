@@ -56,6 +56,17 @@ namespace Game.Tests
             Assert.Equal("", GameSession.Text("UIPlayerInfo(Clone)/Honor"));
             GameSession.Run("click \"UIPlayerInfo(Clone)/Exit\"");
             GameSession.Until(() => !GameSession.Active("UIPlayerInfo(Clone)"));
+
+            // The window reopens on the class tab it was left on; another list starts on all classes.
+            GameSession.Run("click \"" + Panel + "/Classes/Warrior\"");
+            CloseRankings();
+            GameSession.Run("click \"Map/RankingList\"", "frames 5");
+            Assert.False(GameSession.Find(Panel + "/Classes/Warrior").GetComponent<UIButton>().isEnabled);
+            GameSession.Run("click \"" + Panel + "/Types/Level\"");
+            CloseRankings();
+            GameSession.Run("click \"Map/RankingList\"", "frames 5");
+            Assert.False(GameSession.Find(Panel + "/Classes/All").GetComponent<UIButton>().isEnabled);
+            Assert.True(GameSession.Find(Panel + "/Classes/Warrior").GetComponent<UIButton>().isEnabled);
             CloseRankings();
         }
 
