@@ -17,6 +17,7 @@ public class RechargeRanking : MonoBehaviour {
     private PrizeList m_paizeList;
 
     private RechargeRankingActivityData m_data;
+    private TimeEvent m_timer;
 
     public void BackBtnCallBack()
     {
@@ -50,7 +51,7 @@ public class RechargeRanking : MonoBehaviour {
             }
             else
             {
-                SingleInstance.MonoSingleInstanceDontDestroy<SmartTimer>.instance.Subscribe(m_data.endTime - Helpers.serverTime, false, TimeEventType.IngoreTimeScale)
+                m_timer = SingleInstance.MonoSingleInstanceDontDestroy<SmartTimer>.instance.Subscribe(m_data.endTime - Helpers.serverTime, false, TimeEventType.IngoreTimeScale)
                 .SetIntervalTime(1, null)
                 .OnUpdate(x =>
                 {
@@ -60,5 +61,15 @@ public class RechargeRanking : MonoBehaviour {
         }
         UIEventManager.instance.OnEvent(UIEventEnum.RechargeRankingListRefresh);
         UIEventManager.instance.OnEvent(UIEventEnum.RechargeRankingRewardShow);
+    }
+
+    // The countdown started in OnEnable is stopped here; the next OnEnable starts a new one.
+    private void OnDisable()
+    {
+        if (m_timer != null)
+        {
+            m_timer.Reset();
+            m_timer = null;
+        }
     }
 }
