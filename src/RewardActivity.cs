@@ -447,7 +447,21 @@ public class RewardActivity : MonoBehaviour
                 m_tabGrid.Reposition();
                 // Rebuilding the tabs calls Init, which resets the current tab to Normal, so it is
                 // marked selected again here.
-                m_currentTab.Disabled();
+                if (m_currentTab != null)
+                {
+                    m_currentTab.Disabled();
+                }
+                else
+                {
+                    for (int i = 0; i < m_tabButton.Length; ++i)
+                    {
+                        if (m_tabButton[i].gameObject.activeInHierarchy == true)
+                        {
+                            m_tabButton[i].ButtonOnClick();
+                            break;
+                        }
+                    }
+                }
             }
             else
             {
