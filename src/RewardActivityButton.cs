@@ -63,7 +63,10 @@ public class RewardActivityButton : MonoBehaviour
         gameObject.SetActive(true);
 
         // Needs data that is not null, because Reminder reads m_data.reminder.
-        Reminder();
+        if (m_data != null)
+        {
+            Reminder();
+        }
     }
 
     public void UnInit()
