@@ -397,9 +397,9 @@ public class SSID : PropData
         m_serialDays = serialDays;
         string[] data = award.Split(',');
 
-        // Needs at least three comma fields, though only the first two are used; otherwise the
+        // Needs at least two comma fields; otherwise the
         // base PropData is left unset.
-        if (data.Length > 2)
+        if (data.Length > 1)
         {
             Set(int.Parse(data[0]), int.Parse(data[1]), false);
         }
