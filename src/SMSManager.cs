@@ -323,7 +323,7 @@ public class SMSManager : SingleInstance.SingleInstance<SMSManager>
         }
 
         // Throws KeyNotFoundException if the channel is not one of the nine registered in the
-        // constructor, or after Clear has emptied m_data.
+        // constructor.
         ChannelData channel = m_data[data.channel];
         channel.Add(data);
         SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.Social_Chat_Reminder);
@@ -438,7 +438,7 @@ public class SMSManager : SingleInstance.SingleInstance<SMSManager>
     //清空
     public void Clear()
     {
-        m_data.Clear();
+        foreach (CommonEnum.ChatChannel_Type key in new List<CommonEnum.ChatChannel_Type>(m_data.Keys)) m_data[key] = new ChannelData(key);
         m_privateData.Clear();
         m_showChannel = CommonEnum.ChatChannel_Type.General;
         m_display = null;
