@@ -31,6 +31,7 @@ public class SandPush : MonoBehaviour
 
     void OnDestroy()
     {
+        eventTime.Reset();
         SingleInstance.SingleInstance<UIEventManager>.instance.RemoveEvent<bool, int, int>(UIEventEnum.Guild_ShabakePush, PushState);
     }
 
