@@ -30,19 +30,21 @@ public class SceneGroup : XmlResourceBinaryFile
 		System.Xml.XmlNodeList xnLst = xmlDoc.ChildNodes;
 		if( xnLst != null && xnLst.Count > 0 )
 		{
-			// Only the children of the first top-level node are read. A leading XML declaration
-			// would itself be that first node.
-			System.Xml.XmlNodeList subList = xnLst[0].ChildNodes;
+			// Only the children of the root element are read.
+			System.Xml.XmlNodeList subList = xmlDoc.DocumentElement.ChildNodes;
 
 			// Declared outside the loop, so a node missing an attribute reuses the previous node's
 			// value.
 			string mapID = string.Empty;
 			string sceneName = string.Empty;
 
-			// The foreach casts each child to XmlElement. A comment or text child would throw an
-			// invalid cast.
-			foreach(System.Xml.XmlElement node in subList)
+			// Children that are not elements, such as comments or text, are skipped.
+			foreach(System.Xml.XmlNode child in subList)
 			{
+				System.Xml.XmlElement node = child as System.Xml.XmlElement;
+				if( node == null )
+					continue;
+
 				if( !string.IsNullOrEmpty(node.GetAttribute("mapID"))  )
 				{
 					mapID = node.Attributes["mapID"].InnerText;

@@ -36,9 +36,9 @@ public class XmlConfigMap : XmlResourceBinaryFile
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(text);
-            // Expects the sections as the children of the first child of the document's first
-            // node. Any other layout throws and is only logged by the catch below.
-            XmlNodeList list = doc.ChildNodes[0].ChildNodes[0].ChildNodes;
+            // Expects the sections as the children of the first child of the root element. Any
+            // other layout throws and is only logged by the catch below.
+            XmlNodeList list = doc.DocumentElement.ChildNodes[0].ChildNodes;
             for (int i = 0; (i < list.Count); i = i + 1)
             {
                 // A section's "class" attribute picks its parser. MapInfoDef is recognised but not
