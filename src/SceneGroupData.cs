@@ -33,7 +33,7 @@ public class SceneGroupData : SingleInstance<SceneGroupData>
             {
                 string mapID = string.Empty;
                 string sceneName = string.Empty;
-                foreach (XmlElement item in XmlNodeList[0].ChildNodes)
+                foreach (XmlElement item in xmlDoc.DocumentElement.ChildNodes)
                 {
                     // A missing attribute keeps the value from the previous element. A repeated
                     // mapID throws in Add and stops the load part way.
