@@ -74,8 +74,11 @@ public class SevenDaysButton : MonoBehaviour
 
 		// Called after activation because both handlers return early while the object is inactive
 		// in the hierarchy.
-		Unlock(m_data.day);
-		Reminder(m_data.day);
+		if (m_data != null)
+		{
+			Unlock(m_data.day);
+			Reminder(m_data.day);
+		}
 	}
 
 	public void UnInit()
