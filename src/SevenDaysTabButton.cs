@@ -64,8 +64,11 @@ public class SevenDaysTabButton : MonoBehaviour
 
 		gameObject.SetActive(true);
 		// Both checks run, but each only acts for its own tab kind, decided by m_type.
-		RewardReminder(m_data.day);
-		ShopReminder(m_data.day);
+		if (m_data != null)
+		{
+			RewardReminder(m_data.day);
+			ShopReminder(m_data.day);
+		}
 	}
 
 	public void UnInit()
