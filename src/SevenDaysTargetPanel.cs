@@ -185,9 +185,11 @@ public class SevenDaysTargetPanel : MonoBehaviour
                 index++;
             }
 
-            // This always fills the slot after the task tabs, even when c is 0 and no shop tab was
-            // counted.
-            m_tabList[index].Init(m_current.data, 0);
+            // The slot after the task tabs is filled only when a shop tab was counted.
+            if (c > 0)
+            {
+                m_tabList[index].Init(m_current.data, 0);
+            }
 
             m_tabGrid.repositionNow = true;
 
