@@ -71,7 +71,7 @@ public class SevenDaysTargetRewardItem : MonoBehaviour
             return;
         }
 
-        if(id == m_data.def.m_id)
+        if(m_data != null && m_data.def != null && id == m_data.def.m_id)
         {
             m_condition.text = m_data.des;
         }
