@@ -78,6 +78,10 @@ public class SevenDaysTargetShopItem : MonoBehaviour
                 level += Helpers.Language(Define.ID_SevenDaysTarget_BuyLimitSymbol);
                 level += vip;
             }
+            else
+            {
+                level += vip;
+            }
 
             m_limit.text = string.Format(Helpers.Language(Define.ID_SevenDaysTarget_BuyLimit), level);
 

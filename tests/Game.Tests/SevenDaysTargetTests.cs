@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.Json.Nodes;
 using ProtoNetWorkMessage;
 using UnityEngine;
 using Xunit;
@@ -87,6 +88,49 @@ namespace Game.Tests
             GameSession.Until(() => !GameSession.Active("TopRightButtons/Times/SevenDaysTarget"));
             ActivitiesTests.EnterWithActivities();
             GameSession.Until(() => GameSession.Active("TopRightButtons/Times/SevenDaysTarget"));
+        }
+
+        [Fact]
+        public void ADayWithoutAShopShowsItsTasksAndAVipOnlyOfferShowsItsVipLevel()
+        {
+            ActivitiesTests.EnterWithActivities();
+            // The default tables, but day 2 has no shop and day 1's second offer needs VIP 3 only (sent as on
+            // entering the game, which builds the seven-day data anew).
+            JsonObject config = GameSession.Server.Script.RepliesTo("c2gs_enter_game").Find(r => r.Name == "gs2c_config").Fields;
+            JsonObject changed = (JsonObject)config.DeepClone();
+            JsonArray buys = changed["buy_list"].AsArray();
+            buys.RemoveAt(2);
+            buys[1]["roleLevel"] = 0;
+            buys[1]["vipLevel"] = 3;
+            PushConfig(changed);
+            try
+            {
+                OpenSevenDaysTarget();
+                ClickChild(Panel + "/Tabs", 1);
+                Transform offer = GameSession.Find(Panel + "/Shop/Grid").transform.GetChild(1);
+                Assert.Equal("Needs: VIP3", offer.Find("Limit").GetComponent<UILabel>().text);
+
+                // Day 2 has its task tab only, and its task (3 potions) shows.
+                ClickChild(Panel + "/Days", 1);
+                GameSession.Until(() => GameSession.Text(Panel + "/Reward/Grid/Task/Props/Prop/Number") == "3");
+                Assert.Single(GameSession.Find(Panel + "/Tabs").transform.Cast<Transform>(), t => t.gameObject.activeSelf);
+            }
+            finally
+            {
+                if (GameSession.Active(Panel))
+                {
+                    CloseSevenDaysTarget();
+                }
+                PushConfig(config);
+            }
+        }
+
+        private static void PushConfig(JsonObject config)
+        {
+            SingleInstance.SingleInstance<SevenDaysTargetDataManager>.instance.Destroy();
+            GameSession.Server.Push("gs2c_config", config);
+            GameSession.Until(() => SingleInstance.SingleInstance<Sevenactive_shopDefManager>.instance.data.Count == config["buy_list"].AsArray().Count);
+            GameSession.Until(() => SingleInstance.SingleInstance<SevenDaysTargetDataManager>.instance.GetSeverDaysTarget(1).unlock);
         }
 
         private static void OpenSevenDaysTarget()
