@@ -285,10 +285,10 @@ public class ShopLeft : MonoBehaviour
         bool SealPurple = false;
         bool SealOpperGold = false;
       
-        // The warnings follow only ticked rows, by raw quality value: 4 selects 750006, 5 selects
-        // 750007, and both together select 750008.
-        SealPurple = (m_list.Find(x => { return x.m_Item.Quality.Equals(4) && x.Toggle; }) == null) ? false : true;
-        SealOpperGold = (m_list.Find(x => { return x.m_Item.Quality.Equals(5) && x.Toggle; }) == null) ? false : true;
+        // The warnings follow only ticked rows the list shows, by raw quality value: 4 selects
+        // 750006, 5 selects 750007, and both together select 750008.
+        SealPurple = (m_list.Find(x => { return x.m_Item.Quality.Equals(4) && x.Toggle && x.gameObject.activeSelf; }) == null) ? false : true;
+        SealOpperGold = (m_list.Find(x => { return x.m_Item.Quality.Equals(5) && x.Toggle && x.gameObject.activeSelf; }) == null) ? false : true;
 
         if (SealPurple && SealOpperGold)
         {
@@ -317,7 +317,7 @@ public class ShopLeft : MonoBehaviour
                 for (int i = 0; i < m_list.Count; i++)
                 {
                     var tmp = m_list[i];
-                    if (tmp.Toggle)
+                    if (tmp.Toggle && tmp.gameObject.activeSelf)
                     {
                         SellList.Add(tmp.m_Item);
                     }
@@ -544,6 +544,24 @@ public class ShopLeft : MonoBehaviour
     }
 
     /// <summary>
+    /// Returns the pooled row at index, instantiating a new one under the grid when the pool is shorter.
+    /// </summary>
+    private ShopItemPre GetPoolRow(int index)
+    {
+        if (m_list.Count > index)
+        {
+            return m_list[index];
+        }
+        var obj = UnityEngine.Object.Instantiate(m_shopItem.gameObject) as GameObject;
+        var item = obj.GetComponent<ShopItemPre>();
+        item.transform.parent = m_grid.transform;
+        item.transform.localPosition = Vector3.zero;
+        item.transform.localScale = Vector3.one;
+        m_list.Add(item);
+        return item;
+    }
+
+    /// <summary>
     /// 按类型筛选显示的数据
     /// </summary>
     /// <param name="type"></param>
@@ -598,13 +616,13 @@ public class ShopLeft : MonoBehaviour
                 break;
             //装备
             case ITEM_TYPE.EQUIP_ITEM:
-                // These filters index the pool directly with num instead of instantiating rows, so
-                // they rely on the pool already holding at least as many rows as matching items.
+                // These filters fill the pool by num, and GetPoolRow adds rows when the pool is
+                // shorter than the matching items.
                 for (int i = 0; i < m_Itembag.ItemCount; i++)
                 { 
                     if (m_Itembag.GetDicItem(i).GetItemType == type)
                     {
-                        m_list[num].SetData(m_Itembag.GetDicItem(i));
+                        GetPoolRow(num).SetData(m_Itembag.GetDicItem(i));
                         m_list[num].gameObject.SetActive(true);
                         num++;
                     }
@@ -618,7 +636,7 @@ public class ShopLeft : MonoBehaviour
                     // The drug filter also includes chest items.
                     if (m_Itembag.GetDicItem(i).GetItemType == type || m_Itembag.GetDicItem(i).GetItemType == ITEM_TYPE.CHEST_ITEM)
                     {
-                        m_list[num].SetData(m_Itembag.GetDicItem(i));
+                        GetPoolRow(num).SetData(m_Itembag.GetDicItem(i));
                         m_list[num].gameObject.SetActive(true);
                         num++;
                     }
@@ -632,7 +650,7 @@ public class ShopLeft : MonoBehaviour
                     // The material filter also includes gem items.
                     if (m_Itembag.GetDicItem(i).GetItemType == type || m_Itembag.GetDicItem(i).GetItemType == ITEM_TYPE.GEM_ITEM)
                     {
-                        m_list[num].SetData(m_Itembag.GetDicItem(i));
+                        GetPoolRow(num).SetData(m_Itembag.GetDicItem(i));
                         m_list[num].gameObject.SetActive(true);
                         num++;
                     }

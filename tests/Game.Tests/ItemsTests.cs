@@ -286,6 +286,25 @@ namespace Game.Tests
                 Push("{\"gs2c_item_change\": {\"temp\": 1, \"index\": 1, \"changes\": [{\"type\": 1, \"value\": 2}]}}");
                 Push("{\"gs2c_bag_sell_items\": {\"result\": 0}}");
                 GameSession.Until(() => Rows().Count == 1 && Rows()[0].transform.Find("Number").GetComponent<UILabel>().text == "2");
+
+                // Batch selling sends the ticked rows the list shows, not a ticked row it hid after the last sale.
+                PushBag("{\"id\": 501, \"item_id\": 10100001, \"type\": 3, \"count\": 1, \"index\": 0}",
+                    "{\"id\": 502, \"item_id\": 50000000, \"type\": 5, \"count\": 2, \"index\": 1}");
+                Click("UIShop(Clone)/Right/Tabs/Sell");
+                GameSession.Until(() => Rows().Count == 2);
+                Click("UIShop(Clone)/Left/Scroll/Grid/Item(Clone)#2/Tick");
+                from = GameSession.Server.Log.Count;
+                Click("UIShop(Clone)/Left/Batch");
+                Click(Hint + "Right");
+                Assert.Equal(1, ((c2gs_bag_sell_items)GameSession.Sent("c2gs_bag_sell_items", from).Message).sell_infos.Single().index);
+                Push("{\"gs2c_bag_delete_items\": {\"type\": 1, \"indexs\": [1]}}");
+                Push("{\"gs2c_bag_sell_items\": {\"result\": 0}}");
+                GameSession.Until(() => Rows().Count == 1);
+                Click("UIShop(Clone)/Left/Scroll/Grid/Item(Clone)#1/Tick");
+                from = GameSession.Server.Log.Count;
+                Click("UIShop(Clone)/Left/Batch");
+                Click(Hint + "Right");
+                Assert.Equal(0, ((c2gs_bag_sell_items)GameSession.Sent("c2gs_bag_sell_items", from).Message).sell_infos.Single().index);
             }
             finally
             {
