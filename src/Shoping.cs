@@ -32,6 +32,7 @@ public class Shoping : MonoBehaviour
     protected UILabel Rule;
     private List<ShopingItem> lists;
     private Vector3 m_panelStart = new Vector3(61f, -157f, 0);
+    private TimeEvent m_timeEvent;
     #region UnityMethod
     void Awake()
     {
@@ -56,7 +57,7 @@ public class Shoping : MonoBehaviour
 
             // The timer length uses the same extra day as the check above so the label and the
             // closed state agree.
-            SmartTimer.instance.Subscribe(IntegralDataMgr.instance.activity.endTime - Helpers.serverTime + 86400, false).SetIntervalTime(1)
+            m_timeEvent = SmartTimer.instance.Subscribe(IntegralDataMgr.instance.activity.endTime - Helpers.serverTime + 86400, false).SetIntervalTime(1)
                 .OnUpdate(
                 (x) =>
                 {
@@ -72,6 +73,10 @@ public class Shoping : MonoBehaviour
 
     void OnDestroy()
     {
+        if (m_timeEvent != null)
+        {
+            m_timeEvent.Reset();
+        }
         UIEventManager.instance.RemoveEvent<bool>(UIEventEnum.ShopingUpdate, UpdateShoping);
     }
 

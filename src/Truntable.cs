@@ -42,6 +42,7 @@ public class Truntable : MonoBehaviour
     protected List<GameObject> Effect;
     [SerializeField]
     protected UILabel Rule;
+    private TimeEvent m_timeEvent;
 
     #region UnityMethod
     void Awake()
@@ -63,7 +64,7 @@ public class Truntable : MonoBehaviour
         {
             Time_Out.transform.parent.GetComponent<UILabel>().text = Helpers.instance.GetLanguageString(730004);
             Time_Out.gameObject.SetActive(true);
-            SmartTimer.instance.Subscribe(IntegralDataMgr.instance.activity.endTime - Helpers.serverTime, false).SetIntervalTime(1)
+            m_timeEvent = SmartTimer.instance.Subscribe(IntegralDataMgr.instance.activity.endTime - Helpers.serverTime, false).SetIntervalTime(1)
                 .OnUpdate(
                 (x) =>
                 {
@@ -74,6 +75,10 @@ public class Truntable : MonoBehaviour
 
     void OnDestroy()
     {
+        if (m_timeEvent != null)
+        {
+            m_timeEvent.Reset();
+        }
         UIEventManager.instance.RemoveEvent(UIEventEnum.UpdateTruntable, UpdateData);
         UIEventManager.instance.RemoveEvent<float, IntegralType>(UIEventEnum.IntegralRotate, BeginRotate);
     }
