@@ -93,9 +93,8 @@ public class SkillEffect
                             EffectGroup3 effect = EffectManager.instance.Play<EffectGroup3>(skillDef.m_casterRes, skillDef.m_speed);
                             if (null != effect)
                             {
-                                // Target's local position is used as the aim point, which matches
-                                // world space only when the target has no transformed parent.
-                                effect.Action(go, target.transform.localPosition, skillDef.m_moveSpeed);
+                                // Target's world position is used as the aim point.
+                                effect.Action(go, target.transform.position, skillDef.m_moveSpeed);
                             }
                             else
                             {
