@@ -218,15 +218,12 @@ public class SkillItem : MonoBehaviour {
             m_tip.SetActive(false);
             m_icon.spriteName = cool.SkillIcon;
             m_icon.gameObject.SetActive(true);
-            // On the first SetData useTime is still 0, so time is never positive and no running
-            // cooldown is restored.
+            // useTime is the length of this skill's last cooldown, kept with its shared CoolLocal.
+            useTime = currentCoolLocal.LocalCD;
             float time = useTime - currentCoolLocal.LocalUseTime.GetPassTime() * 1000f;
             if (time > 0)
             {
                 bCoolDown = true;
-                // useTime is reloaded from the skill definition only after the check above has
-                // used the old useTime.
-                useTime = SingleInstance<SkillDefManager>.instance.GetDataByID(currentCoolLocal.LocalSkillID).m_cd;
                 m_Box.enabled = true;
             }
             else
@@ -284,6 +281,7 @@ public class SkillItem : MonoBehaviour {
     public void BeginUseCoolDown(float usetime)
     {
         useTime = usetime;
+        currentCoolLocal.LocalCD = usetime;
         // Restarts the shared CoolLocal timer, so any button that holds this skill sees the new
         // cooldown.
         currentCoolLocal.LocalUseTime.ResetCounter();
@@ -301,6 +299,10 @@ public class SkillItem : MonoBehaviour {
         m_cd.fillAmount = 0;
         m_Box.enabled = false;
         useTime = 0.0F;
+        if (currentCoolLocal != null)
+        {
+            currentCoolLocal.LocalCD = 0.0F;
+        }
     }
     /*************************************************************************
      * 当更cd改同步修改本地数据
@@ -325,17 +327,19 @@ public class CoolLocal
     public int LocalSkillID;//技能ID
     public string SkillIcon;//图标
     public TimeCounter LocalUseTime; //当前时间
+    public float LocalCD;//技能cd长度(毫秒)，未使用时为0
     /// <summary>
     /// In seconds: the skill's m_animatingCD in ms times 0.001, or 1 s when the skill is unknown or
     /// the value is 0.
     /// </summary>
     public float m_animationCD;//公共CD
     /// <summary>
-    /// usetime is not used; the timer always starts fresh.
+    /// usetime is the cooldown length in ms (0: none running); the timer always starts fresh.
     /// </summary>
     public CoolLocal(int skillid, float usetime)
     {
         LocalSkillID = skillid;
+        LocalCD = usetime;
         LocalUseTime = new TimeCounter();
         SkillIcon = string.Empty;
 
