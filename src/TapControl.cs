@@ -9,7 +9,7 @@ public class TapControl : Control
     private bool m_isTapDown = false;
 
     private int m_fingerID = 0;
-    void FixedUpdate()
+    void Update()
     {
         // Only the first touch is followed. Stationary touches fire nothing, and Canceled is
         // reported through m_tapUp like Ended.
