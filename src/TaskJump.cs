@@ -85,9 +85,8 @@ public class TaskJump : MonoBehaviour
         {
             m_items[i].Init(datas[i]);
         }
-        // The title comes from the first row; if every id was filtered out this depends on
-        // m_items[0] still existing.
-        m_title.text = m_items[0].parentName;
+        // The title comes from the first row; if every id was filtered out the title is cleared.
+        m_title.text = datas.Count > 0 ? m_items[0].parentName : string.Empty;
 		m_grid.repositionNow = true;
 
 		if (m_panel != null)
