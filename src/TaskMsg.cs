@@ -81,8 +81,8 @@ public class TaskMsg : SingleInstance.SingleInstance<TaskMsg>
             // The bag slot is sent with the item id so the server can tell which stack the hand-in
             // comes from.
             msg.bag_index = item.PackagePos;
-            // The item count sent is always 1, whatever number the caller passes in.
-            msg.item_num = 1;
+            // The item count sent is the number the caller passes in.
+            msg.item_num = number;
             msg.npc_id = npcUid;
             SingleInstance.SingleInstance<MapServer>.instance.Send(msg, GameCode.cmd_c2gs_offer_item_task);
             DebugHelper.Log(DebugTypeEnum.MapServer, msg.GetType().Name + " : " + msg.ToString(), true);

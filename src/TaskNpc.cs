@@ -435,9 +435,9 @@ public class TaskNpc : MonoBehaviour
                 switch(m_data.taskType)
                 {
                     case CommonEnum.Task_Detail_Type.TurnItemIn:
-                        // Turn-in and normal claims always pass multiplier 1; MultiplicityBtn
-                        // sends the configured multiplier.
-                        SingleInstance<TaskMsg>.instance.SendTurnInTaskMsg(m_data, m_turnItemIn, 1,
+                        // A turn-in hands in the number of items the task asks for; normal
+                        // claims pass multiplier 1, and MultiplicityBtn sends the configured one.
+                        SingleInstance<TaskMsg>.instance.SendTurnInTaskMsg(m_data, m_turnItemIn, m_data.taskTarget.Count(),
                             SingleInstance<NpcManager>.instance.CurrentNpc.m_info.m_ID, SingleInstance<NpcManager>.instance.CurrentNpc.m_info.m_configID); break;
                     default:
                         SingleInstance<TaskMsg>.instance.SendCompleteTaskMsg(m_data, SingleInstance<NpcManager>.instance.CurrentNpc.m_info.m_ID, SingleInstance<NpcManager>.instance.CurrentNpc.m_info.m_configID, 1); break;

@@ -82,6 +82,18 @@ namespace Game.Tests
             Assert.Equal("3", GameSession.Text(Talk + "/TurnItemIn/Item/Number"));
             Click("UIPackage(Clone)");
             WaitHidden(Talk + "/TurnItemIn");
+            // Picked and confirmed, the claim hands in as many coins as the task asks for (TaskDef 1004: 3).
+            Click(Talk + "/Task/Award");
+            WaitActive("UIPackage(Clone)/PackagePanel/Grid/Box_1/PackageItem_0/Icon");
+            Click("UIPackage(Clone)/PackagePanel/Grid/Box_1/PackageItem_0/Icon");
+            Click(Talk + "/TurnItemIn/Sure");
+            Click("UICommonHint(Clone)/Right");
+            WaitHidden(Talk + "/TurnItemIn");
+            from = LogCount;
+            Click(Talk + "/Task/Award");
+            c2gs_offer_item_task offer = Sent<c2gs_offer_item_task>(from);
+            Assert.Equal(1004, offer.task_id);
+            Assert.Equal(3, offer.item_num);
             Push("{\"gs2c_bag_items\": {\"type\": 1, \"items\": []}}");
             Click(Talk);
             WaitHidden(Talk);
