@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using UnityEngine;
 
@@ -24,16 +25,16 @@ public class TaskPath
                 case 3:
 
                     int.TryParse(data[0], out m_transferId);
-                    float.TryParse(data[1], out m_position.x);
-                    float.TryParse(data[2], out m_position.z);
+                    float.TryParse(data[1], NumberStyles.Float, CultureInfo.InvariantCulture, out m_position.x);
+                    float.TryParse(data[2], NumberStyles.Float, CultureInfo.InvariantCulture, out m_position.z);
 
                     break;
                 case 4:
 
                     int.TryParse(data[0], out m_transferId);
-                    float.TryParse(data[1], out m_position.x);
-                    float.TryParse(data[2], out m_position.y);
-                    float.TryParse(data[3], out m_position.z);
+                    float.TryParse(data[1], NumberStyles.Float, CultureInfo.InvariantCulture, out m_position.x);
+                    float.TryParse(data[2], NumberStyles.Float, CultureInfo.InvariantCulture, out m_position.y);
+                    float.TryParse(data[3], NumberStyles.Float, CultureInfo.InvariantCulture, out m_position.z);
 
                     break;
             }
