@@ -392,7 +392,7 @@ public class EndlessPurgatory : MonoBehaviour {
 				UIManager.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.ThreeOption,text,Helpers.Language(70001),delegate {
 					UIManager.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
 				});
-			}else if (Helpers.playerData.m_gold < EndlessPurgatoryManager.instance.currentBuySpend && Helpers.playerData.m_bindGold < EndlessPurgatoryManager.instance.currentBuySpend) {
+			}else if (Helpers.playerData.m_gold < EndlessPurgatoryManager.instance.currentBuySpend && Helpers.playerData.m_bindGold < EndlessPurgatoryManager.instance.currentBindBuySpend) {
 				text = Helpers.Language(100016);
 				UIManager.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.FourOption,text,Helpers.Language(70002),delegate {
 					UIManager.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
@@ -453,7 +453,7 @@ public class EndlessPurgatory : MonoBehaviour {
 				UIManager.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.ThreeOption,text,Helpers.Language(70001),delegate {
 					UIManager.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
 				});
-			}else if (Helpers.playerData.m_gold < EndlessPurgatoryManager.instance.currentBuySpend && Helpers.playerData.m_bindGold < EndlessPurgatoryManager.instance.currentBuySpend) {
+			}else if (Helpers.playerData.m_gold < EndlessPurgatoryManager.instance.currentBuySpend && Helpers.playerData.m_bindGold < EndlessPurgatoryManager.instance.currentBindBuySpend) {
 				text = Helpers.Language(100016);
 				UIManager.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.FourOption,text,Helpers.Language(70002),delegate {
 					UIManager.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);

@@ -344,7 +344,7 @@ public class TeamEndlessPurgatory : MonoBehaviour
                     SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
                 });
             }
-            else if(Helpers.playerData.m_gold < SingleInstance<EndlessPurgatoryManager>.instance.teamCurrentBuySpend && Helpers.playerData.m_bindGold < SingleInstance<EndlessPurgatoryManager>.instance.teamCurrentBuySpend)
+            else if(Helpers.playerData.m_gold < SingleInstance<EndlessPurgatoryManager>.instance.teamCurrentBuySpend && Helpers.playerData.m_bindGold < SingleInstance<EndlessPurgatoryManager>.instance.teamCurrentBindBuySpend)
             {
                 mMsg = Helpers.Language(100016);
                 SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.YesOrNo, mMsg, Helpers.Language(70002), delegate ()
