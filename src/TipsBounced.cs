@@ -56,6 +56,19 @@ public class TipsBounced :MonoBehaviour
                         TextureManager.instance.ChangeSpriteByName(m_icon, def.m_icon);
                         m_des.text = SingleInstance.SingleInstance<LanguageManager>.instance.GetValueById(def.m_name);
                         str_des = SingleInstance.SingleInstance<LanguageManager>.instance.GetValueById(def.m_des);
+                        // The finished task has just left getList, which may now be empty.
+                        if (SingleInstance.SingleInstance<TaskManager>.instance.getList.Count > 0 && SingleInstance.SingleInstance<TipsManager>.Instance.comTaskIDs.ContainsKey(SingleInstance.SingleInstance<TipsManager>.Instance.showDic.Last().Key))
+                        {
+                            var comIds = SingleInstance.SingleInstance<TipsManager>.Instance.comTaskIDs[SingleInstance.SingleInstance<TipsManager>.Instance.showDic.Last().Key];
+                            for (int i = 0; i < comIds.Count; i++)
+                            {
+                                if (SingleInstance.SingleInstance<TaskManager>.instance.getList[0].def.m_id == comIds[i])
+                                {
+                                    m_tie.text = string.Format(str_des, comIds.Count - i);
+                                    break;
+                                }
+                            }
+                        }
                     }
                     else
                     {
