@@ -368,9 +368,9 @@ public class TopRightButtons : MonoBehaviour {
         // m_day is treated as 1-based here, so day 1 reads stateList[0]. With m_day at 0 the index
         // is -1 and the lookup throws.
         HighAwardState_Type todayState = SingleInstance.SingleInstance<HighAwardsManager>.instance.stateList[SingleInstance.SingleInstance<HighAwardsManager>.instance.m_day - 1];
-        // This read needs stateList to hold at least eight entries, or it throws. The value it
+        // This read needs stateList to hold at least seven entries, or it throws. The value it
         // reads is not used afterwards.
-        HighAwardState_Type seven = SingleInstance.SingleInstance<HighAwardsManager>.instance.stateList[7];
+        HighAwardState_Type seven = SingleInstance.SingleInstance<HighAwardsManager>.instance.stateList[6];
 
         m_highAwardReminder.SetActive(todayState != HighAwardState_Type.Yet);
     }
