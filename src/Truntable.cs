@@ -180,7 +180,7 @@ public class Truntable : MonoBehaviour
                 }
             }
             // Unlike t above, zeros are not skipped here, so any zero wheel makes this product 0.
-            long yestetoday = IntegralDataMgr.instance.vip_Integral * IntegralDataMgr.instance.level_Integral * IntegralDataMgr.instance.pay_Integral * IntegralDataMgr.instance.cost_Integral;
+            long yestetoday = (long)IntegralDataMgr.instance.vip_Integral * IntegralDataMgr.instance.level_Integral * IntegralDataMgr.instance.pay_Integral * IntegralDataMgr.instance.cost_Integral;
 
             // The result is yesterday's score times the percentage rate plus today's product; with
             // 1000, 20 and 30 it is 1000 * 0.2 + 30 = 230.
