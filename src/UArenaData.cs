@@ -193,7 +193,7 @@ public class UArenaData : SingleInstance<UArenaData>
     //获取需要金币数量
     public int GetCoinNum()
     {
-        if (m_buynum + 1 >= BuyNumGold.Count)
+        if (m_buynum >= BuyNumGold.Count)
             return -1;
         return BuyNumGold[m_buynum];
     }
@@ -201,7 +201,7 @@ public class UArenaData : SingleInstance<UArenaData>
     //获取需要绑定金币数量
     public int GetBindGoldNum()
     {
-        if (m_buynum + 1 >= BuyNumBindGold.Count)
+        if (m_buynum >= BuyNumBindGold.Count)
             return -1;
         return BuyNumBindGold[m_buynum];
     }

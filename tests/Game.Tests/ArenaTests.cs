@@ -131,6 +131,18 @@ namespace Game.Tests
             Assert.False(DungeonSteps.WasSent("c2gs_begin_start_arena", from));
             GameSession.Run("click \"UICommonHint(Clone)/Left\"", "push {\"gs2c_player_single_property\": {\"type\": 18, \"value\": 0}}");
             GameSession.Until(() => !GameSession.Active("UICommonHint(Clone)") && GameGlobalData.instance.playerData.m_vipLevel == 0);
+
+            // VIP 5 may buy five; with four bought the fifth is offered at the last prices (m_arena_buyprice).
+            GameSession.Run("push {\"gs2c_player_single_property\": {\"type\": 18, \"value\": 5}}",
+                Open.Replace("\"challenges\": 5", "\"challenges\": 0").Replace("\"buy_challenges\": 0", "\"buy_challenges\": 4"));
+            GameSession.Until(() => GameGlobalData.instance.playerData.m_vipLevel == 5 && UArenaData.instance.BuyNum == 4);
+            GameSession.Run("click \"UIArena(Clone)/Buy\"");
+            GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Right"));
+            Assert.Equal(string.Format(DungeonSteps.Lang(10043), 50, 1, 5, 1, 50), GameSession.Text("UICommonHint(Clone)/Text"));
+            GameSession.Run("click \"UICommonHint(Clone)/Right\"");
+            GameSession.Sent("c2gs_buy_challenge_arena", from);
+            GameSession.Run("push {\"gs2c_player_single_property\": {\"type\": 18, \"value\": 0}}");
+            GameSession.Until(() => GameGlobalData.instance.playerData.m_vipLevel == 0);
             CloseArena();
         }
     }
