@@ -175,11 +175,11 @@ public class UIBag : MonoBehaviour
                 {
                     Dictionary<int, PropData> dic = SingleInstance.SingleInstance<TreasureHuntManager>.instance.TreasureBag;
                     int index = point - (m_curPage - 1) * 40;
-                    // A slot taken out of the vault is not cleared here, because the cell is only
-                    // updated when the key still exists.
-                    if (m_items.Length > index && dic.ContainsKey(point))
+                    // A slot taken out of the vault is cleared here, because its key no longer
+                    // exists.
+                    if (m_items.Length > index)
                     {
-                        m_items[index].Set(dic[point]);
+                        m_items[index].Set(dic.ContainsKey(point) ? dic[point] : null);
                     }
                 }
             }
