@@ -59,6 +59,9 @@ public class UIButtonExtend : MonoBehaviour
         if (m_normal != null)
             m_normal.SetActive(false);
 
+        if (m_normal1 != null)
+            m_normal1.SetActive(false);
+
         if (m_hover != null)
             m_hover.SetActive(false);
 
@@ -76,6 +79,8 @@ public class UIButtonExtend : MonoBehaviour
         {
             if (m_normal != null)
                 m_normal.SetActive(true);
+            if (m_normal1 != null)
+                m_normal1.SetActive(true);
         }
         else if (state == State.Hover)
         {
