@@ -67,7 +67,8 @@ public class UIBuyButton : MonoBehaviour
             return;
         }
 
-        if (strList.Length < m_map.m_buyCount)
+        // A price is read only while purchases remain; with none left the hint below says so.
+        if (strList.Length <= m_map.m_buyCount && m_map.m_canBuyCount - m_map.m_buyCount > 0)
         {
             DebugHelper.LogError(DebugTools.DebugTypeEnum.Error, "购买次数大于可购买次数");
             return;
