@@ -345,6 +345,7 @@ public class UICopyFace : GameUnitBase
         }
         else
         {
+            currentState = 0;
             Kill.SetActive(false);
             if (SingleInstance.SingleInstance<GuildInfo>.instance.m_role.Equals(0))
             {
