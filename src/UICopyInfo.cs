@@ -48,9 +48,9 @@ public class UICopyInfo : MonoBehaviour
         {
             m_bossName.text = SingleInstance.SingleInstance<LanguageManager>.instance.GetValueById(map.m_info.m_bossName);
             string[] ids = map.m_info.m_boss_id.Split(',');
-            // The first id is used only when the string holds a comma. For example "1001,1002"
-            // gives 1001, but "1001" alone leaves the portrait unchanged.
-            if (ids.Length > 1 && string.IsNullOrEmpty(ids[0]) == false)
+            // The first id is used for the portrait. For example "1001,1002"
+            // gives 1001, and "1001" alone gives 1001.
+            if (ids.Length > 0 && string.IsNullOrEmpty(ids[0]) == false)
             {
                 MonsterPropertyDef mdef = SingleInstance.SingleInstance<MonsterPropertyDefManager>.instance.GetDataByID(int.Parse(ids[0]));
                 if (mdef == null)

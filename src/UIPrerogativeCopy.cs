@@ -149,10 +149,10 @@ public class PrerogativeClo : MonoBehaviour {
         copy_level.text = item.m_def.m_enterLevel.ToString();
         info.text = Helpers.Language(item.m_def.m_info);
         copy_count.text = item.copyCount.ToString();
-        // Boss id is a comma-separated list; the icon only changes when it has at least two parts,
-        // so a single id such as "1001" leaves the previous boss icon in place.
+        // Boss id is a comma-separated list; its first part gives the icon, so "1001,1002" and
+        // "1001" alone both show boss 1001.
         string[] bossArry = item.m_def.m_boss_id.Split(',');
-        if (bossArry.Length > 1 && !string.IsNullOrEmpty(bossArry[0]))
+        if (bossArry.Length > 0 && !string.IsNullOrEmpty(bossArry[0]))
         {
             MonsterPropertyDef monDef = SingleInstance<MonsterPropertyDefManager>.instance.GetDataByID(int.Parse(bossArry[0]));
             if (monDef == null)
