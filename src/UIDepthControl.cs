@@ -39,7 +39,7 @@ public class UIDepthControl : SingleInstance.SingleInstance<UIDepthControl>
 
         int newDepth = windowToNewDepth[control.name];
         // Only the topmost window hands the maximum back to the depth it was stacked on; a lower
-        // window just has its own panels shifted back and keeps its map entries.
+        // window just has its own panels shifted back and drops its map entries.
         if (newDepth == CURRENT_MAX_DEPTH)
         {
             CURRENT_MAX_DEPTH = windowToLastDepth[control.name];
@@ -52,6 +52,8 @@ public class UIDepthControl : SingleInstance.SingleInstance<UIDepthControl>
             if (newDepth < CURRENT_MAX_DEPTH)
             {
                 int offsetDepth = windowToLastDepth[control.name];
+                windowToLastDepth.Remove(control.name);
+                windowToNewDepth.Remove(control.name);
                 recaverDepth(control, offsetDepth);
             }
         }
