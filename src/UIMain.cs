@@ -101,7 +101,10 @@ public class UIMain : UIPanelBase<UIPanelControl, UIDataInfoBase>
 
     private void SetFindWay(bool b)
     {
-        m_find.SetActive(b);
+        if (m_find)
+        {
+            m_find.SetActive(b);
+        }
     }
 
     public void SetExpJoin(bool b)
