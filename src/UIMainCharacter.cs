@@ -43,8 +43,11 @@ public class UIMainCharacter : UIPanelBase<UIPanelControl, UIDataInfoBase>
     }
     public override void Hide()
     {
-        // Unlike Show, this has no null check, so hiding before the resource loads would throw.
-        m_characterLeft.OnRecaver();
+        // Like Show, the Left child is only touched once the resource has loaded.
+        if (m_characterLeft != null)
+        {
+            m_characterLeft.OnRecaver();
+        }
         base.Hide();
     }
 
