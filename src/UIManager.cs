@@ -226,6 +226,20 @@ public class UIManager : SingleInstance.SingleInstance<UIManager>
                 GameObject.Destroy(t.gameObject);
             }
 
+            IUIPanel deleted = m_table[nameT] as IUIPanel;
+            List<IUIPanel> staleLinks = new List<IUIPanel>();
+            foreach (KeyValuePair<IUIPanel, IUIPanel> kv in m_relevanStack)
+            {
+                if (kv.Key == deleted || kv.Value == deleted)
+                {
+                    staleLinks.Add(kv.Key);
+                }
+            }
+            foreach (IUIPanel key in staleLinks)
+            {
+                m_relevanStack.Remove(key);
+            }
+
             m_table.Remove(nameT);
             // Destroy is deferred to the end of the frame, so this unload may not yet free the
             // destroyed panel's assets.
@@ -248,9 +262,9 @@ public class UIManager : SingleInstance.SingleInstance<UIManager>
     public void DelAllUIExcept<T>()
         where T : MonoBehaviour, IUIPanel
     {
-        // Type.Name drops the namespace, while entries are stored under Type.ToString, so for a
-        // namespaced panel no key matches and it is destroyed too.
-        string exceptTypeName = typeof(T).Name;
+        // Entries are stored under Type.ToString, so the same full name is used here to find the
+        // panel that survives.
+        string exceptTypeName = typeof(T).ToString();
 
         // The survivor is held outside the table because the table is cleared wholesale before it
         // is added back.
