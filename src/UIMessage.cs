@@ -16,6 +16,8 @@ public class UIMessage : UIPanelBase<UIMessageControl, UIDataInfoBase>
 	{
 		base.name = "UIMessage";
 		base.InitResource("UIMessage", null);
+		// Show runs first when the panel opens and has added the handler; it is kept only once.
+		SingleInstance<UIEventManager>.instance.RemoveEvent<string>(UIEventEnum.NewMessage, new Action<string>(this.AddString));
 		SingleInstance<UIEventManager>.instance.AddEvent<string>(UIEventEnum.NewMessage, new Action<string>(this.AddString));
 		base.transform.localScale = Vector3.one;
 		base.transform.localPosition = new Vector3(191f, -320f, -500f);
@@ -25,13 +27,15 @@ public class UIMessage : UIPanelBase<UIMessageControl, UIDataInfoBase>
 	public override void Show()
 	{
 		base.Show();
+		SingleInstance<UIEventManager>.instance.RemoveEvent<string>(UIEventEnum.NewMessage, new Action<string>(this.AddString));
+		SingleInstance<UIEventManager>.instance.AddEvent<string>(UIEventEnum.NewMessage, new Action<string>(this.AddString));
 	}
 
 	public override void Hide()
 	{
 		base.Hide();
-		// The NewMessage handler is removed when the panel hides, and Start is what adds it, so a
-		// panel that is shown again does not get it back.
+		// The NewMessage handler is removed when the panel hides, and Show adds it back when the
+		// panel is shown again.
 		SingleInstance<UIEventManager>.instance.RemoveEvent<string>(UIEventEnum.NewMessage, new Action<string>(this.AddString));
 	}
 
