@@ -15,10 +15,11 @@ public class UINearTeamList : UINodeList<UITeamNode>
     public void Ref(List<TeamData> list)
     {
         m_text.SetActive(false);
-        // With no teams, the template is hidden and the "empty" text shown; the early return skips
-        // node creation.
+        // With no teams, the created nodes are released, the template is hidden and the "empty"
+        // text shown before the early return.
         if (list == null || list.Count == 0)
         {
+            CreateNode(1);
             m_node.gameObject.SetActive(false);
             m_text.SetActive(true);
             return;

@@ -126,6 +126,16 @@ namespace Game.Tests
             Sent<c2gs_only_friend_list>(from);
             Push("{\"gs2c_only_friend_list\": {\"friend_list\": [{\"player_id\": 79, \"name\": \"Dora\", \"level\": 15, \"career\": 2}]}}");
             WaitText("UITeam(Clone)/Panels/Friends/List/Row/Name", "Dora");
+
+            // Two nearby teams take a second row; a later empty list shows the empty text and no row.
+            Push("{\"gs2c_team_info_list\": {\"team_info_list\": [{\"team_id\": 901, \"leader_id\": 88, \"member_list\": ["
+                + "{\"id\": 88, \"name\": \"Carol\", \"career\": 3, \"level\": 20, \"hp\": 100, \"max_hp\": 100}]}, {\"team_id\": 902, \"leader_id\": 90, \"member_list\": ["
+                + "{\"id\": 90, \"name\": \"Erin\", \"career\": 2, \"level\": 22, \"hp\": 100, \"max_hp\": 100}]}]}}");
+            WaitText("UITeam(Clone)/Panels/NearTeam/All/Row(Clone)/Name", "Erin");
+            Push("{\"gs2c_team_info_list\": {\"team_info_list\": []}}");
+            WaitActive("UITeam(Clone)/Panels/NearTeam/All/Empty");
+            Assert.False(GameSession.Active("UITeam(Clone)/Panels/NearTeam/All/Row"));
+            Assert.False(GameSession.Active("UITeam(Clone)/Panels/NearTeam/All/Row(Clone)"));
             Click("UITeam(Clone)/Close");
 
             // In Carol's team the player is no leader: Dave's entry has no menu, a failed exit keeps the team.
