@@ -58,12 +58,12 @@ public class UINodeList<T> : MonoBehaviour where T:MonoBehaviour
 		m_pool.Push(node);
 	}
 	/// <summary>
-	/// Starts at index 1, so m_createNode[0] is not destroyed.
+	/// Destroys every clone in m_createNode; the template m_node is not in the list.
 	/// </summary>
 	public void Clear()
 	{
 		int count = m_createNode.Count;
-		for(int i = 1;i<count;i++)
+		for(int i = 0;i<count;i++)
 		{
 			T tem = m_createNode[i];
 			DestroyImmediate(tem.gameObject);
