@@ -128,9 +128,8 @@ public class UIRedeem : MonoBehaviour
         {
             go.SetActive(false);
         }
-        // Filled from newest to oldest, but each record still goes into the label with the same
-        // index as its place in the list.
-        for (int i = SingleInstance.SingleInstance<TreasureHuntManager>.instance.ExchangeRecords.Count - 1; i > -1; i--)
+        // Each record goes into the label with the same index as its place in the list.
+        for (int i = 0; i < SingleInstance.SingleInstance<TreasureHuntManager>.instance.ExchangeRecords.Count; i++)
         {
             string str = SingleInstance.SingleInstance<TreasureHuntManager>.instance.ExchangeRecords[i];
             if (i < m_recrodsList.Count)
