@@ -11,10 +11,13 @@ public class UISkillButton : MonoBehaviour
 
     public void SetIcon(SkillDef def)
     {
-        m_name.text = def.m_name;
-        m_icon.spriteName = def.m_icon;
-        // The two lines above have already dereferenced def, so a null def throws before this
-        // check is reached.
+        if (def != null)
+        {
+            m_name.text = def.m_name;
+            m_icon.spriteName = def.m_icon;
+        }
+        // The lines above only dereference def when it is set, so a null def reaches this
+        // check.
         if (def == null)
         {
             m_item.enabled = false;
