@@ -378,6 +378,7 @@ public class UISkillInfo : MonoBehaviour
         // The unlearned or learned state chooses study_cost or level_up, matching what SetNeed
         // showed.
         string[] Items = !m_skill.IsLearn() ? def.m_study_cost.Split(key1) : def.m_level_up.Split(key1);
+        bool sent = false;
 
         if (Items.Length == 2)
         {
@@ -391,7 +392,7 @@ public class UISkillInfo : MonoBehaviour
                 int num = int.Parse(g[2]);
 
                 // Only type 7 entries act here. When both entries are type 7 and affordable, the
-                // level-up request is sent twice.
+                // level-up request is sent once.
                 switch (type)
                 {
                     case 7:
@@ -403,7 +404,9 @@ public class UISkillInfo : MonoBehaviour
                             {
                                 ProtoNetWorkMessage.c2gs_level_up_skill request1 = new ProtoNetWorkMessage.c2gs_level_up_skill();
                                 request1.skill_id = m_skill.GetInfo().m_id;
-                                SingleInstance<MapServer>.instance.Send(request1, ProtoNetWorkMessage.GameCode.cmd_c2gs_level_up_skill);
+                                if (!sent)
+                                    SingleInstance<MapServer>.instance.Send(request1, ProtoNetWorkMessage.GameCode.cmd_c2gs_level_up_skill);
+                                sent = true;
                             }
                             else
                             {
