@@ -55,17 +55,20 @@ public class UITeam : UIPanelBase<UIPanelControl, UIDataInfoBase>
     public override void SetCommand(string command)
     {
         base.SetCommand(command);
-        // A command that is not a number opens tab 0; leftTab is set back to 0 after both cases.
+        // A command that is not a number opens tab 0; once loaded, leftTab is set back to 0 after both cases.
         if (Int32.TryParse(command, out leftTab))
         {
-            SingleInstance<UIEventManager>.instance.OnEvent<int>(UIEventEnum.Team_Show, leftTab);
+            if (m_init)
+                SingleInstance<UIEventManager>.instance.OnEvent<int>(UIEventEnum.Team_Show, leftTab);
         }
         else
         {
             leftTab = 0;
-            SingleInstance<UIEventManager>.instance.OnEvent<int>(UIEventEnum.Team_Show, leftTab);
+            if (m_init)
+                SingleInstance<UIEventManager>.instance.OnEvent<int>(UIEventEnum.Team_Show, leftTab);
         }
-        leftTab = 0;
+        if (m_init)
+            leftTab = 0;
     }
 
     public override bool IsShield()
