@@ -14,7 +14,9 @@ public class UITeamPlayerList : UINodeList<UITeamPlayerNode>
     public void Ref(List<TeamMemberInfo> list)
     {
         m_text.SetActive(false);
-        // Unlike UINearTeamList there is no return here, so a null list reaches list.Count below.
+        // Unlike UINearTeamList there is no return here, so a null list is treated as an empty one.
+        if (list == null)
+            list = new List<TeamMemberInfo>();
         if (list == null || list.Count == 0)
         {
             m_node.gameObject.SetActive(false);
