@@ -11,6 +11,7 @@ public class UITeamRequestList : UINodeList<UITeamJoinNode>
         if (list == null || list.Count == 0)
         {
             m_node.gameObject.SetActive(false);
+            list = list ?? new List<RequestData>();
         }
         CreateNode(list.Count);
         
