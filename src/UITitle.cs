@@ -45,8 +45,8 @@ public class UITitle : UIPanelBase<UIPanelControl, UIDataInfoBase> {
 	public override void Hide ()
 	{
 		base.Hide ();
-		m_currentTitle.OnHide ();
-		m_tipTitle.OnHide ();
+		if (m_currentTitle != null) m_currentTitle.OnHide ();
+		if (m_tipTitle != null) m_tipTitle.OnHide ();
 	}
 
 	public override bool IsShield ()
