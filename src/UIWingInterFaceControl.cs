@@ -19,13 +19,14 @@ public class UIWingInterFaceControl : UIPanelControl
     void Awake()
     {
         UIEventManager.instance.AddEvent(UIEventEnum.Refresh_Wing, Ref);
-        // Only Refresh_Wing is removed in OnDestroy; the Wing_LevelUp handler stays registered.
+        // Both handlers are removed in OnDestroy.
         UIEventManager.instance.AddEvent(UIEventEnum.Wing_LevelUp, LevelUp);
     }
 
     void OnDestroy()
     {
         UIEventManager.instance.RemoveEvent(UIEventEnum.Refresh_Wing,Ref);
+        UIEventManager.instance.RemoveEvent(UIEventEnum.Wing_LevelUp, LevelUp);
     }
 
     void Ref()
