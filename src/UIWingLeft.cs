@@ -98,8 +98,9 @@ public class UIWingLeft : UIWingInfo
 
     private void SetNeed(WingDef def)
     {
-        // Only the second slot is reset, so a wing with no item cost keeps the first slot's values
-        // from the last wing shown.
+        // Both slots are reset before reading this wing's item cost.
+        itemsID[0] = 0;
+        nums[0] = 0;
         itemsID[1] = 0;
         nums[1] = 0;
         if (!string.IsNullOrEmpty(def.m_cost_item))

@@ -571,6 +571,7 @@ namespace Game.Tests
                 Click("BottomBtn/Wing");
                 GameSession.Until(() => GameSession.Text("UIWing(Clone)/Left/Name") == "Wing of Dawn");
                 Assert.Equal("Wing of Dusk", GameSession.Text("UIWing(Clone)/Right/Name"));
+                Assert.True(GameSession.Active("UIWing(Clone)/Left/Need/Item1"));
                 Assert.Equal("5-10", GameSession.Text("UIWing(Clone)/Left/States/State2/Value"));
 
                 // Training costs 100 bound coin; with none the panel asks to get some.
@@ -588,6 +589,8 @@ namespace Game.Tests
                 Push("{\"gs2c_wing_train\": {\"type\": 1, \"wing\": 2, \"value\": 0}}");
                 GameSession.Until(() => GameSession.Text("UIWing(Clone)/Left/Name") == "Wing of Dusk");
                 Assert.Equal("MAX", GameSession.Text("UIWing(Clone)/Left/Bar/Value"));
+                // The top wing costs no item, so the first wing's feather is no longer asked for.
+                Assert.False(GameSession.Active("UIWing(Clone)/Left/Need/Item1"));
             }
             finally
             {
