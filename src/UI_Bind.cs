@@ -636,7 +636,7 @@ public class UIBind : GameUnitBase
 		if (m_head != null)
 			m_head.ChangeNameColorByAttack(b);
 		else
-			bf = true;
+			bf = b;
 	}
 	public void Clear()
 	{
