@@ -166,7 +166,7 @@ public class VIP
     public bool CanLevelUP()
     {
         // Data.Count - 1 is the highest tier index; the table size is fixed once loaded.
-        return m_info.m_viplevel <= SingleInstance<VipDefManager>.instance.data.Count-1;//最大的VIP池 读表的时候不会改变
+        return m_info.m_viplevel < SingleInstance<VipDefManager>.instance.data.Count-1;//最大的VIP池 读表的时候不会改变
     }
 
     public VipDef GetInfo()
