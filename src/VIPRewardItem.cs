@@ -24,6 +24,8 @@ public class VIPRewardItem : MonoBehaviour
     public void ShowItemTips(GameObject go)
     {
         // m_data must be set by Init before a click, since its item is passed on.
+        if (m_data == null)
+            return;
         SingleInstance<UIManager>.instance.OpenUI<UIGoodsTips>(PanelShowStyle.Nomal).ShowGoodsTips(ShowGoodTipsType.SHOW_OTHER, m_data.item,false);
     }
 
