@@ -77,7 +77,7 @@ public class WingListItem : MonoBehaviour
             m_vip.transform.localPosition = new Vector3(m_name.GetComponent<UIWidget>().localSize.x / 2, 0, 0f);
             m_career.text = Helpers.GetCareer(data.career);
             // wingName is a language key, shown through LanguageManager rather than directly.
-            m_wingName.text = SingleInstance<LanguageManager>.Instance.GetValueById(m_data.wingName);
+            m_wingName.text = SingleInstance<LanguageManager>.instance.GetValueById(m_data.wingName);
             m_wingLv.text = m_data.wingLv.ToString();
             m_fighting.text = m_data.fighting.ToString();
         }
