@@ -154,7 +154,8 @@ public class characterEquipItem : MonoBehaviour
                         {
                             m_mark.spriteName = "icon_jiang";
                         }
-                        else if (item.Fighting - eqs[3].m_Item.Fighting < 0)
+                        else if (eqs[3].m_Item.Fighting <= eqs[8].m_Item.Fighting
+                            && item.Fighting - eqs[3].m_Item.Fighting < 0)
                         {
                             m_mark.spriteName = "icon_jiang";
                         }
@@ -177,7 +178,8 @@ public class characterEquipItem : MonoBehaviour
                         {
                             m_mark.spriteName = "icon_jiang";
                         }
-                        else if (item.Fighting - eqs[4].m_Item.Fighting < 0)
+                        else if (eqs[4].m_Item.Fighting <= eqs[7].m_Item.Fighting
+                            && item.Fighting - eqs[4].m_Item.Fighting < 0)
                         {
                             m_mark.spriteName = "icon_jiang";
                         }

@@ -141,7 +141,7 @@ public class characterWHouseItem : MonoBehaviour
                         {
                             m_mark.spriteName = "icon_jiang";
                         }
-                        else if (item.Fighting - equips[3].m_Item.Fighting < 0)
+                        else if (equips[3].m_Item.Fighting <= equips[8].m_Item.Fighting && item.Fighting - equips[3].m_Item.Fighting < 0)
                         {
                             m_mark.spriteName = "icon_jiang";
                         }
@@ -159,7 +159,7 @@ public class characterWHouseItem : MonoBehaviour
                         {
                             m_mark.spriteName = "icon_jiang";
                         }
-                        else if (item.Fighting - equips[4].m_Item.Fighting < 0)
+                        else if (equips[4].m_Item.Fighting <= equips[7].m_Item.Fighting && item.Fighting - equips[4].m_Item.Fighting < 0)
                         {
                             m_mark.spriteName = "icon_jiang";
                         }
