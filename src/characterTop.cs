@@ -44,6 +44,11 @@ public class characterTop : MonoBehaviour
         InitData(GameGlobalData.instance.playerData);
     }
 
+    private void OnDestroy()
+    {
+        UIEventManager.instance.RemoveEvent<PlayerData>(UIEventEnum.MainPlayerMoneyChange, InitData);
+    }
+
     /// <summary>
     /// The argument is ignored; labels are read through UIHelper, so any PlayerData instance
     /// triggers a full refresh.
