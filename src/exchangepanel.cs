@@ -172,6 +172,8 @@ public class exchangepanel : MonoBehaviour {
         AllBtn.transform.FindChild("Background").GetComponent<UISprite>().spriteName = BACK_UNACTIVE;
         AllBtn.transform.FindChild("Label").GetComponent<UILabel>().color = LABEL_UNACTIVE;
         b_State = false;
+        CheackObj.SetActive(false);
+        SingleInstance.SingleInstance<GuildInfo>.instance.warehouse_CurrentID = 0;
         SortItem();
     }
 
@@ -183,6 +185,8 @@ public class exchangepanel : MonoBehaviour {
         CanBtn.transform.FindChild("Background").GetComponent<UISprite>().spriteName = BACK_UNACTIVE;
         CanBtn.transform.FindChild("Label").GetComponent<UILabel>().color = LABEL_UNACTIVE;
         b_State = true;
+        CheackObj.SetActive(false);
+        SingleInstance.SingleInstance<GuildInfo>.instance.warehouse_CurrentID = 0;
         SortItem();
     }
 

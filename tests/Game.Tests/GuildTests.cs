@@ -427,6 +427,17 @@ namespace Game.Tests
                 "click \"" + Guild + "Join/House/Exchange/Permission/Level/Drop-down List/3\"");
             Assert.Equal(50, Request<c2gs_league_warehouse_level>("c2gs_league_warehouse_level", from).level);
 
+            // a choice made under "can use" is let go when "all" refills its row with the iron blade (level 50)
+            GameSession.Run(warehouse.Replace("\"items\": [", "\"items\": [{\"id\": 7002, \"item_id\": 10100050, \"count\": 1}, "));
+            GameSession.Until(() => GuildInfo.instance.warehouse_Items.Count == 2);
+            Assert.Equal("Wooden Sword+2", GameSession.Text(Guild + "Join/House/Exchange/Items/Grid/Item/Name"));
+            GameSession.Run("click \"" + Guild + "Join/House/Exchange/Items/Grid/Item\"", "click \"" + Guild + "Join/House/Exchange/All\"");
+            Assert.Equal("Iron Blade", GameSession.Text(Guild + "Join/House/Exchange/Items/Grid/Item/Name"));
+            GameSession.Run("click \"" + Guild + "Join/House/Exchange/ExchangeButton\"");
+            Assert.True(NotSent("c2gs_league_warehouse_buy", from));
+            GameSession.Run("click \"" + Guild + "Join/House/Exchange/Can\"", warehouse);
+            GameSession.Until(() => GuildInfo.instance.warehouse_Items.Count == 1);
+
             // nothing chosen: the exchange button sends nothing; the chosen row is exchanged
             GameSession.Run("click \"" + Guild + "Join/House/Exchange/ExchangeButton\"");
             Assert.True(NotSent("c2gs_league_warehouse_buy", from));
