@@ -647,7 +647,8 @@ public class characterEquipPanel : MonoBehaviour
         else
         {
             // The material tab sets m_CurrentType to EXPEND_ITEM, so it lands in this final branch
-            // and lists gem and equip items together.
+            // and lists every item that is neither a gem nor equipment (the two-type overload
+            // excludes both types).
             tempItems_list = mg.GetPackageTypeItem(ITEM_TYPE.GEM_ITEM, ITEM_TYPE.EQUIP_ITEM);
 
             IUIPanel actionHouse = SingleInstance<UIManager>.instance.GetUI<UIActionHouse>();
