@@ -1,13 +1,15 @@
 using System;
 using UnityEngine;
-using UnityCommon;
 using UnityCommon.ResLoader;
+using UnityCommon;
+using UnityCommon.DebugTools;
+
 
 /// <summary>
-/// Loads a model resource and attaches it under a game unit, then registers its mesh controller of
-/// type T on the unit.
+/// Non-generic version for units without a mesh controller; it only instantiates and positions the
+/// model.
 /// </summary>
-public class GameObjectResourceCreater<T, U> : CreaterBase where T : MeshControllerBase where U : GameUnitBaseInfo, new()
+public class GameObjectResourceCreater : CreaterBase
 {
     private Action m_createAction;
 
@@ -15,36 +17,34 @@ public class GameObjectResourceCreater<T, U> : CreaterBase where T : MeshControl
 
     private WWWCreater m_wwwCreater;
 
-    public GameObjectResourceCreater(string resourceName, GameUnitBase<T, U> root, Action createAction,  Action<bool> action = null)
+    public GameObjectResourceCreater(string resourceName, GameUnitBase root, Action createAction, Action<bool> action = null)
         : base(resourceName, root.gameObject, action)
     {
-        this.m_createAction = createAction;
+        m_createAction = createAction;
     }
 
-    /// <summary>
-    /// A load that finishes after this creator stops being used, or after the unit is destroyed, is
-    /// dropped. Otherwise the loader is kept and the create action decides when Create runs.
-    /// </summary>
     protected override void ResourceLoadSuccess(ResourceCreater creater, object o)
     {
-        if (!this.m_isUsing)
+        if (m_isUsing == false)
         {
             return;
         }
 
+        // Checked because the unit may be destroyed while the load is pending.
         if (m_root == null || m_root.gameObject == null)
         {
             NoUsed();
             return;
         }
 
-        this.m_creater = creater;
-		this.m_createAction();
+        m_creater = creater;
+
+        m_createAction();
     }
 
     protected override void WWWLoadSuccess(WWWCreater creater, object o)
     {
-        if (!this.m_isUsing)
+        if (m_isUsing == false)
         {
             return;
         }
@@ -55,55 +55,53 @@ public class GameObjectResourceCreater<T, U> : CreaterBase where T : MeshControl
             return;
         }
 
-        this.m_wwwCreater = creater;
-        this.m_createAction();
+        m_wwwCreater = creater;
+
+        m_createAction();
     }
 
-    /// <summary>
-    /// Builds the object from whichever loader finished. On failure the callback gets false and the
-    /// unit is not changed.
-    /// </summary>
+
     public void Create()
     {
-        if (this.m_creater != null)
+        if (m_creater != null)
         {
-            this.m_mesh = this.m_creater.GetGameObject();
+            // The bundle loader wins over the web loader when both have reported.
+            m_mesh = m_creater.GetGameObject();
         }
-        else if (this.m_wwwCreater != null)
+        else if (m_wwwCreater != null)
         {
-            this.m_mesh = this.m_wwwCreater.GetGameObject(this.m_resourceName);
+            m_mesh = m_wwwCreater.GetGameObject(m_resourceName);
         }
 
-        if (this.m_mesh == null)
+
+        if (m_mesh == null)
         {
-            UnityCommon.DebugTools.DebugHelper.LogError(UnityCommon.DebugTools.DebugTypeEnum.Assets, " create mesh error " + m_resourceName, true);
-            if (this.m_action != null)
+            DebugHelper.LogError(DebugTypeEnum.UnitCreat, " create mesh error " + m_resourceName, true);
+            if (m_action != null)
             {
-                this.m_action(false);
+                m_action(false);
             }
             return;
         }
 
-        // Parent first, then reset local pose, so the model sits exactly at the unit's origin.
-        this.m_mesh.transform.parent = this.m_root.transform;
+        // Parenting before zeroing the local position and rotation places the model exactly at the
+        // unit's pivot.
+        m_mesh.transform.parent = m_root.transform;
 
-        this.m_mesh.transform.localPosition = Vector3.zero;
-        this.m_mesh.transform.localRotation = Quaternion.identity;
+        m_mesh.transform.localPosition = Vector3.zero;
 
-        GameUnitBase<T, U> unit = this.m_root.GetComponent<GameUnitBase<T, U>>();
-        T meshControl = this.m_mesh.GetComponent<T>();
-        // Adds the controller when the prefab lacks one, so the unit always receives a non-null
-        // controller.
-        if (meshControl == null)
+        m_mesh.transform.localRotation = Quaternion.identity;
+
+        if (m_creater != null)
         {
-            meshControl = this.m_mesh.AddComponent<T>();
+            // Counted only for bundle loads, which balances RemoveLoaderCount in
+            // GameUnitBase.OnDestroy.
+            m_creater.GetLoader().AddCount();
         }
 
-        unit.MeshController = meshControl;
-
-        if (this.m_action != null)
+        if (m_action != null)
         {
-            this.m_action(true);
+            m_action(true);
         }
     }
 }

@@ -1,58 +1,50 @@
-using System.Collections.Generic;
+using UnityEngine;
 
-public class VipDefManagerInstance : SingleInstance.SingleInstance<VipDefManager>
+public class VipDef
 {
-}
+	public int m_money = 0;
+	public int m_viplevel = 0;
+	public int m_buygold = 0;
+	public int m_title = 0;
+	public string m_vipIntorduce = null;
+	public string m_awardItems = null;
+	public string m_awardItems_everyday = null;
+	public int m_offline_exp = 0;
+	public string m_add_exp_item = null;
+	public int m_league_warehouse_num = 0;
+	public int m_devote_times = 0;
+	public int m_expreel_times = 0;
+	
+	public VipDef()
+	{
+	}
+	
+	/// <summary>
+	/// Fields are read in strict declaration order with no length or version header, so reordering,
+	/// adding or removing a read shifts every later field and misparses the rest of the stream.
+	/// </summary>
+	public void LoadPublicData(System.IO.BinaryReader reader)
+	{
+		m_money = reader.ReadInt32();
+		m_viplevel = reader.ReadInt32();
+		m_buygold = reader.ReadInt32();
+		m_title = reader.ReadInt32();
+		m_vipIntorduce = reader.ReadString();
+		m_awardItems = reader.ReadString();
+		m_awardItems_everyday = reader.ReadString();
+		m_offline_exp = reader.ReadInt32();
+		m_add_exp_item = reader.ReadString();
+		m_league_warehouse_num = reader.ReadInt32();
+		m_devote_times = reader.ReadInt32();
+		m_expreel_times = reader.ReadInt32();
+	}
 
-/// <summary>
-/// Table of VipDef rows keyed by GetKey. Rows are read by VipDef.LoadPublicData until the stream
-/// ends.
-/// </summary>
-public class VipDefManager : ResourceBinaryFile 
-{
-    public static VipDefManager instance { get { return SingleInstance.SingleInstance<VipDefManager>.instance; } }
-    private Dictionary<int, VipDef> m_data;
-
-    public string m_fileName = "VipDef";
-
-    public VipDefManager()
-    {
-        m_data = new Dictionary<int, VipDef>();
-        m_path = "VipDef";
-    }
-
-    /// <summary>
-    /// Returns null rather than throwing when the id is absent.
-    /// </summary>
-    public VipDef GetDataByID(int id)
-    {
-        if( m_data.ContainsKey(id) == false )
-            return null;
-        return m_data[id];
-    }
-
-    public Dictionary<int, VipDef> data
-    {
-        get { return m_data; }
-    }
-    
-    protected override void Save(System.IO.BinaryWriter writer)
-    {
-    }
-
-    /// <summary>
-    /// A duplicate key throws from Add. A partial record at the end throws from the reader.
-    /// </summary>
-    protected override void Load(System.IO.BinaryReader reader)
-    {
-        m_data.Clear();
-        
-        while (reader.BaseStream.Length != reader.BaseStream.Position)
-        {
-            VipDef obj = new VipDef();
-            obj.LoadPublicData(reader);
-
-            m_data.Add(obj.GetKey(), obj);
-        }
-    }
+	/// <summary>
+	/// The spending threshold is the lookup key, so two tiers with equal m_money collide.
+	/// </summary>
+	public int GetKey()
+	{
+		return m_money;
+	}
+	
 }
