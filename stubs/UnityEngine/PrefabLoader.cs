@@ -1,5 +1,5 @@
-// Stand-in for the engine's prefab asset reader: reads a prefab in the project's text form (see the shared
-// brief) into a GameObject hierarchy outside the scene, with its components and field values:
+// Stand-in for the engine's prefab asset reader: reads a prefab in the project's text form into a
+// GameObject hierarchy outside the scene, with its components and field values:
 //   Name [inactive] [layer=UI] [tag=MainCamera]   an object line; two more spaces of indent per child level
 //     + TypeName                                   a component of the object above (game, NGUI or engine type,
 //       field = value                              by simple or full name); "+ Transform" gives the object's own

@@ -8,8 +8,8 @@ using UnityEngine;
 namespace Game.Tests
 {
     /// <summary>
-    /// Steps the tests of the account jobs (2, 3, 6) share: leaving the game for the login screen the way a user
-    /// does (the system panel's "change server" button, which returns to the login screen), signing in again with
+    /// Steps the login, server choice and switch/reconnect tests share: leaving the game for the login screen the
+    /// way a user does (the system panel's "change server" button, which returns to the login screen), signing in again with
     /// the Google button, and entering the game with the existing role, back to the main screen the other tests
     /// expect.
     /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs 33-36 and 38-40 from the main screen: the reward hall and the offline experience, the daily goals and liveness,
+    /// From the main screen: the reward hall and the offline experience, the daily goals and liveness,
     /// the timed daily events, the sign-in, the seven-day login awards and the one-pay offer, the score turntable,
     /// the treasure hunt and its exchange, the ranking activities. The activities come
     /// from the server as the game gets them: gs2c_activity_prize and gs2c_activity_data fill the tables, the world
@@ -462,7 +462,7 @@ namespace Game.Tests
             GameSession.Until(() => !GameSession.Active("UIRechargeRanking(Clone)"));
         }
 
-        // The main screen, with the activities of these jobs sent again and rebuilt (their states start afresh).
+        // The main screen, with the activities of these tests sent again and rebuilt (their states start afresh).
         internal static void EnterWithActivities()
         {
             GameSession.EnterGame();
@@ -541,7 +541,7 @@ namespace Game.Tests
     }
 
     /// <summary>
-    /// The activities, prizes and states the server sends for jobs 33-40, as the command files of the note send them.
+    /// The activities, prizes and states the server sends for these tests.
     /// </summary>
     internal static class ActivityData
     {

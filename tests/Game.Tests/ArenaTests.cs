@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 43: the arena (UIArena, ArenaCurrent): open_arena, change_arena, begin_start_arena (the arena map),
+    /// The arena (UIArena, ArenaCurrent): open_arena, change_arena, begin_start_arena (the arena map),
     /// end_arena.
     /// </summary>
     public class ArenaTests

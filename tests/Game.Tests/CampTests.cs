@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 28: the camp choice and the camp screen from the bottom bar's camp button, and the camp's rescue calls.
+    /// The camp choice and the camp screen from the bottom bar's camp button, and the camp's rescue calls.
     /// </summary>
     public class CampTests
     {

@@ -6,7 +6,7 @@ using static Game.Tests.SocialSteps;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 22: chat and horn (MinChat on the main screen, the side window UISocialSystem, the private chat FriendChat
+    /// Chat and horn (MinChat on the main screen, the side window UISocialSystem, the private chat FriendChat
     /// that Helpers.PrivateChat starts in UISocial's friend tab, the horn
     /// UIHorn) and voice (VoIPButton, with the IM plugin stand-in that never logs in).
     /// </summary>

@@ -7,7 +7,7 @@ namespace Game.Tests
     using static WorldSession;
 
     /// <summary>
-    /// Jobs 9, 10 and 11: skills and targets, auto fight and its settings, death and revival, PK mode, loot.
+    /// Skills and targets, auto fight and its settings, death and revival, PK mode, loot.
     /// </summary>
     public class CombatTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// The steps the dungeon and PvP tests (jobs 41-45) share: opening an entry of the main screen's activity
+    /// The steps the dungeon and PvP tests share: opening an entry of the main screen's activity
     /// list, the requests the client sent, the news line, and the way back to the start map.
     /// </summary>
     internal static class DungeonSteps
@@ -23,7 +23,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The functions of these jobs open with finished tasks (UnlockDef), which the default server script
+        /// The functions of these tests open with finished tasks (UnlockDef), which the default server script
         /// sends on entering the game; a test that sent other finished tasks since gets them again.
         /// </summary>
         public static void Unlocked()
@@ -103,7 +103,7 @@ namespace Game.Tests
     }
 
     /// <summary>
-    /// Job 41: the dungeon window (UICopy), the dreamland (UIDreamland, UIcopyFairyland) and the privilege dungeons
+    /// The dungeon window (UICopy), the dreamland (UIDreamland, UIcopyFairyland) and the privilege dungeons
     /// (UIPrerogativeCopy): pre_enter_copy_map, buy_copy_map_cd, pre_leave_copy_map, copy_complete, copy_left_time,
     /// copy_monster_count.
     /// </summary>

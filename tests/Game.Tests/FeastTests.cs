@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 35, the feast: entered from the daily events list (c2gs_pre_enter_map_activity), its hall 3581 (a Feast
+    /// The feast: entered from the daily events list (c2gs_pre_enter_map_activity), its hall 3581 (a Feast
     /// map) shows the feast goal panel of the main screen (Mission_Party/Target/Feast), where a faster feast is bought
     /// with gold (c2gs_buy_map_exp; GlobalVariableDef m_map_exp_gold: x2 for 20 gold, x3 for 500; the player has 100).
     /// </summary>

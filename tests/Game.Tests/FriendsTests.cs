@@ -5,7 +5,7 @@ using static Game.Tests.SocialSteps;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 23: friends and enemies (UISocial's Friend tab: Friend, FriendItem, AddFriend, the operation Menu, the
+    /// Friends and enemies (UISocial's Friend tab: Friend, FriendItem, AddFriend, the operation Menu, the
     /// request list FriendMinList). The lists come with gs2c_friend_list, which each test sends again.
     /// </summary>
     public class FriendsTests

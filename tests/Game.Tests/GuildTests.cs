@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs 26 and 27: the guild screen opened from the bottom bar's guild button, its list, join and create,
+    /// The guild screen opened from the bottom bar's guild button, its list, join and create,
     /// the info tab with donations, level-up and buildings, the members, the guild shop, warehouse, auction and
     /// boss copy. Each test sets the player's camp and guild by the server's messages, opens the screen and
     /// closes it again with its close button.

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs 13-20 (items and equipment): the bag, character and warehouse; sell and break down; the forge (strengthen,
+    /// Items and equipment: the bag, character and warehouse; sell and break down; the forge (strengthen,
     /// baptize, recast and gems, star-up, medal); the wing; titles, set bonuses and the become-stronger guide. Each test
     /// fills the bag by pushing gs2c_bag_items, opens its panel from the main screen and empties the bag again at the end.
     /// </summary>
@@ -792,7 +792,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// Closes what the jobs open, the way their close buttons do, empties the bag and closes the functions again.
+        /// Closes what the tests open, the way their close buttons do, empties the bag and closes the functions again.
         /// </summary>
         private static void CloseAll()
         {

@@ -7,7 +7,7 @@ namespace Game.Tests
     using static AccountSteps;
 
     /// <summary>
-    /// Job 2, log in and register. The login screen (Login.Start) hides the account and password fields, the login
+    /// Log in and register. The login screen (Login.Start) hides the account and password fields, the login
     /// button and the register button; the tourist button shows when the login server says so (ls2c_hide), and
     /// registers the device (c2ls_register_test type 1), whose reply logs in. The register form (UIRegister) opens
     /// only from Login.RegisterOnClick, whose button stays hidden: its test calls that handler as the button would.

@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 37, the lottery: the activity of type Lottery shows the main screen's Lottery button; the round comes
+    /// The lottery: the activity of type Lottery shows the main screen's Lottery button; the round comes
     /// with gs2c_init_only_period; bets are the gold typed in the items of the board (the least and most a bet may
     /// take are GlobalVariableDef m_shishicai_min_max, 10 and 1000; the player has 100 gold).
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 38, the lucky wheels: the window UISuperLuckyBigTurntable (activities LuckyTurntable, its spin-count and
+    /// The lucky wheels: the window UISuperLuckyBigTurntable (activities LuckyTurntable, its spin-count and
     /// ranking rewards; the main screen's Lucky button) spends lucky tickets (item 20000204, GlobalVariableDef
     /// m_raffle_ticket); the reward hall's lucky wheel (TurntableActivityPanel, activity Turntable) spins free, for
     /// gold or ten at a time. The player has 100 gold.

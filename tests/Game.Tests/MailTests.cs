@@ -6,7 +6,7 @@ using static Game.Tests.SocialSteps;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 24: mail (UISocial's Mail tab: Mail, MailItem). The mails come with gs2c_all_mails, which each test sends
+    /// Mail (UISocial's Mail tab: Mail, MailItem). The mails come with gs2c_all_mails, which each test sends
     /// again (it replaces the mail manager's list).
     /// </summary>
     public class MailTests

@@ -8,7 +8,7 @@ namespace Game.Tests
     using static WorldSession;
 
     /// <summary>
-    /// Jobs 7 and 8: moving (the joystick, the pushed moves of others) and changing map (portals, lines).
+    /// Moving (the joystick, the pushed moves of others) and changing map (portals, lines).
     /// </summary>
     public class MoveAndMapTests
     {

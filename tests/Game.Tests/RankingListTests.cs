@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 40, the rankings window UIRankingList (the main screen's Map/RankingList button, shown as the server's
+    /// The rankings window UIRankingList (the main screen's Map/RankingList button, shown as the server's
     /// rank_open flag on entering says): each list is asked for with c2gs_rank_open, its pages after the first with
     /// c2gs_rank_flip (20 a page, at most 60); a name's menu looks at the player (c2gs_rank_look, UIPlayerInfo).
     /// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 45: the sand-city war (UISandcastleControll: apply_shabake_war, the war map's shabake_info) and the
+    /// The sand-city war (UISandcastleControll: apply_shabake_war, the war map's shabake_info) and the
     /// worship of the castle's lord (WorshipSystem: worship_info, worship_operation, worship_state).
     /// </summary>
     public class SandCityWarTests

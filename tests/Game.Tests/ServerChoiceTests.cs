@@ -6,7 +6,7 @@ namespace Game.Tests
     using static AccountSteps;
 
     /// <summary>
-    /// Job 3, pick a server: the recent server screen (UIRecentServer) shows the server the login server's list
+    /// Pick a server: the recent server screen (UIRecentServer) shows the server the login server's list
     /// names as the last one; its "Change" button opens the server list (UIChoiceServer: the areas, with "My servers"
     /// first when the account has a role somewhere, and the servers of the chosen area); the chosen server is asked
     /// for (c2ls_request_sel_gameserver) and logged in to (c2gs_login). The login server's lists are pushed while the

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 36, the seven-day target: its tables come from the gs2c_config the server sends on entering the game (the
+    /// The seven-day target: its tables come from the gs2c_config the server sends on entering the game (the
     /// default script: days 1 and 2, each with a task tab and a shop; day 1 opens with the server's opening time);
     /// the activity of type SevenDaysTarget shows its main-screen button.
     /// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs 29-32: the mall and the NPC shop, the auction house, the discount shop, recharge, VIP, first pay and
+    /// The mall and the NPC shop, the auction house, the discount shop, recharge, VIP, first pay and
     /// the VIP service, each opened from the main screen, its requests checked at the server stand-in and the
     /// replies pushed back through the game's Processers.
     /// </summary>

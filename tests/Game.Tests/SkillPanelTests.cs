@@ -6,7 +6,7 @@ namespace Game.Tests
     using static WorldSession;
 
     /// <summary>
-    /// Job 12: the skill panel (UISkill, UISkillInfo): open_skill, learning (level_up_skill), the skill bar
+    /// The skill panel (UISkill, UISkillInfo): open_skill, learning (level_up_skill), the skill bar
     /// (set_skill).
     /// </summary>
     public class SkillPanelTests

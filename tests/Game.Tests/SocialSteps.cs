@@ -6,8 +6,8 @@ using GameServer;
 namespace Game.Tests
 {
     /// <summary>
-    /// Steps the tests of jobs 21-25 share: the player's commands with quoted paths, the server's pushes, the
-    /// messages the main screen's news ticker got, the NPCs of the task jobs.
+    /// Steps the task, chat, friend, mail and team tests share: the player's commands with quoted paths, the
+    /// server's pushes, the messages the main screen's news ticker got, the NPCs of the task tests.
     /// </summary>
     public static class SocialSteps
     {
@@ -143,7 +143,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The three NPCs of the task jobs, as the server shows them near the player on the start map: the elder
+        /// The three NPCs of the task tests, as the server shows them near the player on the start map: the elder
         /// (5001, quest giver), the bounty master (5002) and a wild herb to gather (5003).
         /// </summary>
         public static void EnsureNpcs()

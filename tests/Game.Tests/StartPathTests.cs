@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs 1-6 on the way in: the start, sign-in, the server, role creation and deletion, entering the game.
+    /// On the way in: the start, sign-in, the server, role creation and deletion, entering the game.
     /// </summary>
     public class StartPathTests
     {

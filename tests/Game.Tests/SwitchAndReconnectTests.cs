@@ -12,7 +12,7 @@ namespace Game.Tests
     using static AccountSteps;
 
     /// <summary>
-    /// Job 6: the system panel's bottom bar (BottomBtn) switches the role (c2gs_return_select_role, answered with
+    /// The system panel's bottom bar (BottomBtn) switches the role (c2gs_return_select_role, answered with
     /// the role list) or returns to the login screen (its "change server" button: c2gs_leave_game); a lost game
     /// connection offers to reconnect with the key the game server gave (gs2c_reconnect_key, c2gs_reconnect), and
     /// without a key logs in again by itself; the heartbeat (WinMain, NetworkCheck) keeps the server time and

@@ -7,7 +7,7 @@ namespace Game.Tests
     using static WorldSession;
 
     /// <summary>
-    /// Job 46: the system panel (UISystem: SystemPanel, BaseSettingPanel, PushSettingPanel, SystemSettingManager)
+    /// The system panel (UISystem: SystemPanel, BaseSettingPanel, PushSettingPanel, SystemSettingManager)
     /// and its saving through LocallySaveFile, the notice board (UINotice) and the minimap's See button.
     /// </summary>
     public class SystemPanelTests

@@ -5,7 +5,7 @@ using static Game.Tests.SocialSteps;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 21: tasks, NPC talk and bounties (MinMissionParty, UINPCTalk with NpcTalk and TaskNpc, UITask, UIOfferTask).
+    /// Tasks, NPC talk and bounties (MinMissionParty, UINPCTalk with NpcTalk and TaskNpc, UITask, UIOfferTask).
     /// Each test starts from a fresh task list (gs2c_init_task_list replaces the task manager's lists).
     /// </summary>
     public class TasksTests

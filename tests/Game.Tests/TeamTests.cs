@@ -5,7 +5,7 @@ using static Game.Tests.SocialSteps;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 25: team (the main screen's team tab TeamInterFace, TeamManager, UITeam, the entry menu UIButtonList). The
+    /// Team (the main screen's team tab TeamInterFace, TeamManager, UITeam, the entry menu UIButtonList). The
     /// team itself comes with gs2c_team_info; each test leaves the team it made and goes back to the task tab.
     /// </summary>
     public class TeamTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 42: the endless purgatory (UIEndlessPurgatory): tower_info, tower_promote, tower_sweep, tower_reset,
+    /// The endless purgatory (UIEndlessPurgatory): tower_info, tower_promote, tower_sweep, tower_reset,
     /// tower_challenge_num, tower_fail.
     /// </summary>
     public class TowerTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 44: the world bosses (UIWorldBoss, WorldBossNodeInfo): all_boss_info, boss_info_update, and the trip to a
+    /// The world bosses (UIWorldBoss, WorldBossNodeInfo): all_boss_info, boss_info_update, and the trip to a
     /// living boss with the fly shoes (pre_transfer_shoes).
     /// </summary>
     public class WorldBossTests
