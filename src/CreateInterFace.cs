@@ -20,7 +20,7 @@ public class CreateInterFace : MonoBehaviour
                 if (m_input.value.Contains(t.m_key))
                 {
                     SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.Hint_5,
-                        Helpers.Language(10110), Helpers.Language(70001), delegate ()
+                        Helpers.Language(Define.ID_Name_Keyword), Helpers.Language(Define.ID_Sure), delegate ()
                         {
                             SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
                         });
@@ -35,7 +35,7 @@ public class CreateInterFace : MonoBehaviour
         else
         {
             SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.Hint_5,
-                Helpers.Language(10119), Helpers.Language(70001), delegate ()
+                Helpers.Language(10119), Helpers.Language(Define.ID_Sure), delegate ()
                 {
                     SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
                 });

@@ -15,8 +15,7 @@ public enum HintType
     LeftCenterRightSpriteName = 128,
     Toggle = 256,
     Buff = 512,
-    // Callers passing one button (text, center label, center action): Center | Text = 36,
-    // the value the friend handlers pass as (HintType)36.
+    // Callers passing one button (text, center label, center action).
     CommonHint = Center | Text,
     Confirm = Center | Text,
     HINT_OK = Center | Text,
@@ -36,8 +35,7 @@ public enum HintType
     disconnect = Center | Text,
     // One button, and a touch outside closes the hint.
     ConfirmOrClose = Center | Text | Exit,
-    // Callers passing two buttons (left and right label and action): Left_Right | Text = 40,
-    // the value WorldBossNodeInfo and OfferTask pass as (HintType)40.
+    // Callers passing two buttons (left and right label and action).
     ALERT_LIFT = Left_Right | Text,
     BtnType_OK_Cancel = Left_Right | Text,
     CHK40 = Left_Right | Text,

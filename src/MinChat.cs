@@ -72,7 +72,7 @@ public class MinChat : MonoBehaviour
     {
         if (m_input.value.Length == 0)
         {
-            SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent<string>(UIEventEnum.NewMessage, Helpers.Language(760010));
+            SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent<string>(UIEventEnum.NewMessage, Helpers.Language(Define.ID_ChatContentIsNull));
             return;
         }
 

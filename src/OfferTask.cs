@@ -239,7 +239,7 @@ public class OfferTask : MonoBehaviour
         {
             if (m_data.ownItemValue1 >= m_data.spend1)
             {
-                SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint((HintType)40, string.Format(Helpers.Language(920520), m_data.spend1), Helpers.Language(70002), () =>
+                SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.ConfirmAndCancel, string.Format(Helpers.Language(920520), m_data.spend1), Helpers.Language(70002), () =>
                 {
                     SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
                 }, Helpers.Language(70001), () =>
@@ -252,7 +252,7 @@ public class OfferTask : MonoBehaviour
             }
             else if (m_data.ownItemValue2 >= m_data.spend2)
             {
-                SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint((HintType)40, string.Format(Helpers.Language(920521), m_data.spend2), Helpers.Language(70002), () =>
+                SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.ConfirmAndCancel, string.Format(Helpers.Language(920521), m_data.spend2), Helpers.Language(70002), () =>
                 {
                     SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
                 }, Helpers.Language(70001), () =>
@@ -265,7 +265,7 @@ public class OfferTask : MonoBehaviour
             }
             else
             {
-                SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint((HintType)40, Helpers.Language(100016), Helpers.Language(70002), () =>
+                SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.ConfirmAndCancel, Helpers.Language(100016), Helpers.Language(70002), () =>
                 {
                     SingleInstance.SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal);
                 }, Helpers.Language(70001), () =>

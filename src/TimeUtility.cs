@@ -17,18 +17,18 @@ public static class TimeUtility
     }
 
     /// <summary>
-    /// Days, hours, minutes and seconds in the language table's countdown format 730005.
+    /// Days, hours, minutes and seconds in the language table's countdown format.
     /// </summary>
     public static string TimeToChineseString(long seconds)
     {
         long time = seconds <= 0 ? 0 : seconds;
-        long day = time / 86400L;
-        time = time % 86400L;
-        long hour = time / 3600L;
-        time = time % 3600L;
-        long minute = time / 60L;
-        long second = time % 60L;
-        return string.Format(Helpers.Language(730005), day, hour, minute, second);
+        long day = time / Helpers.PerDayTime;
+        time = time % Helpers.PerDayTime;
+        long hour = time / Helpers.PerHourTime;
+        time = time % Helpers.PerHourTime;
+        long minute = time / Helpers.PerMinute;
+        long second = time % Helpers.PerMinute;
+        return string.Format(Helpers.Language(Define.ID_Activity_CountDown1), day, hour, minute, second);
     }
 
     /// <summary>
@@ -38,10 +38,10 @@ public static class TimeUtility
     public static string TimeToChineseStringForSandPush(long seconds)
     {
         long time = seconds <= 0 ? 0 : seconds;
-        long hour = time / 3600L;
-        time = time % 3600L;
-        long minute = time / 60L;
-        long second = time % 60L;
+        long hour = time / Helpers.PerHourTime;
+        time = time % Helpers.PerHourTime;
+        long minute = time / Helpers.PerMinute;
+        long second = time % Helpers.PerMinute;
         return string.Format("{0:D2}:{1:D2}:{2:D2}", hour, minute, second);
     }
 }

@@ -163,7 +163,7 @@ public class WorldBossNodeInfo : MonoBehaviour
             UICommonHint ui =
                  UIManager.instance.OpenUI<UICommonHint>();
             ui.SetHint(
-                (HintType)40,
+                HintType.ConfirmAndCancel,
                 tipStr,
                 cancel,
                 cancelAction,

@@ -57,7 +57,7 @@ namespace NetWorkMessage
                 }
 
                 // Every failure opens the same one-button hint, and that button only closes it.
-                SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint((HintType)36,
+                SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.CommonHint,
                     _noticeText,
                     Helpers.Language((int)LanguageIndex.LANGUAGE_70001),
                     () => SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal));

@@ -19,7 +19,7 @@ namespace NetWorkMessage {
             }
             else {
                 string _noticeText = string.Empty;
-                SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint((HintType)36, 
+                SingleInstance<UIManager>.instance.OpenUI<UICommonHint>(PanelShowStyle.Nomal).SetHint(HintType.CommonHint, 
                     _noticeText,
                     Helpers.Language((int)LanguageIndex.LANGUAGE_70001),
                     () => SingleInstance<UIManager>.instance.CloseUI<UICommonHint>(PanelShowStyle.Nomal));
