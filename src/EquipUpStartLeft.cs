@@ -227,7 +227,7 @@ public class EquipUpStartLeft : MonoBehaviour
 				// in MaterialItem but is never checked here.
 				if ( i < 3)
 				{
-					((Transform)mMaterial[i].transform.parent).gameObject.SetActive(true);
+					mMaterial[i].transform.parent.gameObject.SetActive(true);
 					mMaterial[i].spriteName = MaterialItem[i].Icon;
 					// The count includes both bound and unbound stacks. UpStartCallBack later
 					// splits them to decide whether bound items get used.

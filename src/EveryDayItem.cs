@@ -27,7 +27,7 @@ public class EveryDayItem : MonoBehaviour
         if (data == null) return;
         m_index = index;
         m_data = data;
-        ((BoxCollider)m_buttonLabel.transform.parent.GetComponent<BoxCollider>()).enabled = true;
+        m_buttonLabel.transform.parent.GetComponent<BoxCollider>().enabled = true;
         m_upLabel.text = string.Format(Helpers.Language(952352), data.param2.ToString()); 
         // Only the first four props can be shown, and any extra props in the prize are not
         // displayed.
@@ -51,7 +51,7 @@ public class EveryDayItem : MonoBehaviour
                 break;
             case ActivityPrizeState_Type.Yet:
                 m_buttonLabel.text = Helpers.Language(70131);
-                ((BoxCollider)m_buttonLabel.transform.parent.GetComponent<BoxCollider>()).enabled = false;
+                m_buttonLabel.transform.parent.GetComponent<BoxCollider>().enabled = false;
                 break;
         }
         // Package names use consecutive language ids counting up from 952301, one per slot index.

@@ -159,7 +159,7 @@ public class GemCompoundRight : MonoBehaviour
             _obj.transform.localPosition = Vector3.zero;
             _obj.transform.localScale = Vector3.one;
 
-            GemCompoundItem _script = (GemCompoundItem)_obj.GetComponent<GemCompoundItem>();
+            GemCompoundItem _script = _obj.GetComponent<GemCompoundItem>();
             _script.SetData(null);
 
             m_boxs.Add(_script);
@@ -184,7 +184,7 @@ public class GemCompoundRight : MonoBehaviour
             mGems.transform.localPosition = BoxPanelPos;
             // If a spring animation is active, its target is also reset so it does not pull the
             // panel back.
-            SpringPanel sp = (SpringPanel)mGems.transform.GetComponent<SpringPanel>();
+            SpringPanel sp = mGems.transform.GetComponent<SpringPanel>();
             if (sp != null)
             {
                 sp.target = BoxPanelPos;
@@ -240,7 +240,7 @@ public class GemCompoundRight : MonoBehaviour
                 _obj.transform.localPosition = Vector3.zero;
                 _obj.transform.localScale = Vector3.one;
 
-                GemCompoundItem _script = (GemCompoundItem)_obj.GetComponent<GemCompoundItem>();
+                GemCompoundItem _script = _obj.GetComponent<GemCompoundItem>();
                 _script.SetData(SortGemList[j]);
 
                 m_boxs.Add(_script);

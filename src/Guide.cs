@@ -275,7 +275,7 @@ public class Guide : MonoBehaviour
         // The backing sprite is sized from the label after its text is set. A 200-pixel-wide label
         // gives a 230-wide, 3x-tall backing. The 15-pixel shift below splits that 30-pixel margin
         // on the side the pivot faces.
-        mLabelSprite.width = DescLabel.width + (int)30;
+        mLabelSprite.width = DescLabel.width + 30;
         mLabelSprite.height = DescLabel.height * 3;
         mLabelSprite.pivot = DescLabel.pivot;
         if (mLabelSprite.pivot == UIWidget.Pivot.Left)

@@ -235,7 +235,7 @@ public class OtherGoodsTips : MonoBehaviour
             // Quality is used 1-based to pick a warning. Quality 0, or above the seven entries,
             // goes out of range.
             string tip = Helpers.instance.GetLanguageString(TipLanguage[m_CurrentItem.Quality - 1]);
-            UICommonHint hintPanel = UIManager.instance.OpenUI<UICommonHint>() as UICommonHint;
+            UICommonHint hintPanel = UIManager.instance.OpenUI<UICommonHint>();
             hintPanel.SetHint(HintType.T2, string.Format(Helpers.instance.GetLanguageString(40022) + "{0}*{1}？", Helpers.instance.GetStringByQuality(m_CurrentItem.Name, m_CurrentItem.Quality), m_CurrentItem.number) + "\n" + tip, Helpers.instance.GetLanguageString(70002), () =>
             {
                 UIManager.instance.CloseUI<UICommonHint>();
@@ -362,7 +362,7 @@ public class OtherGoodsTips : MonoBehaviour
                     useTextColorTips = Helpers.instance.GetLanguageString(27028);
 
 
-                UICommonHint hintPanel = UIManager.instance.OpenUI<UICommonHint>() as UICommonHint;
+                UICommonHint hintPanel = UIManager.instance.OpenUI<UICommonHint>();
                 // The multiply happens before the division here. With Param1 15000 and num 1 this
                 // shows 1, because the remainder is dropped.
                 hintPanel.SetHint(HintType.T2, string.Format(Helpers.instance.GetLanguageString(30082), m_CurrentItem.Name, num, (num * m_CurrentItem.Param1 / 10000).ToString()), Helpers.instance.GetLanguageString(70002), () =>
@@ -683,7 +683,7 @@ public class OtherGoodsTips : MonoBehaviour
                     useTextColorTips = Helpers.instance.GetLanguageString(27028);
 
 
-                UICommonHint hintPanel = UIManager.instance.OpenUI<UICommonHint>() as UICommonHint;
+                UICommonHint hintPanel = UIManager.instance.OpenUI<UICommonHint>();
                 // The integer division happens before the multiply here. With Param1 15000 and num
                 // 3 this shows 3, not the 4 that the single-use path would show.
                 hintPanel.SetHint(HintType.T2, string.Format(Helpers.instance.GetLanguageString(30082), m_CurrentItem.Name, num, (m_CurrentItem.Param1 / 10000 * num).ToString()), Helpers.instance.GetLanguageString(70002), () =>

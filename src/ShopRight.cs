@@ -699,7 +699,7 @@ public class ShopRight : MonoBehaviour {
         }
 
         //直接改变商店的数据让商店列表直接刷新
-        SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.ShopItemChange, (byte)UIShopData.m_CurrentType);
+        SingleInstance.SingleInstance<UIEventManager>.instance.OnEvent(UIEventEnum.ShopItemChange, UIShopData.m_CurrentType);
     }
     /// <summary>
     /// Indices follow the type numbers: 1 is buy, 2 is break-down and 3 is sell. Any other value

@@ -110,11 +110,11 @@ public class ShopTop : MonoBehaviour
     {
         switch (_type)
         {
-            case (byte)1:
+            case 1:
                 BindGoldObj.SetActive(true);
                 break;
-            case (byte)2:
-            case (byte)3:
+            case 2:
+            case 3:
                 BindGoldObj.SetActive(false);
                 break;
         }

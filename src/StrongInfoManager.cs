@@ -17,7 +17,7 @@ public class StrongInfoManager : SingleInstance.SingleInstance<StrongInfoManager
         m_data = new Dictionary<int, List<MakeStrongDef>>();
         foreach (var item in MakeStrongDefManager.instance.data)
         {
-            MakeStrongDef mdf = item.Value as MakeStrongDef;
+            MakeStrongDef mdf = item.Value;
             if (!m_head.ContainsKey(mdf.m_index))
             {
                 // Each category's title comes from the first row seen with that index.

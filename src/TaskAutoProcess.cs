@@ -128,7 +128,7 @@ public class TaskAutoProcess : SingleInstance<TaskAutoProcess>
                         UIManager.instance.CloseAllUI();
                         // The camp screen opens in the callback passed with the BottomBtns event,
                         // not immediately.
-                        UIEventManager.instance.OnEvent<bool, System.Action>(UIEventEnum.BottomBtns, true, (System.Action)(() =>
+                        UIEventManager.instance.OnEvent<bool, System.Action>(UIEventEnum.BottomBtns, true, (() =>
                         {
                             UIManager.instance.OpenUI<UISeleteCamp>(PanelShowStyle.CenterScaleBigNomal);
                         }));
@@ -216,7 +216,7 @@ public class TaskAutoProcess : SingleInstance<TaskAutoProcess>
                         GuildInfo.instance.m_leagueId == 0)
                     {
                         UIManager.instance.CloseAllUI();
-                        UIEventManager.instance.OnEvent<bool, System.Action>(UIEventEnum.BottomBtns, true, (System.Action)(() =>
+                        UIEventManager.instance.OnEvent<bool, System.Action>(UIEventEnum.BottomBtns, true, (() =>
                         {
                             UIManager.instance.OpenUI<UIGuild>(PanelShowStyle.CenterScaleBigNomal);
                         }));

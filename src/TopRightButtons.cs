@@ -482,7 +482,7 @@ public class TopRightButtons : MonoBehaviour {
         {
             // The cast result is used without a null check, so this assumes OpenUI returns a
             // UIGuild here.
-            UIGuild g = SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UIGuild>(PanelShowStyle.CenterScaleBigNomal) as UIGuild;
+            UIGuild g = SingleInstance.SingleInstance<UIManager>.instance.OpenUI<UIGuild>(PanelShowStyle.CenterScaleBigNomal);
             g.SetCommand("3");
         });
     }

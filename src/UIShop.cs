@@ -65,13 +65,13 @@ public class UIShop : UIPanelBase<UIPanelControl,UIShopData>
         switch (index)
         {
             case 1:
-                UIShopData.m_CurrentType = (byte)1;
+                UIShopData.m_CurrentType = 1;
                 break;
             case 2:
-                UIShopData.m_CurrentType = (byte)2;
+                UIShopData.m_CurrentType = 2;
                 break;
             case 3:
-                UIShopData.m_CurrentType = (byte)3;
+                UIShopData.m_CurrentType = 3;
                 break;
         }
         // Before loading completes the event is deferred to InitMeshOver, which sends INDEX.

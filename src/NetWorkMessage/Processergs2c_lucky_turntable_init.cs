@@ -45,7 +45,7 @@ namespace NetWorkMessage
                 // 8.
                 for(int i = 0; i < luckyTurntableCountActivity.prize.Count; i++)
                 {
-                    PrizeData prize = luckyTurntableCountActivity.GetActivityPrizeData(i + 1) as PrizeData;
+                    PrizeData prize = luckyTurntableCountActivity.GetActivityPrizeData(i + 1);
                     // Without the claimed bit, a prize can be claimed once count reaches its
                     // condition.
                     ActivityPrizeState_Type state = luckyTurntableCountActivity.count < prize.condition ? ActivityPrizeState_Type.SCondition : ActivityPrizeState_Type.RCanGet;
@@ -59,7 +59,7 @@ namespace NetWorkMessage
                 luckyTurntableRankingActivity.ranking = m_ProtoObj.ranking;
                 for(int i = 0; i < luckyTurntableRankingActivity.prize.Count; i++)
                 {
-                    PrizeData prize = luckyTurntableRankingActivity.GetActivityPrizeData(i + 1) as PrizeData;
+                    PrizeData prize = luckyTurntableRankingActivity.GetActivityPrizeData(i + 1);
                     // A ranking prize can be claimed only when param1 <= ranking <= condition. For
                     // example, param1 4 and condition 10 cover ranks 4 to 10.
                     ActivityPrizeState_Type state = luckyTurntableRankingActivity.ranking < prize.param1 || luckyTurntableRankingActivity.ranking > prize.condition ? ActivityPrizeState_Type.SCondition : ActivityPrizeState_Type.RCanGet;

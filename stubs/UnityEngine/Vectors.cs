@@ -254,7 +254,7 @@ namespace UnityEngine
                 float ex, ey, ez;
                 if (Math.Abs(sinX) >= 0.9999f)
                 {
-                    ex = (float)Math.Sign(sinX) * 90f;
+                    ex = Math.Sign(sinX) * 90f;
                     ey = (float)Math.Atan2(2f * (w * y - x * z), 1f - 2f * (y * y + z * z)) * Mathf.Rad2Deg;
                     ez = 0f;
                 }
