@@ -15,11 +15,10 @@ public class UITeamPlayerList : UINodeList<UITeamPlayerNode>
     {
         m_text.SetActive(false);
         // Unlike UINearTeamList there is no return here, so a null list is treated as an empty one.
-        if (list == null)
-            list = new List<TeamMemberInfo>();
         if (list == null || list.Count == 0)
         {
             m_node.gameObject.SetActive(false);
+            list = list ?? new List<TeamMemberInfo>();
             m_text.SetActive(true);
         }
         CreateNode(list.Count);
