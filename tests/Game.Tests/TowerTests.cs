@@ -120,9 +120,7 @@ namespace Game.Tests
 
             // No challenge left: the fight offers the first purchase instead of entering; 5 bound gold pays it
             // without gold.
-            GameSession.Run("push {\"gs2c_money_changed\": {\"money_type\": 2, \"money_value\": 0}}",
-                "push {\"gs2c_money_changed\": {\"money_type\": 4, \"money_value\": 5}}");
-            GameSession.Until(() => Helpers.playerData.m_gold == 0 && Helpers.playerData.m_bindGold == 5);
+            SetGold(0, 5);
             TowerInfo(0, 1, 0);
             GameSession.Run("click \"" + Normal + "Challenge\"");
             GameSession.Until(() => GameSession.Active("UICommonHint(Clone)/Right"));
@@ -144,10 +142,18 @@ namespace Game.Tests
             GameSession.Until(() => !GameSession.Active("UIPurgatorySweeps(Clone)"));
             Assert.Equal(string.Format(DungeonSteps.Lang(10027), 3), GameSession.Text(Normal + "Layer"));
             Assert.Equal(string.Format(DungeonSteps.Lang(10033), 3), GameSession.Text(Normal + "Today"));
-            GameSession.Run("push {\"gs2c_money_changed\": {\"money_type\": 2, \"money_value\": 100}}",
-                "push {\"gs2c_money_changed\": {\"money_type\": 4, \"money_value\": 0}}");
-            GameSession.Until(() => Helpers.playerData.m_gold == 100 && Helpers.playerData.m_bindGold == 0);
+            SetGold(100, 0);
             CloseTower();
+        }
+
+        /// <summary>
+        /// The player's gold and bound gold, as the server's money changes set them.
+        /// </summary>
+        private static void SetGold(int gold, int bindGold)
+        {
+            GameSession.Run("push {\"gs2c_money_changed\": {\"money_type\": 2, \"money_value\": " + gold + "}}",
+                "push {\"gs2c_money_changed\": {\"money_type\": 4, \"money_value\": " + bindGold + "}}");
+            GameSession.Until(() => Helpers.playerData.m_gold == gold && Helpers.playerData.m_bindGold == bindGold);
         }
     }
 }
