@@ -80,7 +80,16 @@ public class Debuger
                     {
                         // Each message is sent as ASCII with no separator added between messages.
                         byte[] reqmsg = Encoding.ASCII.GetBytes(m_message[i]);
-                        m_client.Client.Send(reqmsg);
+                        try
+                        {
+                            m_client.Client.Send(reqmsg);
+                        }
+                        catch (SocketException)
+                        {
+                            // The remote side closed or reset the connection: the client is no
+                            // longer connected, so the messages stay queued.
+                            return;
+                        }
                     }
                     m_message.Clear();
                 }
