@@ -25,6 +25,7 @@ public class Debuger
     {
         m_client = new TcpClient();
         m_thread = new Thread(Run);
+        m_thread.IsBackground = true;
         m_message = new List<string>();
     }
 
