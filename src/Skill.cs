@@ -66,7 +66,8 @@ public class Skill
 
     public bool CanLevelUp()
     {
-        return m_info.m_max_lv >= m_info.m_level;
+        // Learning takes an unlearned skill to its level; a learned one goes up only below its maximum.
+        return m_isLearn ? m_info.m_max_lv > m_info.m_level : m_info.m_max_lv >= m_info.m_level;
     }
 
     public bool IsLearn()

@@ -88,6 +88,12 @@ namespace Game.Tests
             Assert.Equal(0, SingleInstance.SingleInstance<MainCharacterSkills>.instance.slot[9]);
             GameSession.Until(() => !GameSession.Active(Panel + "/Slots/9/Icon"));
 
+            // Levelled to its maximum (level 2 of 2), it goes no higher.
+            GameSession.Run("click \"" + Panel + "/Tabs/Actively\"");
+            Push("gs2c_level_up_skill", "{\"skill_id\": 100032}");
+            GameSession.Until(() => Node("Whirlwind").transform.Find("Level").GetComponent<UILabel>().text == "LV.2");
+            Assert.False(SingleInstance.SingleInstance<MainCharacterSkills>.instance.GetSkills(SkillType.Actively).Find(s => s.GetInfo().m_id == 100032).CanLevelUp());
+
             GameSession.Run("click \"" + Panel + "/Close\"");
             GameSession.Until(() => !GameSession.Active(Panel));
             Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [23]}");
