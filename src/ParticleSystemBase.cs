@@ -47,8 +47,8 @@ public class ParticleSystemBase : GameUnitBase
     }
 
     /// <summary>
-    /// m_maxTime is the largest current particle time at load, which is not the duration. It is
-    /// used only as the loop-removal delay.
+    /// m_maxTime is the largest current particle time at load (3 s when that is 0), which is not the
+    /// duration. It is used only as the loop-removal delay.
     /// </summary>
     void Complete(bool state)
     {        
@@ -81,13 +81,13 @@ public class ParticleSystemBase : GameUnitBase
                 transform.GetChild(0).localRotation = Quaternion.Euler(0, 0, 0);
             }
 
+            // No measurable time gives a 3 s lifetime, kept for a loop asked for after the load.
+            if (0 == m_maxTime)
+            {
+                m_maxTime = 3.0f;
+            }
             if (m_isLoop)
             {
-                // A loop with no measurable time gets a 3 s lifetime.
-                if (0 == m_maxTime)
-                {
-                    m_maxTime = 3.0f;
-                }
                 AutoRemoveByLoopOnce();
             }
 

@@ -115,6 +115,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnEffectToldToGoAfterOneLoopOnceLoadedIsRemoved()
+        {
+            Ready();
+            ParticleSystemBase effect = EffectManager.instance.Play<ParticleSystemBase>("hurt_blood");
+            GameSession.Until(() => effect.transform.childCount > 0);
+            effect.AutoRemoveByLoopOnce();
+            GameSession.Run("seconds 3.5");
+            Assert.False(effect.gameObject.activeSelf);
+        }
+
+        [Fact]
         public void AutoFightAttacksNearbyEnemiesUntilTurnedOff()
         {
             Ready();
