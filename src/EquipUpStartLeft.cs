@@ -328,8 +328,8 @@ public class EquipUpStartLeft : MonoBehaviour
 			// Redraw from current data after a successful upgrade. Only after that redraw does the
 			// star effect play on the new top star.
 			SetDataforItem(currentItem);
+			ActionStart(true);
 		}
-        ActionStart(true);
 	}
     //星级动画
     void ActionStart(bool isUp)

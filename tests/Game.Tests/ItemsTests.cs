@@ -552,6 +552,11 @@ namespace Game.Tests
                 Push("{\"gs2c_player_single_property\": {\"type\": 25, \"value\": 350}}");
                 Click("UIForge(Clone)/Tabs/Medal");
                 Assert.Equal("350", GameSession.Text("UIForge(Clone)/Medal/Own/Honor"));
+
+                // The tab change left the star-up panel with no item; a star-up reply then still refreshes its list.
+                PushBag(Blade);
+                Push("{\"gs2c_equip_star\": {\"equip_id\": 601, \"rise_star\": 101000501, \"bind\": 0}}");
+                GameSession.Until(() => Sprite(FirstRow("UIForge(Clone)/StarUp/Right/Scroll/Grid") + "/Icon") == "icon_weapon_50");
             }
             finally
             {
