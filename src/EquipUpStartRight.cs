@@ -46,13 +46,13 @@ public class EquipUpStartRight : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        // Recaver restores the scroll to mOffSet and mPanelSet, which are still zero at this
-        // point. The real values are only captured below.
+        // The authored scroll offset and position are captured first, because Recaver restores
+        // the scroll to mOffSet and mPanelSet.
+        mOffSet = mGrid.transform.parent.GetComponent<UIPanel>().clipOffset;
+        mPanelSet = mGrid.transform.parent.localPosition;
         Recaver();
         SingleInstance<UIEventManager>.instance.AddEvent(UIEventEnum.EquipUpStartRecaver, Recaver);
         SingleInstance<UIEventManager>.instance.AddEvent(UIEventEnum.EquipUpStartRef, Ref);
-        mOffSet = mGrid.transform.parent.GetComponent<UIPanel>().clipOffset;
-        mPanelSet = mGrid.transform.parent.localPosition;
         InitBox();
         // This is the second call to ShowEquipList, because Recaver already ran it once on an
         // empty pool.

@@ -502,8 +502,14 @@ namespace Game.Tests
                     "{\"id\": 701, \"item_id\": 46000001, \"type\": 9, \"count\": 1, \"index\": 5}",
                     "{\"id\": 702, \"item_id\": 47000000, \"type\": 10, \"count\": 1, \"index\": 6}");
                 OpenForge();
+                // The star-up list keeps the scroll layout it has when it first shows.
+                Transform scroll = GameSession.Find("UIForge(Clone)/StarUp/Right/Scroll").transform;
+                scroll.localPosition = new Vector3(0f, -40f, 0f);
+                scroll.GetComponent<UIPanel>().clipOffset = new Vector2(0f, 40f);
                 Click("UIForge(Clone)/Tabs/StarUp");
                 GameSession.Until(() => Sprite("UIForge(Clone)/StarUp/Left/Equip/Icon") == "icon_weapon_50");
+                Assert.Equal(-40f, scroll.localPosition.y);
+                Assert.Equal(40f, scroll.GetComponent<UIPanel>().clipOffset.y);
                 Assert.Equal("200", GameSession.Text("UIForge(Clone)/StarUp/Left/Coin"));
                 Assert.Equal("1/2", GameSession.Text("UIForge(Clone)/StarUp/Left/Material_1/Number"));
 
