@@ -383,7 +383,7 @@ public class ForgeCurrent : MonoBehaviour {
             InlayBtn.transform.FindChild("lock").GetComponent<UISprite>().spriteName = lock_choose;
             InlayBtn.transform.FindChild("lock").GetComponent<UISprite>().MakePixelPerfect();
             InlayBtn.transform.FindChild("Label").GetComponent<UILabel>().applyGradient = true;
-            Tiatle.text = Helpers.Language(40031);
+            Tiatle.text = Helpers.Language(40032);
             InlayPanel.SetActive(true);
         }
         else if (sender.Equals(CompountBtn))

@@ -472,6 +472,9 @@ namespace Game.Tests
                 Assert.Equal(new[] { Helpers.instance.GetStoneBackNameByType((Item_Stone_Type)5), Helpers.instance.GetStoneBackNameByType((Item_Stone_Type)7) }.OrderBy(x => x),
                     new[] { Sprite("UIForge(Clone)/Recast/Left/New/Hole1"), Sprite("UIForge(Clone)/Recast/Left/New/Hole2") }.OrderBy(x => x));
 
+                // The inlay tab has a title of its own, not the baptize tab's.
+                Click("UIForge(Clone)/Tabs/Inlay");
+                Assert.Equal("Gem inlay", GameSession.Text("UIForge(Clone)/Title"));
                 Click("UIForge(Clone)/Tabs/Compound");
                 Click(FirstRow("UIForge(Clone)/Compound/Right/Scroll/Grid"));
                 Assert.Equal("HP Gem Lv.2", GameSession.Text("UIForge(Clone)/Compound/Left/Result/Name"));
