@@ -23,8 +23,8 @@ namespace Scene
 
             MapDef mapDef = SingleInstance.SingleInstance<MapDefManager>.instance.GetDataByID(SingleInstance.SingleInstance<GameGlobalData>.instance.mapData.m_mapID);
             if (mapDef == null) DebugHelper.LogError(DebugTypeEnum.DEFAULT, string.Format("map id {0} is not find in mapdef",SingleInstance.SingleInstance<GameGlobalData>.instance.mapData.m_mapID),true);
-            // The error is only logged, so a missing map definition still fails here.
-            SceneHelper.s_currentMapType = (CommonEnum.Map_Type)mapDef.m_type;
+            // The error is only logged; a missing map definition leaves the map without a type.
+            SceneHelper.s_currentMapType = mapDef != null ? (CommonEnum.Map_Type)mapDef.m_type : CommonEnum.Map_Type.Map_Type_None;
 
             SingleInstance.SingleInstance<GameGlobalData>.instance.mapData.m_mapData = new XmlConfigMap();
             SingleInstance.SingleInstance<GameGlobalData>.instance.mapData.m_mapData.LoadFile("Xml/" + SingleInstance.SingleInstance<GameGlobalData>.instance.mapData.m_mapID.ToString());

@@ -112,6 +112,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMapMissingFromTheMapTableStillLoads()
+        {
+            Ready();
+            // The server sends the hero to a map the client's map table has no row for.
+            int from = GameSession.Server.Log.Count;
+            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1099, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
+            GameSession.Sent("c2gs_transfer_shoes", from);
+            Push("gs2c_change_map", "{\"map_id\": 1099, \"line_id\": 1}");
+            GameSession.Until(() => !SceneHelper.bIsChangeScene, 20);
+            from = GameSession.Server.Log.Count;
+            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1001, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
+            GameSession.Sent("c2gs_transfer_shoes", from);
+            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
+            GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Start Town" && !SceneHelper.bIsChangeScene, 20);
+        }
+
+        [Fact]
         public void ATaskWalksTheWayToItsMapAndFlyShoesTakeTheHeroThere()
         {
             Ready();
