@@ -101,6 +101,7 @@ public class UICopyInfoInterFace : MonoBehaviour
     {
         SingleInstance.SingleInstance<UIEventManager>.instance.RemoveEvent(UIEventEnum.CopyMap_RefreshNumber, Ref);
         SingleInstance.SingleInstance<GameSpace.GameEventManager>.instance.RemoveEvent<Dictionary<long, TeamMemberInfo>, long>(GameEventEnum.Team_Info, m_team.SetInfo);
+        SingleInstance.SingleInstance<TimeTaskManager>.instance.RemoveTask(SingleInstance.SingleInstance<UArenaData>.instance.m_tiemEvent);
     }
 
     void Ref()

@@ -89,6 +89,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LeavingTheArenaBeforeTheEndStopsTheCountdown()
+        {
+            GameSession.EnterGame();
+            OpenArena();
+            int from = GameSession.Server.Log.Count;
+            GameSession.Run("click \"UIArena(Clone)/Opponents/Opponent1/Challenge\"");
+            GameSession.Sent("c2gs_begin_start_arena", from);
+            from = GameSession.Server.Log.Count;
+            GameSession.Run("push {\"gs2c_begin_start_arena\": {\"map_data_id\": 4301, \"x\": 5000000, \"y\": 5000000, \"z\": 0}}");
+            DungeonSteps.EnterMap("c2gs_start_arena", 4301, from);
+            GameSession.Run("push {\"gs2c_start_arena\": {\"time\": 300}}");
+            GameSession.Until(() => GameSession.Text("CopyMapInfo/Info/Goals/Goal2") == DungeonSteps.Lang(902331) + string.Format(DungeonSteps.Lang(730005), 0, 0, 4, 59));
+            UILabel countdown = GameSession.Find("CopyMapInfo/Info/Goals/Goal2").GetComponent<UILabel>();
+
+            // The server takes the player out while the fight still runs: the panel goes, and its countdown with it.
+            DungeonSteps.LeaveToStartMap();
+            Assert.Null(GameSession.Find("CopyMapInfo"));
+            string shown = countdown.text;
+            GameSession.Run("seconds 1.5");
+            Assert.Equal(shown, countdown.text);
+            if (GameSession.Active("UIArena(Clone)"))
+            {
+                CloseArena();
+            }
+        }
+
+        [Fact]
         public void RecordsTellWinsAndRankChangesAndBuyingIsRefusedWhileChallengesOrNoPurchasesAreLeft()
         {
             GameSession.EnterGame();
