@@ -20,19 +20,19 @@ public class UICopyButtonList : MonoBehaviour
 
     private void Awake()
     {
-        SingleInstance<UIEventManager>.instance.AddEvent<List<CopyMap>, short>(UIEventEnum.CopyMap_Refresh, SetList);    //注册设置列表事件
+        SingleInstance<UIEventManager>.instance.AddEvent<List<CopyMap>, short, int>(UIEventEnum.CopyMap_Refresh, SetList);    //注册设置列表事件
     }
 
     private void OnDestroy()
     {
-        SingleInstance<UIEventManager>.instance.RemoveEvent<List<CopyMap>, short>(UIEventEnum.CopyMap_Refresh, SetList);    //注销设置列表事件
+        SingleInstance<UIEventManager>.instance.RemoveEvent<List<CopyMap>, short, int>(UIEventEnum.CopyMap_Refresh, SetList);    //注销设置列表事件
     }
 
     /// <summary>
     /// 设置列表
     /// </summary>
     /// <param name="list"></param>
-    private void SetList(List<CopyMap> list, short index)
+    private void SetList(List<CopyMap> list, short index, int rowIndex)
     {
         int count = list.Count;
 
