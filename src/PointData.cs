@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// A map position shown in a chat message. The input gets the map name and position in brackets
 /// at the position the input had when it was picked; on send, Machining turns that text into the
-/// map link "2,mapId,x,y,z" that SMS.OnClick reads back (it takes x and z from the message).
+/// map link "2,mapId,x,y,z" that SMS.OnClick reads back.
 /// </summary>
 public class PointData
 {

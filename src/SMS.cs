@@ -267,13 +267,13 @@ public class SMS : MonoBehaviour
                             SingleInstance<MapServer>.instance.Send(msg, GameCode.cmd_c2gs_get_item_info);
                         }
                         break;
-                    // Map link must have five parts; only the map id and the Y value come from the
-                    // link, X and Z come from the message data.
+                    // Map link "2,mapId,x,y,z" must have five parts; the map id and the position
+                    // come from the link.
                     case "2":
                         if (array.Length == 5)
                         {
                             int mapID = int.Parse(array[1]);
-                            Vector3 position = new Vector3(m_data.posX, float.Parse(array[3]), m_data.posZ);
+                            Vector3 position = new Vector3(float.Parse(array[2]), float.Parse(array[3]), float.Parse(array[4]));
                             SingleInstance<RoleAutoAction.AutoRealize>.instance.m_useType = ShoesUse_Type.TransferDirection;
                             SingleInstance<RoleAutoAction.AutoRealize>.instance.m_useId = m_data.posIndex;
                             SingleInstance<RoleAutoAction.AutoRealize>.instance.BeginFindWay(new RoleAutoAction.AutoTarget(mapID, position));

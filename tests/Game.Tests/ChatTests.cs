@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using ProtoNetWorkMessage;
 using Xunit;
 using static Game.Tests.SocialSteps;
@@ -102,10 +103,23 @@ namespace Game.Tests
             Push("{\"gs2c_bag_items\": {\"type\": 1, \"items\": []}}");
 
             // The position button puts the map and place into the input once; a second one is refused with a notice.
+            UnityEngine.Vector3 at = Helpers.playerData.m_info.m_pos;
             Click(Chat + "/Position");
             Assert.StartsWith("[", GameSession.Find(Chat + "/Input").GetComponent<UIInput>().value);
             Click(Chat + "/Position");
             Assert.Contains(Language(952401), News());
+
+            // Sent, it is a map link; a tap on the line heads the hero for the link's place.
+            from = LogCount;
+            Click(Chat + "/Send");
+            string link = Sent<c2gs_chat_private_by_name>(from).msg;
+            Push("{\"gs2c_chat_private_to_sender\": {\"recver_name\": \"Cora\", \"msg\": \"" + link + "\", \"ret_code\": 0}}");
+            int line = 0;
+            GameSession.Until(() => (line = 1 + GameSession.Find(Chat + "/View").GetComponentsInChildren<SMS>(true).ToList()
+                .FindIndex(sms => sms.gameObject.activeSelf && sms.data != null && sms.data.self && sms.data.text == link)) > 0);
+            Click(Chat + "/View/Item1#" + line);
+            Assert.Equal(at.x, RoleAutoAction.AutoRealize.instance.Target.targetPos.x, 3);
+            Assert.Equal(at.z, RoleAutoAction.AutoRealize.instance.Target.targetPos.z, 3);
 
             if (GameSession.Active("UISocialSystem(Clone)"))
             {
