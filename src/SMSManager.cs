@@ -308,9 +308,9 @@ public class SMSManager : SingleInstance.SingleInstance<SMSManager>
             {
                 m_privateData.Add(name, new ChannelData(CommonEnum.ChatChannel_Type.Private));
             }
-            // A recent-contact entry is created once per name from this message's sender data;
-            // when we are the sender, those are our own id, career and level, not the contact's.
-            if (!SingleInstance.SingleInstance<FriendManager>.instance.recent.ContainsKey(name))
+            // A recent-contact entry is created once per name from an incoming message's sender
+            // data; our own message holds our id, career and level, not the contact's, so it adds none.
+            if (!data.self && !SingleInstance.SingleInstance<FriendManager>.instance.recent.ContainsKey(name))
             {
                 FriendData recent = new FriendData(data.id, data.career, name, data.level, 0, Online_State_Type.Offline, Friend_Option_Type.Recent);
                 SingleInstance.SingleInstance<FriendManager>.instance.recent.Add(name, recent);

@@ -90,6 +90,15 @@ namespace Game.Tests
             GameSession.Until(() => News().Contains(Language(906513)));
             Assert.Equal(2, SMSManager.instance.privateData["Cora"].data.Count);
 
+            // Our own message to a name not among the recent contacts makes no entry of our id and level; Dana's
+            // answer makes hers.
+            Push("{\"gs2c_chat_private_to_sender\": {\"recver_name\": \"Dana\", \"msg\": \"Hello Dana\", \"ret_code\": 0}}");
+            GameSession.Until(() => SMSManager.instance.privateData.ContainsKey("Dana"));
+            Push("{\"gs2c_chat_private_to_recver\": {\"sender_id\": 79, \"sender_name\": \"Dana\", \"career\": 2, \"level\": 11, \"msg\": \"Hi\"}}");
+            GameSession.Until(() => SMSManager.instance.privateData["Dana"].data.Count == 2);
+            Assert.Equal(11, FriendManager.instance.recent["Dana"].level);
+            Assert.Equal(79L, FriendManager.instance.recent["Dana"].friendId);
+
             // Insert opens the bag beside the chat; the item clicked there goes into the input and is sent as a link.
             Push("{\"gs2c_bag_items\": {\"type\": 1, \"items\": [{\"id\": 502, \"item_id\": 50000000, \"type\": 5, \"count\": 5, \"index\": 0}]}}");
             Click(Chat + "/Insert");
