@@ -91,8 +91,7 @@ public class SafeAreaXmlConfig : IXmlCofig
                 SafeAreaInfo safeAreaInfor = new SafeAreaInfo();
                 foreach (XmlNode item in list[i].ChildNodes)
                 {
-                    // A zero vector is created for every child, so a child that is not "position"
-                    // still adds a point at the origin.
+                    // Only a "position" child adds a corner; comments and other children add none.
                     Vector3 temp = Vector3.zero;
                     if (item.Name == "position")
                     {
@@ -115,8 +114,8 @@ public class SafeAreaXmlConfig : IXmlCofig
                                 temp.y = temp.y * XmlConfigMap.Rate;
                             }
                         }
+                        safeAreaInfor.safeArea.Add(temp);
                     }
-                    safeAreaInfor.safeArea.Add(temp);
                 }
                 // The rectangle is computed once here. Later edits to safeArea do not update
                 // m_rect until CalculateRect is called again.

@@ -277,5 +277,19 @@ namespace Game.Tests
             Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
             GameSession.Until(() => GameSession.Text(Map + "/Line/Value") == string.Format(Helpers.Language(950178), 1) && !SceneHelper.bIsChangeScene, 20);
         }
+
+        [Fact]
+        public void AMapsSafeAreaIsTheRectangleOfItsCorners()
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml("<safeareadef class=\"SafeAreaDef\"><safearea><!-- the market square -->"
+                + "<position><x value=\"10\"/><y value=\"20\"/><z value=\"0\"/></position><position><x value=\"14\"/><y value=\"20\"/><z value=\"0\"/></position>"
+                + "<position><x value=\"14\"/><y value=\"26\"/><z value=\"0\"/></position><position><x value=\"10\"/><y value=\"26\"/><z value=\"0\"/></position>"
+                + "</safearea></safeareadef>");
+            SafeAreaXmlConfig config = new SafeAreaXmlConfig();
+            config.Load(doc.DocumentElement);
+            Rect rect = config.data[0].m_rect;
+            Assert.Equal(new[] { 10f, 20f, 4f, 6f }, new[] { rect.x, rect.y, rect.width, rect.height });
+        }
     }
 }
