@@ -172,8 +172,6 @@ public class VoiceChatInterface : MonoSingleInstanceDontDestroy<VoiceChatInterfa
             {
                 case YouMeCallEvent.YOUME_CALL_CONNECTED:
                     {
-                        m_eState = VoiceChangeState.None;
-
                         switch (m_eState)
                         {
                             case VoiceChangeState.ListenerJoin:
@@ -186,6 +184,8 @@ public class VoiceChatInterface : MonoSingleInstanceDontDestroy<VoiceChatInterfa
                                 GameEventManager.instance.OnEvent<bool>(GameEventEnum.JoinVoiceRoom, false);
                                 break;
                         }
+
+                        m_eState = VoiceChangeState.None;
                     }
                     break;
                 // A failed leave still clears the room role and raises LeaveVoiceRoom with false,
