@@ -6,11 +6,24 @@ using System.Threading;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("Game.Tests.CollectionsByName", "Game.Tests")]
 
 namespace Game.Tests
 {
+    /// <summary>
+    /// One game serves every test, so the test classes run in one fixed order, by name, and not in a new order each run.
+    /// </summary>
+    public class CollectionsByName : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName, StringComparer.Ordinal);
+        }
+    }
+
     /// <summary>
     /// The game runs once in the test process, started the way the player starts it (stubs/Player) with the server
     /// stand-in in the same process. EnterGame plays the start path to the main screen once, the first time a test asks,
