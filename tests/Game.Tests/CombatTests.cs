@@ -371,12 +371,9 @@ namespace Game.Tests
             GameSession.Until(() => !Hero.m_fsmMachine.GetState().KindOf(CharacterStateType.DEAD_STATE) && !Hero.m_dead);
 
             // The next map change opens the become-stronger guide on its third kind, the tasks.
-            from = GameSession.Server.Log.Count;
-            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1001, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
-            GameSession.Sent("c2gs_transfer_shoes", from);
-            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
+            FlyByTheServer(1001, 100, 100);
             GameSession.Until(() => GameSession.Text("UIStrong(Clone)/Strong/Infos/Node/Name") == "Do tasks", 20);
-            UIManager.instance.CloseUI<UIStrong>();
+            CloseUI<UIStrong>();
         }
 
         [Fact]

@@ -116,15 +116,9 @@ namespace Game.Tests
         {
             Ready();
             // The server sends the hero to a map the client's map table has no row for.
-            int from = GameSession.Server.Log.Count;
-            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1099, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
-            GameSession.Sent("c2gs_transfer_shoes", from);
-            Push("gs2c_change_map", "{\"map_id\": 1099, \"line_id\": 1}");
+            FlyByTheServer(1099, 100, 100);
             GameSession.Until(() => !SceneHelper.bIsChangeScene, 20);
-            from = GameSession.Server.Log.Count;
-            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1001, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
-            GameSession.Sent("c2gs_transfer_shoes", from);
-            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
+            FlyByTheServer(1001, 100, 100);
             GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Start Town" && !SceneHelper.bIsChangeScene, 20);
         }
 
@@ -192,10 +186,7 @@ namespace Game.Tests
             {
                 GameSession.Run("click \"Anchor(Right)/RightButtons/GJ\"");
             }
-            from = GameSession.Server.Log.Count;
-            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1001, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
-            GameSession.Sent("c2gs_transfer_shoes", from);
-            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
+            FlyByTheServer(1001, 100, 100);
             GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Start Town" && !SceneHelper.bIsChangeScene, 20);
             GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(100,100)");
             Push("gs2c_bag_delete_items", "{\"type\": 1, \"indexs\": [24]}");
@@ -233,10 +224,7 @@ namespace Game.Tests
             GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(50,50)");
 
             // Home again, by the server's word.
-            from = GameSession.Server.Log.Count;
-            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": 1001, \"x\": " + Server(100) + ", \"y\": " + Server(100) + ", \"z\": 0}");
-            GameSession.Sent("c2gs_transfer_shoes", from);
-            Push("gs2c_change_map", "{\"map_id\": 1001, \"line_id\": 1}");
+            FlyByTheServer(1001, 100, 100);
             GameSession.Until(() => GameSession.Text(Map + "/MapName") == "Start Town" && !SceneHelper.bIsChangeScene, 20);
             GameSession.Until(() => GameSession.Text(Map + "/Pos") == "(100,100)");
         }

@@ -69,6 +69,18 @@ namespace Game.Tests
             GameSession.Run("frames 2");
         }
 
+        /// <summary>
+        /// The server flies the hero to (x, z) of a map: gs2c_pre_transfer_shoes, the game's c2gs_transfer_shoes, then
+        /// gs2c_change_map. The caller waits for the map it expects.
+        /// </summary>
+        public static void FlyByTheServer(int mapId, float x, float z)
+        {
+            int from = GameSession.Server.Log.Count;
+            Push("gs2c_pre_transfer_shoes", "{\"map_data_id\": " + mapId + ", \"x\": " + Server(x) + ", \"y\": " + Server(z) + ", \"z\": 0}");
+            GameSession.Sent("c2gs_transfer_shoes", from);
+            Push("gs2c_change_map", "{\"map_id\": " + mapId + ", \"line_id\": 1}");
+        }
+
         public static void AddMonster(long id, float x, float z)
         {
             Push("gs2c_look_info_monster", "{\"id\": " + id + ", \"monster_data_id\": 900101, \"hp\": 100, \"hpmax\": 100, \"x\": " + Server(x)
