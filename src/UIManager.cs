@@ -85,9 +85,9 @@ public class UIManager : SingleInstance.SingleInstance<UIManager>
 
         IUIPanel targetPanle = m_table[nameW] as IUIPanel;
 
-        // Dictionary.Add throws if T is already linked, so a panel can have only one pending link
-        // until it closes and CheakRecaver removes it.
-        m_relevanStack.Add(relevanPanel, targetPanle);
+        // A panel has one pending link until it closes and CheakRecaver removes it; linking it
+        // again, as after a state revert closed it, replaces the old link.
+        m_relevanStack[relevanPanel] = targetPanle;
 
     }
 
@@ -108,8 +108,8 @@ public class UIManager : SingleInstance.SingleInstance<UIManager>
         IUIPanel targetPanle = m_table[panelnameW] as IUIPanel;
 
         // Same rule as the generic overload: both names must already be in the table and a second
-        // link for the same panel throws.
-        m_relevanStack.Add(relevanPanel, targetPanle);
+        // link for the same panel replaces the first.
+        m_relevanStack[relevanPanel] = targetPanle;
 
     }
 

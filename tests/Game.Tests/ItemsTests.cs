@@ -661,6 +661,19 @@ namespace Game.Tests
                 Push("{\"gs2c_player_single_property\": {\"type\": 21, \"value\": 0}}");
                 Push("{\"gs2c_player_fight_property\": {\"fight\": 0, \"phy_defence\": 0}}");
                 GameSession.Until(() => GameSession.Active("UITitle(Clone)/CurrentTitle/Mine/None"));
+
+                // Closed by a state revert, the title keeps its link back to the character; linking it again replaces the link.
+                Click("UITitle(Clone)/CurrentTitle/Close");
+                GameSession.Until(() => GameSession.Active("UIMainCharacter(Clone)"));
+                UIManager ui = SingleInstance.SingleInstance<UIManager>.instance;
+                ui.PushState();
+                Click("UIMainCharacter(Clone)/Left/Character/Title");
+                GameSession.Until(() => GameSession.Active("UITitle(Clone)") && !GameSession.Active("UIMainCharacter(Clone)"));
+                ui.RevertState();
+                Assert.False(GameSession.Active("UITitle(Clone)"));
+                ui.PushRelevan<UITitle, UIMainCharacter>();
+                Click("UIMainCharacter(Clone)/Left/Character/Title");
+                GameSession.Until(() => GameSession.Active("UITitle(Clone)") && !GameSession.Active("UIMainCharacter(Clone)"));
             }
             finally
             {
